@@ -1,0 +1,212 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Cryptlex;
+using SpaceClaim.Api.V22.Examples.Properties;
+using SpaceClaim.Api.V22.Extensibility;
+using SpaceClaim.Api.V22.Geometry;
+using SpaceClaim.Api.V22.Modeler;
+using Application = SpaceClaim.Api.V22.Application;
+
+#endregion
+namespace SpaceClaim.Api.V22.Examples
+{
+    internal class CreateGravureTransformToMasterCapsule : CommandCapsule
+    {
+        public const string CommandName = "Tube_v25r1.CreateGravureTransformToMaster";
+
+        public CreateGravureTransformToMasterCapsule() : base(CommandName, Resources.CreateGravureText,
+            Resources.CreateNotes,
+            Resources.CreateGravureTransformToMasterHint)
+        {
+        }
+
+        protected override void OnInitialize(Command command)
+        {
+            command.IsEnabled = false;
+        }
+
+        protected override void OnUpdate(Command command)
+        {
+            Window win = Window.ActiveWindow;
+            command.IsEnabled = false; // Disable by default
+            try
+            {
+                LexActivator.SetProductData("YOUR_PRODUCT_DATA");
+                LexActivator.SetProductId("YOUR_PRODUCT_ID", LexActivator.PermissionFlags.LA_USER);
+
+
+                int isGenuine = LexActivator.IsLicenseGenuine();
+                int isTrial = LexActivator.IsTrialGenuine();
+
+                if (isGenuine == LexStatusCodes.LA_OK | isTrial == LexStatusCodes.LA_OK)
+                {
+                    // Seulement activé si une face est sélectionnée
+                    command.IsEnabled = win != null && (SelectedFaces.Count >= 1);
+                }
+            }
+            catch (LexActivatorException ex)
+            {
+                string errorText = "Error code: " + ex.Code + " Error message: " + ex.Message;
+                MessageBox.Show(errorText);
+            }
+        }
+
+        protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
+        {
+            DocObject scene = Window.ActiveWindow.Scene;
+            if (scene is DrawingSheet)
+            {
+                MessageBox.Show("Ne fonctionne pas en mise en plan");
+            }
+            else if (scene is Part part)
+            {
+                Plane plane = null;
+                PointUV pointUV = PointUV.Origin;
+
+                ICollection<IDocObject> selectedObject = Window.ActiveWindow.ActiveContext.Selection;
+                if (Window.ActiveWindow.ActiveContext.Selection.Count() != 0)
+                {
+                    foreach (var my_select in selectedObject)
+                    {
+                        var face = my_select as IDesignFace;
+                        var dirface = Direction.Zero;
+                        var localbody = face.GetAncestor<IDesignBody>();
+                        ITrimmedSurface facesurf = face.Shape;
+                        plane = facesurf.GetGeometry<Plane>();
+                        var surfaceEvaluation = face.Shape.Geometry.Evaluate(PointUV.Create(0, 0));
+                        dirface = surfaceEvaluation.Normal.UnitVector.Direction;
+                        DatumLine.Create(part, "Line", Line.Create(Point.Origin, dirface));
+                        if (plane != null)
+                        {
+                            Frame f = plane.Frame;
+                            Frame w = Frame.World;
+                            Direction _dirx = f.DirX;
+                            Direction _diry = f.DirY;
+                            InteractionContext context = Window.ActiveWindow.ActiveContext;
+                            Point? p_select = context.GetSelectionPoint(my_select);
+                            if (p_select == null) return;
+                            Point p = my_select.TransformToMaster * p_select.Value;
+
+                            if (Window.ActiveWindow.ActiveContext.SecondarySelection.Count() != 0)
+                            {
+                                _dirx = f.DirZ;
+                                var sec_select = Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0];
+                                var Line_x = sec_select as IDesignEdge;
+                                Line l = Line.Create(p, Line_x.Master.Shape.GetGeometry<Line>().Direction);
+                                Matrix rot1 = Matrix.CreateRotation(l, Math.PI / 2);
+                                f = rot1 * Frame.Create(p, _dirx, l.Direction);
+                            }
+
+                            if (Window.ActiveWindow.ActiveContext.SecondarySelection.Count() == 0)
+                                f = Frame.Create(p, _dirx, _diry);
+
+                            plane = Plane.Create(f);
+
+                            if (facesurf.IsReversed)
+                            {
+                                MessageBox.Show("reversed");
+                                Frame f1 = plane.Frame;
+                                plane = Plane.Create(Frame.Create(f1.Origin, f1.DirX, -f1.DirY));
+                                pointUV = PointUV.Create(pointUV.U, -pointUV.V);
+                            }
+                        }
+
+                        if (plane == null)
+                        {
+                            var axe = face.Shape.GetGeometry<Cylinder>().Axis.Direction;
+                            var perpendicular = axe.ArbitraryPerpendicular;
+                            Line line = face.Shape.GetGeometry<Cylinder>().Axis;
+                            Point P = face.Shape.GetGeometry<Cylinder>().Axis.Origin;
+                            InteractionContext context = Window.ActiveWindow.ActiveContext;
+                            Point? p_select = context.GetSelectionPoint(my_select);
+                            if (p_select == null) return;
+                            Point p = my_select.TransformToMaster * p_select.Value;
+                            var point = line.ProjectPoint(p);
+                            var pt = (p - point.Point).Direction;
+                            dirface = pt;
+
+                            var frame = Frame.Create(p, pt);
+                            var pl = Plane.Create(frame);
+
+                            pointUV = PointUV.Create(0, 0);
+                            plane = Plane.Create(frame);
+                        }
+
+                        string name = my_select.GetAncestor<IPart>().Master.Name;
+                        DatumPlane myplane = DatumPlane.Create(part, "Annotation Plane", plane);
+
+                        CreateNoteFan(myplane, pointUV, name, plane, localbody, dirface, face);
+                    }
+                }
+            }
+        }
+
+        static void CreateNoteFan(IAnnotationParentMaster parent, PointUV center, string gravureNote, Plane plane,
+            IDesignBody mydesbody, Direction dirface, IDesignFace face)
+        {
+            Debug.Assert(parent != null, "parent != null");
+            var policemarquage = Settings.Default.PoliceMarquage;
+            PointUV pos = PointUV.Create(center.U, center.V);
+            Note note = Note.Create(parent, pos, LocationPoint.Middle, 0.003, gravureNote);
+            note.SetFontName(policemarquage);
+            note.SetCharacterSpacing(0.006);
+            ICollection<ITrimmedCurve> caractere = note.TextOutline;
+            Document doc = Window.ActiveWindow.Document;
+            Window w = Window.ActiveWindow;
+            Part pa = w.Document.MainPart;
+
+            var v1 = dirface.UnitVector;
+            var v = Vector.Create(-0.01 * v1.X, -0.01 * v1.Y, -0.01 * v1.Z);
+            bool reversed = ((IDesignFace)face).Shape.IsReversed;
+            if (reversed)
+            {
+                v = -v;
+            }
+
+            Profile my_profile = new Profile(plane, caractere.ToList());
+            Body mybod = Body.ExtrudeProfile(my_profile, 0.05);
+            ICollection<Body> gravbodies = mybod.SeparatePieces();
+            foreach (Body body2 in gravbodies)
+            {
+                body2.Transform(Matrix.CreateTranslation(v));
+            }
+
+            var bodyclone = mydesbody.Master.Shape.Copy();
+            var nmebody = mydesbody.Name;
+            var cmpbody = mydesbody.GetAncestor<IComponent>();
+
+            bodyclone.Subtract(gravbodies);
+            ICollection<Body> resultbodies = bodyclone.SeparatePieces();
+
+            var color = mydesbody.Master.GetColor(null);
+            var fac = face.Master;
+            var partfac = fac.Parent;
+
+            foreach (var bodies in resultbodies)
+            {
+                DesignBody dbody1 = DesignBody.Create(cmpbody.Content.Master, nmebody, bodies);
+                //Displayname <- Body name.
+                dbody1.SetColor(null, color);
+            }
+
+            mydesbody.Master.Delete();
+        }
+
+        //Cette Propriété renvoie la liste des objet qu'il faut sélectionner pour la fonctionnalité.
+        static ICollection<IDesignFace> SelectedFaces
+        {
+            get
+            {
+                Window win = Window.ActiveWindow;
+                return win?.ActiveContext.GetSelection<IDesignFace>() ?? new IDesignFace[] {};
+            }
+        }
+    }
+}

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SpaceClaim.Api.V22.Extensibility;
+using SpaceClaim.Api.V22;
+using SpaceClaim.Api.V22.Examples.Properties;
+using SpaceClaim.Api.V22.Modeler;
+using System.Drawing;
+using System.IO;
+
+namespace SpaceClaim.Api.V22.Examples
+{
+    class WeldmentQtyPropCapsule : CommandCapsule
+    {
+        public const string CommandName = "Tube_v25r1.WeldmentQtyProp";
+        public WeldmentQtyPropCapsule()
+            : base(
+                CommandName,
+                global::SpaceClaim.Api.V22.Examples.Properties.Resources.WeldmentQtyPropText, global::SpaceClaim.Api.V22.Examples.Properties.Resources.Identify, global::SpaceClaim.Api.V22.Examples.Properties.Resources.WeldmentQtyPropHint)
+        {
+        }
+        // Defines when the command is available or not. 
+        protected override void OnUpdate(Command command)
+        {
+            // Enable the command if there is an active window
+            command.IsEnabled = Window.ActiveWindow != null;
+        }
+        // Defines the action of the command. 
+        protected override void OnExecute(Command command, ExecutionContext context, System.Drawing.Rectangle buttonRect)
+        {
+            // Manage your command execution
+            WeldmentQtyProp();
+        }
+
+        private static void WeldmentQtyProp()
+        {
+            Window win = Window.ActiveWindow;
+
+            string addinPath = @"C:\ProgramData\SpaceClaim\AddIns\GUICADTools\";
+            string folderName = "Tube_v25r1";
+            string languagePath = @addinPath + folderName + @"\zh-Hans\";
+
+            // Get the current document of the active window
+            Document mydoc = Window.ActiveWindow.Document;
+
+            // Get the main part of the mydoc
+            Part myPart = mydoc.MainPart;
+            // Get the list of all the components of myPart
+            ICollection<Component> components = myPart.Components;
+            ICollection<DesignBody> allBodies = myPart.Bodies;
+
+            foreach (IComponent comp in components)
+            {
+                if (comp.Content.Master.CustomProperties.ContainsKey("done")) comp.Content.Master.CustomProperties["done"].Delete();
+                if (comp.Content.Master.CustomProperties.ContainsKey("Occ")) comp.Content.Master.CustomProperties["Occ"].Delete();
+                if (comp.Content.Master.CustomProperties.ContainsKey("Qty")) comp.Content.Master.CustomProperties["Qty"].Delete();
+                if (comp.Content.Master.CustomProperties.ContainsKey("perimeter")) comp.Content.Master.CustomProperties["perimeter"].Delete();
+                if (comp.Content.Master.CustomProperties.ContainsKey("sheet")) comp.Content.Master.CustomProperties["sheet"].Delete();
+                if (comp.Content.Master.CustomProperties.ContainsKey("decoupe")) comp.Content.Master.CustomProperties["decoupe"].Delete();
+                if (comp.Content.Master.CustomProperties.ContainsKey("bend_qty")) comp.Content.Master.CustomProperties["bend_qty"].Delete();
+
+            }
+
+            if (components.Count != 0)
+            {
+                foreach (IComponent comp in components)
+                {
+                    string compName = comp.Content.Master.Name;
+                    if (comp.Content.Master.CustomProperties.ContainsKey("done")) comp.Content.Master.CustomProperties["done"].Delete();
+                }
+            }
+
+            if (allBodies.Count != 0)
+            {
+                if (components.Count == 0)
+                {
+                    PythonRunner.RunPythonFile(System.IO.Path.Combine(languagePath, @"CreateStructure.scscript"));
+                    components = myPart.Components;
+                }
+
+            }
+
+            List<DesignBody> list_Done = new List<DesignBody>();
+            List<IComponent> list_comps_occ = new List<IComponent>();
+
+            var bodies = myPart.GetDescendants<IDesignBody>();
+            List<IDesignBody> list_bodies = bodies.ToList();
+            List<IDesignBody> list_used_bodies = new List<IDesignBody>();
+
+            foreach (var body in bodies) // if body that is tube
+            {
+                var count_body = 1;
+                var comp = body.GetAncestor<IComponent>();
+
+                if (body.Master.Layer.Name.ToString() != "tube") continue;
+
+                // Check if the body is already done if so pass
+
+                if (comp.Content.Master.CustomProperties.ContainsKey("done"))
+                {
+                    if (comp.Content.Master.CustomProperties["done"].Value.ToString() == "ok") continue;
+                }
+                else
+                {
+                    CustomPartProperty.Create(comp.Content.Master, "done", "ok");
+                }
+
+                list_used_bodies.Add(body);
+
+
+                // Get initial informations from body I
+
+                List<string> comp_I = new List<string>();
+                double volume_I = 0.000;
+
+                volume_I = body.Shape.Volume;
+
+                comp_I.Add(comp.Content.Master.Name);
+                comp_I.Add(Math.Round(volume_I, 7).ToString());
+
+
+
+
+                if (comp.Content.Master.CustomProperties.ContainsKey("Angle1"))
+                {
+                    comp_I.Add(comp.Content.Master.CustomProperties["Angle1"].Value.ToString());
+
+                }
+                if (comp.Content.Master.CustomProperties.ContainsKey("Angle2"))
+                {
+                    comp_I.Add(comp.Content.Master.CustomProperties["Angle2"].Value.ToString());
+
+                }
+
+
+                // compare to others body (if they don't have the custom property known yet)
+
+                
+                var list_unused_bodies = list_bodies.Except(list_used_bodies);
+
+                foreach (var body_j in list_unused_bodies)
+                {
+
+                    var com_j = body_j.GetAncestor<IComponent>();
+
+                    // Check if the body is a tube
+                    if (body_j.Master.Layer.Name.ToString() != "tube") continue;
+
+                    // Check if the body is already done if so pass
+
+                    if (com_j.Content.Master.CustomProperties.ContainsKey("done"))
+                    {
+                        if (com_j.Content.Master.CustomProperties["done"].Value.ToString() == "ok") continue;
+                    }
+
+                    double volume_j = 0.000;
+
+                    volume_j = body_j.Shape.Volume;
+
+
+
+                    // Get informations from body J
+                    List<string> comp_J = new List<string>();
+                    comp_J.Add(com_j.Content.Master.Name);
+                    comp_J.Add(Math.Round(volume_j, 7).ToString());
+
+
+                    if (com_j.Content.Master.CustomProperties.ContainsKey("Angle1"))
+                    {
+                        comp_J.Add(com_j.Content.Master.CustomProperties["Angle1"].Value.ToString());
+
+                    }
+                    if (com_j.Content.Master.CustomProperties.ContainsKey("Angle2"))
+                    {
+                        comp_J.Add(com_j.Content.Master.CustomProperties["Angle2"].Value.ToString());
+
+                    }
+
+
+
+
+                    HashSet<string> setA = new HashSet<string>(comp_I);
+                    var equalLists = setA.SetEquals(comp_J);
+
+                    if (equalLists)
+                    {
+                        list_used_bodies.Add(body);
+                        count_body += 1;
+
+                        CustomPartProperty.Create(com_j.Content.Master, "done", "ok");
+
+
+                        if (com_j.Content.Master.CustomProperties.ContainsKey("Occ"))
+                        {
+                            com_j.Content.Master.CustomProperties["Occ"].Value = "True";
+                        }
+                        else
+                        {
+                            CustomPartProperty.Create(com_j.Content.Master, "Occ", "True");
+                        }
+                    }
+
+
+
+
+
+                }
+
+                if (comp.Content.Master.CustomProperties.ContainsKey("Qty"))
+                {
+                    comp.Content.Master.CustomProperties["Qty"].Value = count_body;
+                }
+                else
+                {
+                    CustomPartProperty.Create(comp.Content.Master, "Qty", count_body);
+                }
+
+            }
+
+            foreach (var item in list_comps_occ)
+            {
+                item.Delete();
+            }
+
+
+        }
+
+
+
+
+    }
+}
