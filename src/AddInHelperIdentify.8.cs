@@ -6,13 +6,11 @@ namespace SpaceClaim.Api.V22.Examples
     using System.IO;
 
     using SpaceClaim.Api.V22;
-    using SpaceClaim.Api.V22.Display;
     using SpaceClaim.Api.V22.Extensibility;
     using SpaceClaim.Api.V22.Geometry;
     using SpaceClaim.Api.V22.Modeler;
     using Point = SpaceClaim.Api.V22.Geometry.Point;
     using Line = SpaceClaim.Api.V22.Geometry.Line;
-    using Arc = SpaceClaim.Api.V22.Geometry.Arc;
     using Application = System.Windows.Forms.Application;
     using Cursor = System.Windows.Forms.Cursor;
     using Cursors = System.Windows.Forms.Cursors;

@@ -1,10 +1,11 @@
+using SpaceClaim.AddInLibrary;
 using SpaceClaim.Api.V22;
 using System;
 using System.Collections.Generic;
 
 namespace SpaceClaim.Api.V22.Examples
 {
-    public static class AddInHelperIdentify
+    public static partial class AddInHelperIdentify
     {
 
         static void RenameT(IComponent mycomp, string profilName, string bb0, string bb1, string d0, string lg, IDesignBody mybody)

@@ -25,7 +25,7 @@ namespace SpaceClaim.Api.V22.Examples
         {
             get
             {
-                return Application.OpenForms["MainForm"];
+                return System.Windows.Forms.Application.OpenForms["MainForm"];
             }
         }
 

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using SpaceClaim.Api.V22.Common;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Extensibility;
 using Cryptlex;

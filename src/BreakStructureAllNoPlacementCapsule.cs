@@ -9,14 +9,11 @@ using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Unsupported;
 using System.Globalization;
-using System.Management; // add System.Management to the references
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.AddInLibrary;
 using Point = SpaceClaim.Api.V22.Geometry.Point;
-using Office = Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
-using SpaceClaim.Api.V22.Extensibility.Structure;
 using Cryptlex;
 
 

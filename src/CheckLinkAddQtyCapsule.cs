@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Extensibility;
-using SpaceClaim.Api.V22.Scripting;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
-using SpaceClaim.Api.V22.Display;
-using darr = SpaceClaim.Api.V22.Geometry.DoubleArrayUtils;
-using SpaceClaim.Api.V22.Geometry.Tbrep.Operations;
 using SpaceClaim.Api.V22.Unsupported;
 
 namespace SpaceClaim.Api.V22.Examples

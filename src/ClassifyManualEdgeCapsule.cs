@@ -4,15 +4,11 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using SpaceClaim.Api.V22;
-using SpaceClaim.Api.V22.Display;
 using SpaceClaim.Api.V22.Examples.Properties;
-using darr = SpaceClaim.Api.V22.Geometry.DoubleArrayUtils;
 using SpaceClaim.Api.V22.Extensibility;
 
 using Cryptlex;
 using SpaceClaim.Api.V22.Geometry;
-using SpaceClaim.Api.V22.Geometry.Tbrep.Operations;
-using SpaceClaim.Api.V22.Scripting;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.Api.V22.Unsupported;
 using File = System.IO.File;

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using System.IO;
+using SpaceClaim.AddInLibrary;
 using System.Windows.Forms;
 using SpaceClaim.Api.V22;
 using DesignBody = SpaceClaim.Api.V22.DesignBody;

@@ -1,6 +1,5 @@
 using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
-using SpaceClaim.Api.V22.Display;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
 using System;

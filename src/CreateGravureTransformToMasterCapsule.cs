@@ -12,6 +12,7 @@ using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
+using Point = SpaceClaim.Api.V22.Geometry.Point;
 using Application = SpaceClaim.Api.V22.Application;
 
 #endregion
@@ -58,7 +59,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
         }
 
-        protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
+        protected override void OnExecute(Command command, ExecutionContext executionContext, Rectangle buttonRect)
         {
             DocObject scene = Window.ActiveWindow.Scene;
             if (scene is DrawingSheet)

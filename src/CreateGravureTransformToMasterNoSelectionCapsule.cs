@@ -95,7 +95,7 @@ namespace SpaceClaim.Api.V22.Examples
         /// </summary>
         protected override void OnExecute(
             Command command,
-            ExecutionContext context,
+            ExecutionContext executionContext,
             Rectangle buttonRect)
         {
             DocObject DocObj = Window.ActiveWindow.Scene;

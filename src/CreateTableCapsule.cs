@@ -1,5 +1,4 @@
 using System;
-using SpaceClaim.Api.V22.Common;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Extensibility;
 using Cryptlex;

@@ -6,7 +6,6 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-using SpaceClaim.Api.V22.Common;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;

@@ -1,5 +1,4 @@
 using System.Drawing;
-using SpaceClaim.Api.V22.Common;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Extensibility;
 

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.IO;
-using SpaceClaim.Api.V22.Common;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Extensibility;
 

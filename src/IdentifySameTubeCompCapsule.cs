@@ -7,7 +7,6 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
-using SpaceClaim.Api.V22.Scripting;
 using System.Windows.Forms;
 using System.IO;
 using Point = SpaceClaim.Api.V22.Geometry.Point;

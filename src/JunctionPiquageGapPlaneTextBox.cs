@@ -2,13 +2,9 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
-using SpaceClaim.Api.V22.Display;
 using SpaceClaim.Api.V22.Examples.Properties;
-using SpaceClaim.Api.V22.Renderer;
 using System.Windows.Forms;
 
-using SpaceClaim.Api.V22.Transform;
-using SpaceClaim.Api.V22.Geometry.Evaluation;
 using SpaceClaim.Api.V22.Unsupported;
 using Cryptlex;
 

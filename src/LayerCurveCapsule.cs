@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
-using SpaceClaim.Api.V22.Scripting;
 using SpaceClaim.Api.V22.Examples;
 using Cryptlex;
 

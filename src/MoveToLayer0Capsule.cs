@@ -1,9 +1,7 @@
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
-using SpaceClaim.Api.V22.Scripting;
 using SpaceClaim.Api.V22;
-using SpaceClaim.Api.V22.Display;
 using System.CodeDom.Compiler;
 using System.Collections.Generic;
 using System.Drawing;

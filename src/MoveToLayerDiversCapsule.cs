@@ -2,10 +2,10 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Examples.Properties;
-using Commands = SpaceClaim.Api.V22.Commands;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
+using System.Collections.Generic;
 
 namespace SpaceClaim.Api.V22.Examples
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
-using SpaceClaim.Api.V22.Display;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.AddInLibrary;
 using System.IO;

@@ -5,7 +5,6 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
-using SpaceClaim.Api.V22.Scripting;
 using System.Windows.Forms;
 using Cryptlex;
 

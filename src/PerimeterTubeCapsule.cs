@@ -1,7 +1,6 @@
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
-using SpaceClaim.Api.V22.Display;
 using SpaceClaim.Api.V22.Examples.Properties;
 using System.Drawing;
 using System.Windows.Forms;
@@ -11,7 +10,6 @@ using System.Collections.Generic;
 using System;
 using System.Linq;
 using Point = SpaceClaim.Api.V22.Geometry.Point;
-using Base = SpaceClaim.Api.V22.Base;
 using SpaceClaim.Api.V22.Unsupported;
 
 namespace SpaceClaim.Api.V22.Examples

@@ -2,7 +2,6 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Examples.Properties;
-using Commands = SpaceClaim.Api.V22.Commands;
 using System.Drawing;
 using System.Windows.Forms;
 using SpaceClaim.Api.V22.Unsupported;

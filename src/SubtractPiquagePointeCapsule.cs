@@ -3,7 +3,6 @@ using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Examples.Properties;
-using Commands = SpaceClaim.Api.V22.Commands;
 using System.IO;
 using System.Collections.Generic;
 using System.Drawing;

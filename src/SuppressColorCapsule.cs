@@ -2,11 +2,9 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Examples.Properties;
-using Commands = SpaceClaim.Api.V22.Commands;
 using System;
 using System.Drawing;
 
-using SpaceClaim.Api.V22.Editors;
 using System.Collections.Generic;
 using System.Linq;
 using SpaceClaim.Api.V22.Unsupported;

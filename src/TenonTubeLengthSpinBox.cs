@@ -4,9 +4,7 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.Api.V22.Geometry;
-using SpaceClaim.Api.V22.ToolsUI.Selection;
 using Application = SpaceClaim.Api.V22.Application;
-using Group = SpaceClaim.Api.V22.Group;
 using Point = SpaceClaim.Api.V22.Geometry.Point;
 
 namespace SpaceClaim.Api.V22.Examples

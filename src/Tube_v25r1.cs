@@ -10,17 +10,12 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Examples.Properties;
 using SpaceClaim.Api.V22.Unsupported;
-using System.Management; // add System.Management to the references
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.AddInLibrary;
 using Point = SpaceClaim.Api.V22.Geometry.Point;
-using Office = Microsoft.Office.Core;
 using Excel = Microsoft.Office.Interop.Excel;
-using SpaceClaim.Api.V22.Extensibility.Structure;
-using SpaceClaim.Api.V22.Viewport;
 
-using SpaceClaim.Api.V22.Display;
 using Plane = SpaceClaim.Api.V22.Geometry.Plane;
 using System.Net.NetworkInformation;
 using System.Xml.XPath;
