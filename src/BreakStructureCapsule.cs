@@ -70,7 +70,7 @@ namespace SpaceClaim.Api.V22.Examples
         }
 
 
-        private static void BreakStructure()
+        internal static void BreakStructure()
         {
             var activeWindow = Window.ActiveWindow;
             if (activeWindow == null) return;

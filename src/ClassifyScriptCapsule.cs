@@ -45,7 +45,7 @@ namespace SpaceClaim.Api.V22.Examples
             ClassifyTube();
         }
 
-        private static void ClassifyTube()
+        internal static void ClassifyTube()
         {
             // find Window, document, Part and Design
             Window window = Window.ActiveWindow;

@@ -47,6 +47,8 @@ namespace SpaceClaim.Api.V22.Examples
             }
         }
 
+        internal static void Export() { new ExportExcelOnlyTubeCapsule().OnExecute(null, null, System.Drawing.Rectangle.Empty); }
+
         protected override void OnExecute(Command command, ExecutionContext context, System.Drawing.Rectangle buttonRect)
         {
             // Declarations and definitions

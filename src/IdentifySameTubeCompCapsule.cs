@@ -35,7 +35,7 @@ namespace SpaceClaim.Api.V22.Examples
             test();
         }
 
-        static void test()
+        internal static void test()
         {
             Window window = Window.ActiveWindow;
             string rep = @"C:\ProgramData\SpaceClaim\AddIns\GUICADTools\";

@@ -14,6 +14,92 @@ namespace SpaceClaim.Api.V22.Examples
 {
     partial class NomenclaturePartWeldmentCCapsule : CommandCapsule
     {
+        private static void NomenclaturePartWeldmentC()
+        {
+            Window myActiveWindow = Window.ActiveWindow;
+            if (myActiveWindow == null)
+                return;
+            List<Part> mydone = new List<Part>();
+            foreach (IDesignBody mybody in myActiveWindow.Document.MainPart.GetDescendants<IDesignBody>())
+            {
+                // one body per tagged part: the helpers write on the part, not on the component
+                IComponent mycomp = mybody.GetAncestor<IComponent>();
+                if (mycomp == null || mydone.Contains(mycomp.Content.Master) || !mycomp.Content.Master.CustomProperties.ContainsKey("classification"))
+                    continue;
+                String myclass = mycomp.Content.Master.CustomProperties["classification"].Value.ToString();
+                if (myclass == "sheet")
+                    continue;
+                mydone.Add(mycomp.Content.Master);
+                String profilName = mycomp.Content.Master.CustomProperties.ContainsKey("ProfilName") ? mycomp.Content.Master.CustomProperties["ProfilName"].Value.ToString() : "";
+
+                // largest face and longest edge, as the identification found them
+                IDesignFace maxface = null;
+                foreach (IDesignFace myfacesr in mybody.Faces)
+                    if (maxface == null || myfacesr.Shape.Area > maxface.Shape.Area)
+                        maxface = myfacesr;
+                IDesignEdge maxedge = null;
+                foreach (IDesignEdge myedge in mybody.Edges)
+                    if (maxedge == null || myedge.Shape.Length > maxedge.Shape.Length)
+                        maxedge = myedge;
+
+                // frame: DirY along the bar (cylinder axis, or longest edge on the largest face), DirX the face normal
+                List<double> mydia = new List<double>();
+                Direction mydirX, mydirY;
+                if (maxface.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Cylinder")
+                {
+                    mydirY = maxface.Shape.GetGeometry<Cylinder>().Axis.Direction;
+                    mydirX = mydirY.ArbitraryPerpendicular;
+                    foreach (IDesignFace myfacesr in mybody.Faces)
+                        if (myfacesr.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Cylinder" && myfacesr.Shape.GetGeometry<Cylinder>().Axis.Direction.IsParallel(mydirY))
+                            mydia.Add(myfacesr.Shape.GetGeometry<Cylinder>().Radius * 2 * 1000);
+                    mydia.Sort();
+                    mydia.Reverse();
+                }
+                else
+                {
+                    mydirX = maxface.Shape.Geometry.Evaluate(PointUV.Create(0, 0)).Normal.UnitVector.Direction;
+                    mydirY = maxedge.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Line" ? maxedge.Shape.GetGeometry<Line>().Direction : mydirX.ArbitraryPerpendicular;
+                }
+                Frame maframe = Frame.Create(Point.Origin, mydirX, mydirY);
+                Box mybox = mybody.Shape.GetBoundingBox(Matrix.CreateMapping(maframe).Inverse, true);
+                List<double> mydim = new List<double> { mybox.Size.X * 1000, mybox.Size.Y * 1000, mybox.Size.Z * 1000 };
+                mydim.Sort();
+                String bb0 = mydim[1].ToString();
+                String bb1 = mydim[0].ToString();
+                String lg = System.Math.Round(mydim[2]).ToString();
+
+                // wall: nearest planar face parallel to the largest one
+                double mythick = 0;
+                foreach (IDesignFace myfacesr in mybody.Faces)
+                {
+                    if (myfacesr.Shape.Geometry.GetType().Name != "Plane" || !myfacesr.Shape.Geometry.Evaluate(PointUV.Create(0, 0)).Normal.UnitVector.Direction.IsParallel(mydirX))
+                        continue;
+                    double mydist = myfacesr.Shape.GetClosestSeparation(maxface.Shape).Distance * 1000;
+                    if (mydist > 0 && (mythick == 0 || mydist < mythick))
+                        mythick = mydist;
+                }
+                String d0 = mythick.ToString();
+
+                if (myclass != "tube")
+                {
+                    RenameOther(mycomp, lg);
+                    AngleAll(mycomp, bb0, bb1, mybody.Faces.Count, mybody, maframe, maxface, maxedge);
+                    continue;
+                }
+                if (profilName == SpaceClaim.Api.V22.Examples.Properties.Resources.RenameTubeRondText && mydia.Count >= 2)
+                    RenameRond(mycomp, profilName, mydia[0], (mydia[0] - mydia[1]) / 2, lg, mybody);
+                else if (profilName == "HEA" | profilName == "HEB" | profilName == "IPE" | profilName == "IPN" | profilName == "UPN" | profilName == "UPE")
+                    RenameHI(mycomp, profilName, bb0, lg, mybody);
+                else if (profilName == SpaceClaim.Api.V22.Examples.Properties.Resources.RenameCorniereCarreText | profilName == SpaceClaim.Api.V22.Examples.Properties.Resources.RenameCorniereRectangleText)
+                    RenameCorniere(mycomp, profilName, bb0, bb1, d0, lg, mybody);
+                else if (profilName == "T")
+                    RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
+                else
+                    Rename(mycomp, profilName, bb0, bb1, d0, lg, mybody);
+                Angle(mycomp, profilName, mybody.Faces.Count, mybody, maframe);
+            }
+        }
+
         private static void RenameOther(IComponent mycomp, String lg)
         {   
             Window myActiveWindow = Window.ActiveWindow;

@@ -241,6 +241,12 @@ namespace SpaceClaim.Api.V22.Examples
             return List_ProfilType;
 
         }
+
+        protected override void OnExecute(Command command, ExecutionContext context, System.Drawing.Rectangle buttonRect)
+        {
+            component = GetComponent();
+            profiltype = GetProfilType();
+        }
     }
 
 

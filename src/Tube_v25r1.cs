@@ -159,7 +159,10 @@ namespace SpaceClaim.Api.V22.Examples {
             new SubtractPiquageSelectionCapsule(),
             new PiquageSharpToRoundCapsule(),
             new PiquageInclineCapsule(),
-            new PiquageInclineValidateCapsule()
+            new PiquageInclineValidateCapsule(),
+            new CreateGravureTransformToMasterNoSelectionCapsule(),
+            new DeleteColorLayerCapsule(),
+            new GravureNotePlaneOptionsCapsule()
         };
 
         public void Initialize() {
@@ -170,6 +173,10 @@ namespace SpaceClaim.Api.V22.Examples {
 
             Application.AddSelectionHandler<ICylindricalBend>(new BendSelectionHandler());
             Application.AddSelectionHandler<ISheetMetalForm>(new FormSelectionHandler());
+            Application.AddPropertyDisplay(new AreaProperty());
+            Application.AddPropertyDisplay(new DiameterProperty());
+            Application.AddSheetMetalFormHandler(new StarFormHandler());
+            Application.AddSheetMetalFormHandler(new TemplateFormHandler());
         }
 
         public string GetCustomUI() {

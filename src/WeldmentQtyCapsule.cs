@@ -32,7 +32,7 @@ namespace SpaceClaim.Api.V22.Examples
             WeldmentQty();
         }
 
-        private static void WeldmentQty()
+        internal static void WeldmentQty()
         {
             Window win = Window.ActiveWindow;
 

@@ -26,16 +26,16 @@ namespace SpaceClaim.Api.V22
     {
         public static DatumPlane Create(Part parent, string name, Plane plane)
         {
-            var d = new DatumPlane { Name = name, Shape = plane, Layer = parent.Document.DefaultLayer };
+            var d = new DatumPlane { Name = name, Shape = new DatumShape<Plane>(plane), Layer = parent.Document.DefaultLayer };
             d.AddTo(parent);
             return d;
         }
         public string Name { get; set; }
-        public Plane Shape { get; set; }
+        public DatumShape<Plane> Shape { get; set; }
         public Layer Layer { get; set; }
-        public Plane AnnotationPlane { get { return Shape; } }
+        public Plane AnnotationPlane { get { return Shape.Geometry; } }
         public Part ParentPart { get { return part; } }
-        public void Transform(Matrix trans) { Shape = (Plane)Shape.CreateTransformedCopy(trans); }
+        public void Transform(Matrix trans) { Shape = new DatumShape<Plane>((Plane)Shape.Geometry.CreateTransformedCopy(trans)); }
     }
 
     public class Note : PartObject, INote, ILayered
@@ -137,12 +137,22 @@ namespace SpaceClaim.Api.V22
     {
         public static DatumLine Create(Part parent, string name, Line line)
         {
-            var d = new DatumLine { Name = name, Shape = line };
+            var d = new DatumLine { Name = name, Shape = new DatumShape<Line>(line) };
             d.AddTo(parent);
             return d;
         }
         public string Name { get; set; }
-        public Line Shape { get; set; }
+        public DatumShape<Line> Shape { get; set; }
+        public void Transform(Matrix trans) { Shape = new DatumShape<Line>((Line)Shape.Geometry.CreateTransformedCopy(trans)); }
+    }
+
+    /// <summary>The shape of a datum: its plane or line.</summary>
+    public class DatumShape<TGeometry> : IShape where TGeometry : class
+    {
+        internal DatumShape(TGeometry geometry) { Geometry = geometry; }
+        public TGeometry Geometry { get; private set; }
+        public T GetGeometry<T>() where T : class { return Geometry as T; }
+        public bool IsReversed { get { return false; } }
     }
 
     public interface ICoordinateSystem : IDocObject

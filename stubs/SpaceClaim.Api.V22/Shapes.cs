@@ -154,6 +154,7 @@ namespace SpaceClaim.Api.V22.Geometry
         public Curve Geometry { get; private set; }
         public Interval Bounds { get; private set; }
         public static CurveSegment Create(Curve curve, Interval bounds) { return new CurveSegment { Geometry = curve, Bounds = bounds }; }
+        public static CurveSegment Create(Curve curve, Interval bounds, bool reversed) { return reversed ? Create(curve, bounds).CreateReversedCopy() : Create(curve, bounds); }
         public static CurveSegment Create(Circle circle) { return Create(circle, Interval.Create(0, 2 * Math.PI)); }
         public static CurveSegment Create(Point start, Point end)
         {
