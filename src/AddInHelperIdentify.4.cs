@@ -315,7 +315,7 @@ namespace SpaceClaim.Api.V22.Examples
                 RenameHI(mycomp, sect, bb0, lg, mybody);
                 Angle(mycomp, sect, nballfaces, mybody, maframe);
             }
-            if (Math.Round(double.Parse(bb0)) == 180 & Math.Round(double.Parse(bb1)) == 65 & Math.Round(double.Parse(d0), 1) == 8 & int.Parse(nbtangFace) == 1 & int.Parse(nbfaceTanInt) == 9)
+            if (Math.Round(double.Parse(bb0)) == 180 & Math.Round(double.Parse(bb1)) == 70 & Math.Round(double.Parse(d0), 1) == 8 & int.Parse(nbtangFace) == 1 & int.Parse(nbfaceTanInt) == 9)
             {
                 string sect = "UPN";
 

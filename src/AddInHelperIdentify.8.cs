@@ -89,7 +89,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
 
             //t
-            if (Math.Round(double.Parse(bb0)) == 45 & Math.Round(double.Parse(bb1)) == 45 & Math.Round(double.Parse(d0), 1) == 5)
+            if (Math.Round(double.Parse(bb0)) == 45 & Math.Round(double.Parse(bb1)) == 45 & Math.Round(double.Parse(d0), 1) == 5.5)
             {
 
                 string profilNameDivers = "T";
@@ -188,7 +188,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (mybody.GetAncestor<IComponent>().Content.Master.CustomProperties.ContainsKey("ProfilSection"))
             {
-                mybody.GetAncestor<IComponent>().Content.Master.CustomProperties["ProfilSection"].Value = profilName;
+                mybody.GetAncestor<IComponent>().Content.Master.CustomProperties["ProfilSection"].Value = (dia1.ToString() + "x" + ep.ToString());
             }
             else
             {
@@ -221,7 +221,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (mybody.GetAncestor<IComponent>().Content.Master.CustomProperties.ContainsKey("ProfilSection"))
             {
-                mybody.GetAncestor<IComponent>().Content.Master.CustomProperties["ProfilSection"].Value = profilName;
+                mybody.GetAncestor<IComponent>().Content.Master.CustomProperties["ProfilSection"].Value = ((Math.Round(double.Parse(bb0), 1)).ToString() + "x" + (Math.Round(double.Parse(bb1), 1)).ToString() + "x" + (Math.Round(double.Parse(d0), 1)).ToString());
             }
             else
             {
@@ -254,7 +254,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (mybody.GetAncestor<IComponent>().Content.Master.CustomProperties.ContainsKey("ProfilSection"))
             {
-                mybody.GetAncestor<IComponent>().Content.Master.CustomProperties["ProfilSection"].Value = profilName;
+                mybody.GetAncestor<IComponent>().Content.Master.CustomProperties["ProfilSection"].Value = ((Math.Round(double.Parse(bb0), 1)).ToString() + "x" + (Math.Round(double.Parse(bb1), 1)).ToString() + "x" + (Math.Round(double.Parse(d0), 1)).ToString());
             }
             else
             {

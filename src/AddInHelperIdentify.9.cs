@@ -491,7 +491,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             }
 
-            if (profilName == Properties.Settings.Default.profilname_Lrectangle)
+            if (profilName == Properties.Settings.Default.profilname_L)
             {
 
 

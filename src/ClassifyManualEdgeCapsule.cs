@@ -151,6 +151,8 @@ namespace SpaceClaim.Api.V22.Examples
                 System.Drawing.Color divers = System.Drawing.Color.FromArgb(255, 175, 143, 175);
                 layerDivers = Layer.Create(doc, "divers", divers);
             }
+            if (layerProfilDivers == null)
+                layerProfilDivers = Layer.Create(doc, "profil divers", Settings.Default.CB_colorProfilDiversText);
 
             //profil HEA
             if (layerHEA == null)

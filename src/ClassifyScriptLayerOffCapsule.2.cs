@@ -622,7 +622,7 @@ namespace SpaceClaim.Api.V22.Examples
                                         break;
 
                                     case ProfileKind.PoutreHea:
-                                        AddPropertyTube(bodyCurrent_Loop, profileSize.Name, layerTubeRectangle);
+                                        AddPropertyTube(bodyCurrent_Loop, profileSize.Name, layerProfil);
                                         break;
 
                                     default:

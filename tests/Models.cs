@@ -91,6 +91,30 @@ namespace Tube_v25r1.Tests
             return Extrude(Loop(Frame.World, C(0, 0), C(a, 0), C(a, t, r2), C(t, t, r1), C(t, b, r2), C(0, b)), length);
         }
 
+        /// <summary>Channel (UPN, UPE): web outer face on x = 0, h high along Y, flanges b wide along X, flange thickness tf
+        /// halfway along the flange, inner flange faces sloped by slope (UPN 0.08, UPE 0), root radius r1, toe radius r2 (0: sharp).</summary>
+        public static Body Channel(double h, double b, double tw, double tf, double r1, double r2, double slope, double length)
+        {
+            double y = h / 2, k = slope * (b - tw) / 2, root = y - tf - k, tip = y - tf + k;
+            return Extrude(Loop(Frame.World, C(0, -y), C(b, -y), C(b, -tip, r2), C(tw, -root, r1), C(tw, root, r1), C(b, tip, r2), C(b, y), C(0, y)), length);
+        }
+
+        /// <summary>I section with sloped inner flange faces (IPN): as HSection, flange thickness tf halfway along each half flange,
+        /// root radius r1 and toe radius r2.</summary>
+        public static Body TaperedI(double h, double b, double tw, double tf, double r1, double r2, double slope, double length)
+        {
+            double x = b / 2, w = tw / 2, y = h / 2, k = slope * (b - tw) / 4, root = y - tf - k, tip = y - tf + k;
+            return Extrude(Loop(Frame.World, C(-x, -y), C(x, -y), C(x, -tip, r2), C(w, -root, r1), C(w, root, r1), C(x, tip, r2), C(x, y), C(-x, y),
+                C(-x, tip, r2), C(-w, root, r1), C(-w, -root, r1), C(-x, -tip, r2)), length);
+        }
+
+        /// <summary>T section b wide (flange along X, on top) and h high, flange and web t thick, root radius r, web foot at y = 0.</summary>
+        public static Body Tee(double b, double h, double t, double r, double length)
+        {
+            double x = b / 2, w = t / 2, f = h - t;
+            return Extrude(Loop(Frame.World, C(-w, 0), C(w, 0), C(w, f, r), C(x, f), C(x, h), C(-x, h), C(-x, f), C(-w, f, r)), length);
+        }
+
         /// <summary>A new part holding the body, placed by a component in the main part; returns the body seen through it.</summary>
         public static IDesignBody InComponent(Document doc, string name, Body body, Vector offset = default(Vector))
         {

@@ -27,7 +27,7 @@ namespace Host
             int at = Array.IndexOf(args, "--screenshot");
             string screenshot = at >= 0 && at + 1 < args.Length ? args[at + 1] : null;
             WinApp.EnableVisualStyles();
-            form = new Form { Text = "Host - Tube_v25r1", Size = new Size(1300, 580), StartPosition = FormStartPosition.CenterScreen };
+            form = new Form { Text = "Host - Tube_v25r1", Size = new Size(1300, 640), StartPosition = FormStartPosition.CenterScreen };
             Api.Application.MainWindow = form;
             Window.Create(Document.Create()).MakeActive();
 
@@ -83,11 +83,7 @@ namespace Host
                     Bounds = new Rectangle(6 + i / Rows * ButtonWidth, 18 + i % Rows * ButtonHeight, ButtonWidth - 4, ButtonHeight - 2),
                 };
                 if (command != null && command.Image != null)
-                {
-                    button.Image = new Bitmap(command.Image, 16, 16);
-                    button.ImageAlign = ContentAlignment.MiddleLeft;
-                    button.TextImageRelation = TextImageRelation.ImageBeforeText;
-                }
+                    { button.Image = new Bitmap(command.Image, 16, 16); button.TextImageRelation = TextImageRelation.ImageBeforeText; }
                 if (command != null && !string.IsNullOrEmpty(command.Hint)) tips.SetToolTip(button, command.Hint);
                 button.Click += (s, e) => Run(command);
                 buttons.Add(Tuple.Create(button, command));
@@ -128,28 +124,46 @@ namespace Host
                 var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
                 var bar = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, Height = 36 };
                 bar.Controls.AddRange(new Control[] { cancel, ok });
+                var scroll = new Panel { Dock = DockStyle.Fill, AutoScroll = true };
+                scroll.Controls.Add(control);
+                var screen = Screen.FromControl(form).WorkingArea;
                 using (var dialog = new Form
                 {
                     Text = page.Command != null && !string.IsNullOrEmpty(page.Command.Text) ? page.Command.Text : "Options",
-                    ClientSize = new Size(control.Width, control.Height + bar.Height), FormBorderStyle = FormBorderStyle.FixedDialog,
-                    MinimizeBox = false, MaximizeBox = false, StartPosition = FormStartPosition.CenterParent,
-                    AcceptButton = ok, CancelButton = cancel,
+                    ClientSize = new Size(Math.Min(control.Width + 20, screen.Width - 20), Math.Min(control.Height + bar.Height, screen.Height - 40)),
+                    StartPosition = FormStartPosition.CenterScreen, MinimizeBox = false, MaximizeBox = false, AcceptButton = ok, CancelButton = cancel,
                 })
                 {
-                    control.Dock = DockStyle.Fill;
-                    dialog.Controls.Add(control);
+                    dialog.Controls.Add(scroll);
                     dialog.Controls.Add(bar);
                     if (dialog.ShowDialog(form) == DialogResult.OK) page.OnSave(control);
                 }
             }
         }
 
+        // The client area: Mono's DrawToBitmap paints a control without its children, so they are drawn one by one.
         static void Save(string path)
         {
-            using (var bitmap = new Bitmap(form.Width, form.Height))
+            using (var bitmap = new Bitmap(form.ClientSize.Width, form.ClientSize.Height))
             {
-                using (var g = Graphics.FromImage(bitmap)) g.CopyFromScreen(form.Location, Point.Empty, form.Size);
+                using (var g = Graphics.FromImage(bitmap)) { g.Clear(form.BackColor); DrawChildren(form, g, Point.Empty); }
                 bitmap.Save(path, ImageFormat.Png);
+            }
+        }
+
+        static void DrawChildren(Control parent, Graphics g, Point at)
+        {
+            for (int i = parent.Controls.Count - 1; i >= 0; i--)
+            {
+                var child = parent.Controls[i];
+                if (!child.Visible || child.Width <= 0 || child.Height <= 0) continue;
+                var where = new Point(at.X + child.Left, at.Y + child.Top);
+                using (var bitmap = new Bitmap(child.Width, child.Height))
+                {
+                    child.DrawToBitmap(bitmap, new Rectangle(Point.Empty, child.Size));
+                    g.DrawImage(bitmap, where);
+                }
+                DrawChildren(child, g, where);
             }
         }
     }

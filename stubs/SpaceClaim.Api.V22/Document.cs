@@ -152,7 +152,7 @@ namespace SpaceClaim.Api.V22
         public ICollection<Window> Windows { get { return Window.All.Where(w => w.Document == this).ToList(); } }
         public static ICollection<Document> AllDocuments { get { return all.ToList(); } }
 
-        public Layer GetLayer(string name) { return Layers.FirstOrDefault(l => l.Name == name); }
+        public Layer GetLayer(string name) { return Layers.FirstOrDefault(l => string.Equals(l.Name, name, StringComparison.OrdinalIgnoreCase)); }
         internal void AddLayer(Layer l) { layers.Add(l); }
 
         public void Save(string path) { Path = path; System.IO.File.WriteAllText(path, "document " + Name + "\n"); }

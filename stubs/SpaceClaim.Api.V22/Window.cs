@@ -42,7 +42,7 @@ namespace SpaceClaim.Api.V22
         }
         public IDocObject SingleSelection
         {
-            get { var s = Selection; return s.Count == 1 ? s.First() : null; }
+            get { return Selection.FirstOrDefault(); }
             set { Selection = value == null ? null : new[] { value }; }
         }
         public IPart ActivePart { get { return window.Scene as IPart ?? window.Document.MainPart; } }

@@ -1,0 +1,137 @@
+using System.Collections.Generic;
+using System.Linq;
+using SpaceClaim.Api.V22;
+using SpaceClaim.Api.V22.Geometry;
+using Xunit;
+
+namespace Tube_v25r1.Tests
+{
+    /// <summary>The identification jobs on a welded assembly of measured bodies, each in its own component.</summary>
+    public class IdentificationTests
+    {
+        internal static Dictionary<string, IDesignBody> Assembly(Document doc)
+        {
+            var bodies = new Dictionary<string, IDesignBody>();
+            bodies["square"] = Models.InComponent(doc, "square", Models.Tube(40, 40, 3, 6, 3, 1000), Vector.Create(0, 0, 0));
+            bodies["rect"] = Models.InComponent(doc, "rect", Models.Tube(80, 40, 3, 6, 3, 1000), Vector.Create(0.3, 0, 0));
+            bodies["round"] = Models.InComponent(doc, "round", Models.RoundTube(48.3, 3.2, 1000), Vector.Create(0.6, 0, 0));
+            bodies["hea"] = Models.InComponent(doc, "hea", Models.HSection(190, 200, 6.5, 10, 18, 2000), Vector.Create(0.9, 0, 0));
+            bodies["angle"] = Models.InComponent(doc, "angle", Models.Angle(50, 50, 5, 7, 3.5, 1000), Vector.Create(1.2, 0, 0));
+            bodies["plate"] = Models.InComponent(doc, "plate", Models.Plate(200, 100, 10), Vector.Create(1.5, 0, 0));
+            bodies["cube"] = Models.InComponent(doc, "cube", Models.Plate(10, 10, 10), Vector.Create(1.8, 0, 0));
+            return bodies;
+        }
+
+        internal static string Prop(IDesignBody body, string name)
+        {
+            var props = body.GetAncestor<IComponent>().Template.CustomProperties;
+            return props.ContainsKey(name) ? props[name].Value.ToString() : null;
+        }
+
+        static string Name(IDesignBody body) { return body.GetAncestor<IComponent>().Template.Name; }
+
+        [Fact]
+        public void ClassifyScript()
+        {
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            AddIn.Run("ClassifyScript");
+            Assert.Equal("Tube carré", b["square"].Layer.Name);
+            Assert.Equal("40x40x3", Prop(b["square"], "ProfilSection"));
+            Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
+            Assert.Equal("90", Prop(b["square"], "Angle1"));
+            Assert.Equal("Tube rectangle_80x40x3", Name(b["rect"]));
+            Assert.Equal("48.3x3.2", Prop(b["round"], "ProfilSection"));
+            Assert.Equal("1000", Prop(b["round"], "Longueur"));
+            Assert.Equal("HEA", b["hea"].Layer.Name);
+            Assert.Equal("HEA_200", Name(b["hea"]));
+            Assert.Equal("Cornière carré_50x50x5", Name(b["angle"]));
+            Assert.Equal("90", Prop(b["angle"], "Angle2"));
+            Assert.Equal("sheet", Prop(b["plate"], "classification"));
+            Assert.Equal("divers", b["cube"].Layer.Name);
+            Assert.Equal("Yes", doc.MainPart.CustomProperties["Identify"].Value);
+        }
+
+        [Fact]
+        public void IdentifyC()
+        {
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            AddIn.Run("IdentifyC");
+            Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
+            Assert.Equal("sheet", Prop(b["plate"], "classification"));
+        }
+
+        [Fact]
+        public void ClassifyScriptLayerOff()
+        {
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            Window.ActiveWindow.ActiveContext.SingleSelection = b["square"];
+            AddIn.Run("ClassifyScriptLayerOff");
+            Assert.Equal("tube carre", b["square"].Layer.Name);
+            Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
+            Assert.Equal("Tube rond_48.3x3.2", Name(b["round"]));
+            Assert.Equal("profil", b["hea"].Layer.Name);
+            Assert.Equal("HEA", Prop(b["hea"], "ProfilName"));
+            Assert.Equal("sheet", b["plate"].Layer.Name);
+            Assert.Equal("divers", b["cube"].Layer.Name);
+        }
+
+        [Fact]
+        public void ClassifyManual()
+        {
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            foreach (var body in b.Values)
+            {
+                var cap = body.Faces.Last();
+                Window.ActiveWindow.ActiveContext.Select(cap, cap.Shape.Geometry.Evaluate(PointUV.Origin).Point);
+            }
+            AddIn.Run("ClassifyManual");
+            Assert.Equal("tube carre", b["square"].Layer.Name);
+            Assert.Equal("40x40x3", Prop(b["square"], "ProfilSection"));
+            Assert.Equal("0", Prop(b["square"], "Angle1"));
+            Assert.Equal("Tube rectangle_80x40x3", Name(b["rect"]));
+            Assert.Equal("HEA_200", Name(b["hea"]));
+            Assert.Equal("Cornière carré_50x50x5", Name(b["angle"]));
+            Assert.Equal("profil divers", Prop(b["cube"], "classification"));
+        }
+
+        [Fact]
+        public void ClassifyManualEdge()
+        {
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            foreach (var key in new[] { "square", "rect", "hea", "angle" })
+            {
+                var edge = b[key].Edges.First(e => e.Shape.Geometry is Line && e.Shape.Length > 0.9);
+                Window.ActiveWindow.ActiveContext.Select(edge, edge.Shape.StartPoint);
+            }
+            AddIn.Run("ClassifyManualEdge");
+            foreach (var kv in b) System.Console.WriteLine(kv.Key + " deleted=" + kv.Value.IsDeleted + " layer=" + (kv.Value.Master.Layer == null ? "null" : kv.Value.Master.Layer.Name) + " " + string.Join(", ", kv.Value.Master.Parent.CustomProperties.Select(p => p.Key + "=" + p.Value.Value)));
+            Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
+            Assert.Equal("Tube rectangle_80x40x3", Name(b["rect"]));
+        }
+
+        [Fact]
+        public void SuppressClassify()
+        {
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            AddIn.Run("ClassifyScript");
+            AddIn.Run("SuppressClassify");
+            Assert.Equal("Calque0", b["square"].Layer.Name);
+            Assert.Null(Prop(b["square"], "classification"));
+            Assert.Null(Prop(b["square"], "Longueur"));
+            Assert.False(doc.MainPart.CustomProperties.ContainsKey("Identify"));
+        }
+
+        static void Dump(Dictionary<string, IDesignBody> b)
+        {
+            foreach (var kv in b)
+                System.Console.WriteLine(kv.Key + ": layer=" + kv.Value.Layer.Name + " comp=" + kv.Value.GetAncestor<IComponent>().Name + " " + string.Join(", ", kv.Value.GetAncestor<IComponent>().Template.CustomProperties.Select(p => p.Key + "=" + p.Value.Value)));
+            System.Console.WriteLine(string.Join("|", AddIn.Dialogs));
+        }
+    }
+}
