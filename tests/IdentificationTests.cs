@@ -105,13 +105,16 @@ namespace Tube_v25r1.Tests
             var b = Assembly(doc);
             foreach (var key in new[] { "square", "rect", "hea", "angle" })
             {
-                var edge = b[key].Edges.First(e => e.Shape.Geometry is Line && e.Shape.Length > 0.9);
+                double max = b[key].Faces.Max(f => f.Shape.Area);
+                var edge = b[key].Edges.First(e => e.Shape.Geometry is Line && e.Shape.Length > 0.9 && e.Faces.Any(f => f.Shape.Area == max));
                 Window.ActiveWindow.ActiveContext.Select(edge, edge.Shape.StartPoint);
             }
             AddIn.Run("ClassifyManualEdge");
-            foreach (var kv in b) System.Console.WriteLine(kv.Key + " deleted=" + kv.Value.IsDeleted + " layer=" + (kv.Value.Master.Layer == null ? "null" : kv.Value.Master.Layer.Name) + " " + string.Join(", ", kv.Value.Master.Parent.CustomProperties.Select(p => p.Key + "=" + p.Value.Value)));
             Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
             Assert.Equal("Tube rectangle_80x40x3", Name(b["rect"]));
+            Assert.Equal("HEA_200", Name(b["hea"]));
+            Assert.Equal("Cornière carré_50x50x5", Name(b["angle"]));
+            Assert.Equal("profil corniere", b["angle"].Layer.Name);
         }
 
         [Fact]
