@@ -58,7 +58,6 @@ namespace SpaceClaim.Api.V22
             get { return shape; }
             set { shape = value; faces = null; edges = null; }
         }
-        internal int Version;
         internal List<DesignFace> MasterFaces
         {
             get { return faces ?? (faces = shape.Faces.Select(f => new DesignFace(this, f)).ToList()); }

@@ -247,7 +247,7 @@ namespace SpaceClaim.Api.V22.Modeler
         public double Volume { get { return IsSurface ? 0 : Math.Abs(Loops.Sum(Profile.SignedArea)) * Length; } }
         public bool IsClosed { get { return !IsSurface; } }
         public bool IsManifold { get { return true; } }
-        public int PieceCount { get { return Loops.Count(l => Profile.SignedArea(l) > 0 || IsSurface); } }
+        public int PieceCount { get { return Loops.Count(l => Profile.SignedArea(l) > 0 || IsSurface) + extraPieces; } }
 
         void Build()
         {
