@@ -98,7 +98,6 @@ namespace SpaceClaim.Api.V22
         public IList<TableColumn> Columns { get; } = new List<TableColumn>();
         public IList<TableRow> Rows { get; } = new List<TableRow>();
         public TableStyle Style { get; set; }
-        public string GetCellText(int row, int column) { return Cells[row, column]; }
     }
 
     public class TableStyle { }

@@ -27,7 +27,6 @@ namespace SpaceClaim.Api.V22
             if (registry.TryGetValue(name, out c)) return c;
             return BuiltIn.Get(name);
         }
-        public static ICollection<Command> AllCommands { get { return registry.Values.ToList(); } }
 
         public string Name { get; private set; }
         public string Text

@@ -113,7 +113,6 @@ namespace SpaceClaim.Api.V22
         public Part MainPart { get; private set; }
         public string Path { get; internal set; }
         public string Name { get; internal set; }
-        public bool IsModified { get; internal set; }
         public Layer DefaultLayer { get; private set; }
         public ICollection<Layer> Layers { get { return layers.Where(l => !l.deleted).ToList(); } }
         public ICollection<Part> Parts { get { return parts.Where(p => !p.deleted).ToList(); } }
@@ -149,14 +148,10 @@ namespace SpaceClaim.Api.V22
             return doc;
         }
 
-        public ICollection<Window> Windows { get { return Window.All.Where(w => w.Document == this).ToList(); } }
-        public static ICollection<Document> AllDocuments { get { return all.ToList(); } }
 
         public Layer GetLayer(string name) { return Layers.FirstOrDefault(l => string.Equals(l.Name, name, StringComparison.OrdinalIgnoreCase)); }
         internal void AddLayer(Layer l) { layers.Add(l); }
 
-        public void Save(string path) { Path = path; System.IO.File.WriteAllText(path, "document " + Name + "\n"); }
-        public void Close() { all.Remove(this); foreach (var w in Windows) w.Close(); }
     }
 
     public class Layer
@@ -179,7 +174,6 @@ namespace SpaceClaim.Api.V22
         public bool GetVisibility(IAppearanceContext context) { return visible; }
         public void SetVisible(IAppearanceContext context, bool? value) { visible = value ?? true; }
         public bool IsVisible { get { return visible; } set { visible = value; } }
-        public bool IsLocked { get; set; }
         /// <summary>Whether any body, curve or note of the document lies on this layer.</summary>
         public bool IsEmpty
         {

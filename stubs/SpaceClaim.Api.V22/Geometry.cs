@@ -43,7 +43,6 @@ namespace SpaceClaim.Api.V22.Geometry
         public static readonly Direction DirX = new Direction(1, 0, 0);
         public static readonly Direction DirY = new Direction(0, 1, 0);
         public static readonly Direction DirZ = new Direction(0, 0, 1);
-        public bool IsZero { get { return x == 0 && y == 0 && z == 0; } }
         public Vector UnitVector { get { return Vector.Create(x, y, z); } }
         public static Direction operator -(Direction d) { return new Direction(-d.x, -d.y, -d.z); }
         public static Vector operator *(Direction d, double s) { return d.UnitVector * s; }
@@ -140,8 +139,6 @@ namespace SpaceClaim.Api.V22.Geometry
             return Create(origin, x, Direction.Cross(dirZ, x));
         }
         public Line AxisX { get { return Line.Create(Origin, DirX); } }
-        public Line AxisY { get { return Line.Create(Origin, DirY); } }
-        public Line AxisZ { get { return Line.Create(Origin, DirZ); } }
         public static readonly Frame World = new Frame { DirX = Direction.DirX, DirY = Direction.DirY, DirZ = Direction.DirZ };
         public static Frame operator *(Matrix m, Frame f)
         {
@@ -174,13 +171,11 @@ namespace SpaceClaim.Api.V22.Geometry
             Vector o = axis.Origin.Vector;
             return CreateTranslation(o) * rot * CreateTranslation(-o);
         }
-        public static Matrix CreateScale(double s) { return new Matrix { R = new[] { s, 0, 0, 0, s, 0, 0, 0, s } }; }
         Vector Apply(Vector v)
         {
             var r = Rot;
             return Vector.Create(r[0] * v.X + r[1] * v.Y + r[2] * v.Z, r[3] * v.X + r[4] * v.Y + r[5] * v.Z, r[6] * v.X + r[7] * v.Y + r[8] * v.Z);
         }
-        public Vector Translation { get { return T; } }
         public static Point operator *(Matrix m, Point p) { return Point.Origin + (m.Apply(p.Vector) + m.T); }
         public static Vector operator *(Matrix m, Vector v) { return m.Apply(v); }
         public static Direction operator *(Matrix m, Direction d) { return m.Apply(d.UnitVector).Direction; }

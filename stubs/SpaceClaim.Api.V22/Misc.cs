@@ -19,8 +19,6 @@ namespace SpaceClaim.Api.V22
         public const double LinearResolution = 1e-8;
         public static int CompareLengths(double a, double b) { return Math.Abs(a - b) < LinearResolution ? 0 : a.CompareTo(b); }
         public static bool LengthIsPositive(double a) { return a > LinearResolution; }
-        public static bool LengthIsZero(double a) { return Math.Abs(a) < LinearResolution; }
-        public static bool EqualLengths(double a, double b) { return CompareLengths(a, b) == 0; }
     }
 
     static class BuiltIn

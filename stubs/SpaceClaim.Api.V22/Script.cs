@@ -72,17 +72,11 @@ namespace SpaceClaim.Api.V22.Unsupported
         /// <summary>Every component of the tree becomes a component of the root at its world placement.</summary>
         static void Flatten(Part rootPart)
         {
-            var comps = rootPart.GetDescendants<IComponent>().Select(c => new { c.Template, World = WorldPlacement(c) }).ToList();
+            var comps = rootPart.GetDescendants<IComponent>().Select(c => new { c.Template, World = Occurrences.WorldOf(c) }).ToList();
             foreach (var part in new[] { rootPart }.Concat(comps.Select(c => c.Template)).Distinct())
                 foreach (var c in part.children.OfType<Component>().ToList()) c.Delete();
             foreach (var c in comps)
                 Component.Create(rootPart, c.Template).Placement = c.World;
-        }
-
-        static Matrix WorldPlacement(IComponent c)
-        {
-            var parent = c.Parent == null ? null : c.Parent.GetAncestor<IComponent>();
-            return parent == null ? c.Placement : WorldPlacement(parent) * c.Placement;
         }
 
         static void DeleteEmpty(Part part)
@@ -90,7 +84,7 @@ namespace SpaceClaim.Api.V22.Unsupported
             foreach (var c in part.children.OfType<Component>().ToList())
             {
                 DeleteEmpty(c.Template);
-                if (!c.Template.children.Any(o => !(o is Component) || !o.IsDeleted)) c.Delete();
+                if (!c.Template.children.Any()) c.Delete();
             }
         }
 

@@ -75,8 +75,6 @@ namespace SpaceClaim.Api.V22.Geometry
         public Frame Frame { get; private set; }
         public static Plane Create(Frame frame) { return new Plane { Frame = frame }; }
         public static Plane PlaneXY { get { return Create(Frame.World); } }
-        public static Plane PlaneYZ { get { return Create(Frame.Create(Point.Origin, Direction.DirY, Direction.DirZ)); } }
-        public static Plane PlaneZX { get { return Create(Frame.Create(Point.Origin, Direction.DirZ, Direction.DirX)); } }
         public override SurfaceEvaluation Evaluate(PointUV uv)
         {
             return new SurfaceEvaluation { Point = Frame.Origin + Frame.DirX * uv.U + Frame.DirY * uv.V, Normal = Frame.DirZ, Param = uv };

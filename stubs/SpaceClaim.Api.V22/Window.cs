@@ -5,7 +5,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Text.RegularExpressions;
 using SpaceClaim.Api.V22.Extensibility;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
@@ -64,7 +63,6 @@ namespace SpaceClaim.Api.V22
     {
         internal static readonly List<Window> All = new List<Window>();
         public static Window ActiveWindow { get; private set; }
-        public static ICollection<Window> AllWindows { get { return All.ToList(); } }
         public Document Document { get; private set; }
         public DocObject Scene { get; set; }
         public InteractionContext ActiveContext { get; private set; }
@@ -80,7 +78,6 @@ namespace SpaceClaim.Api.V22
         }
         public static Window Create(Part scene) { var w = Create(scene.Document); w.Scene = scene; return w; }
         public void MakeActive() { ActiveWindow = this; }
-        public void Close() { All.Remove(this); if (ActiveWindow == this) ActiveWindow = All.LastOrDefault(); }
         public void SetTool(Tool tool)
         {
             ActiveTool = tool;
@@ -88,7 +85,6 @@ namespace SpaceClaim.Api.V22
             tool.ReadOptions();
             tool.Initialize();
         }
-        public void ZoomExtents() { }
     }
 
     public class Units
@@ -141,8 +137,6 @@ namespace SpaceClaim.Api.V22
         protected virtual bool OnClickStart(System.Drawing.Point cursorPos, Line cursorRay) { return false; }
         protected virtual bool OnClickEvent(System.Drawing.Point cursorPos, Line cursorRay) { return false; }
         protected virtual bool OnDragEvent(System.Drawing.Point cursorPos, Line cursorRay) { return false; }
-        /// <summary>What a click on an object does: the tool decides what is selected.</summary>
-        public IDocObject Pick(IDocObject obj) { return AdjustSelection(obj); }
     }
 
     public class ToolGuideLayout
