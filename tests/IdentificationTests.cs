@@ -130,11 +130,22 @@ namespace Tube_v25r1.Tests
             Assert.False(doc.MainPart.CustomProperties.ContainsKey("Identify"));
         }
 
-        static void Dump(Dictionary<string, IDesignBody> b)
+        [Fact]
+        public void IdentifyBody()
         {
-            foreach (var kv in b)
-                System.Console.WriteLine(kv.Key + ": layer=" + kv.Value.Layer.Name + " comp=" + kv.Value.GetAncestor<IComponent>().Name + " " + string.Join(", ", kv.Value.GetAncestor<IComponent>().Template.CustomProperties.Select(p => p.Key + "=" + p.Value.Value)));
-            System.Console.WriteLine(string.Join("|", AddIn.Dialogs));
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            Command.Execute("Tube_v25r1.IdentifyBody");
+            Assert.Equal(b.Count, Window.ActiveWindow.ActiveContext.Selection.OfType<IDesignBody>().Count());
+        }
+
+        [Fact]
+        public void IdentifyBodyComp()
+        {
+            var doc = Models.NewDocument();
+            var b = Assembly(doc);
+            Command.Execute("Tube_v25r1.IdentifyBodyComp");
+            Assert.Equal(b.Count, Window.ActiveWindow.ActiveContext.Selection.OfType<IComponent>().Count());
         }
     }
 }

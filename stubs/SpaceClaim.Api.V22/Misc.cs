@@ -21,9 +21,55 @@ namespace SpaceClaim.Api.V22
         public static bool LengthIsPositive(double a) { return a > LinearResolution; }
     }
 
+    /// <summary>The host's own commands the add-in runs by name, each doing the plain thing its name says.</summary>
     static class BuiltIn
     {
-        internal static Command Get(string name) { return null; }
+        static readonly Random random = new Random();
+
+        internal static Command Get(string name)
+        {
+            switch (name)
+            {
+                case "RandomizeColors": return Command.CreateBuiltIn(name, RandomizeColors);
+                case "CreateDefaultBom": return Command.CreateBuiltIn(name, () => CreateBom(false));
+                case "CreateCustomBom": return Command.CreateBuiltIn(name, () => CreateBom(true));
+            }
+            return null;
+        }
+
+        /// <summary>Each selected body gets a colour of its own.</summary>
+        static void RandomizeColors()
+        {
+            var window = Window.ActiveWindow;
+            if (window == null) return;
+            foreach (var body in window.ActiveContext.Selection.OfType<IDesignBody>())
+                body.SetColor(null, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+        }
+
+        /// <summary>A table of the main part's parts and their instance counts on the window's drawing sheet (a new one
+        /// if the window shows none); the custom BOM adds a column per custom part property.</summary>
+        static void CreateBom(bool custom)
+        {
+            var window = Window.ActiveWindow;
+            if (window == null) return;
+            var doc = window.Document;
+            var counts = doc.MainPart.GetDescendants<IComponent>().GroupBy(c => c.Template).ToList();
+            var names = custom ? counts.SelectMany(g => g.Key.CustomProperties.Keys).Distinct().ToList() : new List<string>();
+            var cells = new string[counts.Count + 1, 3 + names.Count];
+            cells[0, 0] = "Item"; cells[0, 1] = "Part"; cells[0, 2] = "Qty";
+            for (int j = 0; j < names.Count; j++) cells[0, 3 + j] = names[j];
+            for (int i = 0; i < counts.Count; i++)
+            {
+                var part = counts[i].Key;
+                cells[i + 1, 0] = (i + 1).ToString();
+                cells[i + 1, 1] = part.Name;
+                cells[i + 1, 2] = counts[i].Count().ToString();
+                for (int j = 0; j < names.Count; j++)
+                    cells[i + 1, 3 + j] = part.CustomProperties.ContainsKey(names[j]) ? Convert.ToString(part.CustomProperties[names[j]].Value) : "";
+            }
+            var sheet = window.Scene as DrawingSheet ?? doc.DrawingSheets.FirstOrDefault() ?? DrawingSheet.Create(doc, "BOM");
+            Table.Create(sheet, PointUV.Origin, LocationPoint.TopLeft, 0.006, 0.04, 0.0035, cells);
+        }
     }
 }
 

@@ -44,6 +44,16 @@ namespace SpaceClaim.Api.V22.Unsupported
                 context.Selection = face.Parent.Faces.Where(f => chain.Contains(f.Shape)).Cast<IDocObject>().ToList();
                 return true;
             }
+            if (s == "Selection.Create(GetRootPart().GetAllBodies()).SetActive()")
+            {
+                context.Selection = window.Document.MainPart.GetDescendants<IDesignBody>().Cast<IDocObject>().ToList();
+                return true;
+            }
+            if (s == "Selection.Create(GetRootPart().GetAllComponents()).SetActive()")
+            {
+                context.Selection = window.Document.MainPart.GetDescendants<IComponent>().Cast<IDocObject>().ToList();
+                return true;
+            }
             if (s == "result = Layers.DeleteEmpties()")
             {
                 foreach (var layer in window.Document.Layers.Where(l => l != window.Document.DefaultLayer && l.IsEmpty).ToList())
