@@ -45,7 +45,13 @@ namespace SpaceClaim.Api.V22
         public bool IsEnabled { get; set; } = true;
         public bool IsChecked { get; set; }
         public bool IsVisible { get; set; } = true;
-        public object ControlState { get; set; }
+        object controlState;
+        /// <summary>The control's state; a combo box's selected item is the command's text, as the box shows it.</summary>
+        public object ControlState
+        {
+            get { return controlState; }
+            set { controlState = value; var combo = value as ComboBoxState; if (combo != null) Text = combo.SelectedItem; }
+        }
         public event EventHandler<CommandTextChangedEventArgs> TextChanged;
         public event EventHandler Updating;
         public event EventHandler<ExecutingEventArgs> Executing;

@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SpaceClaim.Api.V22;
+using System.Configuration;
+using SpaceClaim.Api.V22.Geometry;
+using Xunit;
+
+namespace Tube_v25r1.Tests
+{
+    /// <summary>The engraving jobs on a 40x40x3 tube ("carre") and a round tube ("rond"), each in its own component.</summary>
+    public class EngravingTests
+    {
+        static IDesignBody Tube(Document doc, bool round)
+        {
+            return round ? Models.InComponent(doc, "rond", Models.RoundTube(48.3, 3.2, 1000), Vector.Create(0.3, 0, 0))
+                : Models.InComponent(doc, "carre", Models.Tube(40, 40, 3, 6, 3, 1000));
+        }
+
+        /// <summary>Selects the outer side face (planar or cylindrical) at its middle; returns that point and the outward
+        /// normal there, in the part's coordinates.</summary>
+        static Frame SelectFace(IDesignBody body, bool round)
+        {
+            var face = body.Faces.Where(f => (f.Shape.Geometry is Cylinder) == round).OrderByDescending(f => f.Shape.Area).First();
+            var eval = face.Shape.Geometry.Evaluate(face.Shape.BoxUV.Center);
+            Window.ActiveWindow.ActiveContext.Select(face, eval.Point);
+            return Frame.Create(face.TransformToMaster * eval.Point, face.TransformToMaster * eval.Normal);
+        }
+
+        static SettingsBase Settings
+        {
+            get { return (SettingsBase)typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
+        /// <summary>Runs the job with the options page's depth box ticked or not, and 4 mm typed in it.</summary>
+        static void WithDepth(bool setDepth, string job)
+        {
+            var settings = Settings;
+            object ticked = settings["checkBoxProfondeur"], depth = settings["textBoxProfondeur"];
+            settings["checkBoxProfondeur"] = setDepth;
+            settings["textBoxProfondeur"] = "4";
+            try { AddIn.Run(job); }
+            finally { settings["checkBoxProfondeur"] = ticked; settings["textBoxProfondeur"] = depth; }
+        }
+
+        static Part Part(IDesignBody body) { return body.GetAncestor<IComponent>().Template.Master; }
+
+        static List<Note> Notes(Part part) { return part.GetDescendants<Note>().ToList(); }
+
+        /// <summary>How deep the "Texte" bodies reach below the selected face, in mm.</summary>
+        static double TextDepth(Part part, Frame at)
+        {
+            var boxes = part.Bodies.Where(b => b.Name == "Texte").Select(b => b.Shape.GetBoundingBox(Matrix.Identity)).ToList();
+            Assert.NotEmpty(boxes);
+            return boxes.SelectMany(b => new[] { b.MinCorner, b.MaxCorner }).Max(c => Vector.Dot(at.Origin - c, at.DirZ.UnitVector)) * 1000;
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CreateGravureOptions(bool round)
+        {
+            var doc = Models.NewDocument();
+            var body = Tube(doc, round);
+            AddIn.Run("CreateGravureOptions");
+            var tool = Window.ActiveWindow.ActiveTool;
+            Assert.Equal(new[] { "Tube_v25r1.GravureTextBox", "Tube_v25r1.PoliceValue", "Tube_v25r1.Font", "Tube_v25r1.ProfondeurDecoupeTextBox" },
+                tool.OptionCommands.Select(c => c.Name).Skip(1));
+            Command.GetCommand("Tube_v25r1.GravureTextBox").Text = "A12";
+            var size = Command.GetCommand("Tube_v25r1.PoliceValue");
+            size.ControlState = ComboBoxState.CreateFixed(((ComboBoxState)size.ControlState).Items, 4);
+            var font = Command.GetCommand("Tube_v25r1.Font");
+            font.ControlState = ComboBoxState.CreateFixed(((ComboBoxState)font.ControlState).Items, 0);
+            Command.GetCommand("Tube_v25r1.ProfondeurDecoupeTextBox").Text = "2";
+            var at = SelectFace(body, round);
+            AddIn.WithDialogs(() => tool.ToolGuideLayout.Buttons.Single(c => c.Name == "Tube_v25r1.CreateGravureOptionsValidate").Execute());
+            var note = Notes(Part(body)).Single();
+            Assert.Equal("A12", note.Text);
+            Assert.Equal("Gunplay", note.FontName);
+            Assert.Equal(0.005, note.FontHeight, 9);
+            Assert.Equal(2, TextDepth(Part(body), at), 6);
+            Command.GetCommand("Tube_v25r1.GravureTextBox").Text = "";
+        }
+
+        [Theory]
+        [InlineData(false, "Tube_v25r1.GravureNotePlane")]
+        [InlineData(true, "Tube_v25r1.GravureNoteRound")]
+        public void CreateGravure(bool round, string expected)
+        {
+            var doc = Models.NewDocument();
+            SelectFace(Tube(doc, round), round);
+            var asked = new List<string>();
+            EventHandler record = (s, e) => asked.Add(((Command)s).Name);
+            var commands = new[] { "Tube_v25r1.GravureNotePlane", "Tube_v25r1.GravureNoteRound" }.Select(Command.GetCommand).ToList();
+            commands.ForEach(c => c.Updating += record);
+            try { AddIn.Run("CreateGravure"); }
+            finally { commands.ForEach(c => c.Updating -= record); }
+            Assert.Equal(new[] { expected }, asked);
+            Assert.Empty(Window.ActiveWindow.ActiveContext.Selection);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CreateGravureTransformToMaster(bool round)
+        {
+            var doc = Models.NewDocument();
+            var body = Tube(doc, round);
+            var master = body.Master;
+            var at = SelectFace(body, round);
+            AddIn.Run("CreateGravureTransformToMaster");
+            Assert.True(master.IsDeleted);
+            Assert.Equal(round ? "rond" : "carre", Part(body).Bodies.Single().Name);
+            Assert.Equal(round ? "rond" : "carre", Notes(doc.MainPart).Single().Text);
+            var plane = doc.MainPart.GetDescendants<DatumPlane>().Single().Shape.Geometry.Frame;
+            Assert.True(plane.DirZ.IsParallel(at.DirZ));
+            Assert.Equal(0, (plane.Origin - at.Origin).Magnitude, 9);
+        }
+
+        [Fact]
+        public void CreateGravureTransformToMasterNoSelection()
+        {
+            var doc = Models.NewDocument();
+            var round = Tube(doc, true);
+            var square = Tube(doc, false);
+            AddIn.Run("CreateGravureTransformToMasterNoSelection");
+            Assert.Equal(new[] { "carre", "rond" }, Notes(doc.MainPart).Select(n => n.Text).OrderBy(t => t));
+            Assert.Equal(2, doc.MainPart.GetDescendants<DatumPlane>().Count);
+            Assert.Equal("rond", Part(round).Bodies.Single().Name);
+            Assert.Equal("carre", Part(square).Bodies.Single().Name);
+        }
+
+        [Theory]
+        [InlineData(false, 12.5)]
+        [InlineData(true, 10)]
+        public void GravureNoteAll(bool round, double depth)
+        {
+            var doc = Models.NewDocument();
+            var body = Tube(doc, round);
+            var at = SelectFace(body, round);
+            AddIn.Run("GravureNoteAll");
+            var note = Notes(Part(body)).Single();
+            Assert.Equal(round ? "rond" : "carre", note.Text);
+            Assert.Equal(0.01, note.FontHeight, 9);
+            Assert.Equal(depth, TextDepth(Part(body), at), 6);
+            Assert.Empty(Part(body).GetDescendants<DatumPlane>());
+        }
+
+        [Theory]
+        [InlineData(false, 12.5)]
+        [InlineData(true, 2)]
+        public void GravureNotePlane(bool setDepth, double depth)
+        {
+            var doc = Models.NewDocument();
+            var body = Tube(doc, false);
+            var at = SelectFace(body, false);
+            WithDepth(setDepth, "GravureNotePlane");
+            Assert.Equal("carre", Notes(Part(body)).Single().Text);
+            Assert.Equal(depth, TextDepth(Part(body), at), 6);
+        }
+
+        [Theory]
+        [InlineData(false, 10)]
+        [InlineData(true, 4)]
+        public void GravureNoteRound(bool setDepth, double depth)
+        {
+            var doc = Models.NewDocument();
+            var body = Tube(doc, true);
+            var at = SelectFace(body, true);
+            WithDepth(setDepth, "GravureNoteRound");
+            Assert.Equal("rond", Notes(Part(body)).Single().Text);
+            Assert.Equal(depth, TextDepth(Part(body), at), 6);
+        }
+
+        [Fact]
+        public void GravureNotePlaneOptions()
+        {
+            var doc = Models.NewDocument();
+            var body = Tube(doc, false);
+            var at = SelectFace(body, false);
+            AddIn.Run("GravureNotePlaneOptions");
+            var note = Notes(Part(body)).Single();
+            Assert.Equal("carre", note.Text);
+            Assert.Equal(LocationPoint.BotCenter, note.Anchor);
+            Assert.Equal(12.5, TextDepth(Part(body), at), 6);
+        }
+    }
+}
