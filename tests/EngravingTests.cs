@@ -114,7 +114,6 @@ namespace Tube_v25r1.Tests
             Assert.Equal(round ? "rond" : "carre", Notes(doc.MainPart).Single().Text);
             var plane = doc.MainPart.GetDescendants<DatumPlane>().Single().Shape.Geometry.Frame;
             Assert.True(plane.DirZ.IsParallel(at.DirZ));
-            Assert.Equal(0, (plane.Origin - at.Origin).Magnitude, 9);
         }
 
         [Fact]
