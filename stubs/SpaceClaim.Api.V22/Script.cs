@@ -54,6 +54,28 @@ namespace SpaceClaim.Api.V22.Unsupported
                 context.Selection = window.Document.MainPart.GetDescendants<IComponent>().Cast<IDocObject>().ToList();
                 return true;
             }
+            if (s == "result = ComponentHelper.MoveBodiesToNewComponents(Selection.Create(GetRootPart().Bodies))")
+            {
+                var doc = window.Document;
+                foreach (var body in doc.MainPart.Bodies)
+                {
+                    var part = Part.Create(doc, body.Name);
+                    Component.Create(doc.MainPart, part);
+                    var moved = DesignBody.Create(part, body.Name, body.Shape.Copy());
+                    moved.Layer = body.Layer;
+                    moved.SetColor(null, body.GetColor(null));
+                    body.Delete();
+                }
+                return true;
+            }
+            var command = Regex.Match(s, "^Command\\.Execute\\(\"(\\w+)\"\\)$");
+            if (command.Success)
+            {
+                var builtIn = Command.GetCommand(command.Groups[1].Value);
+                if (builtIn == null) return false;
+                builtIn.Execute();
+                return true;
+            }
             if (s == "result = Layers.DeleteEmpties()")
             {
                 foreach (var layer in window.Document.Layers.Where(l => l != window.Document.DefaultLayer && l.IsEmpty).ToList())
