@@ -68,12 +68,9 @@ namespace SpaceClaim.Api.V22.Unsupported
                 }
                 return true;
             }
-            var command = Regex.Match(s, "^Command\\.Execute\\(\"(\\w+)\"\\)$");
-            if (command.Success)
+            if (s == "Command.Execute(\"RandomizeColors\")")
             {
-                var builtIn = Command.GetCommand(command.Groups[1].Value);
-                if (builtIn == null) return false;
-                builtIn.Execute();
+                Command.Execute("RandomizeColors");
                 return true;
             }
             if (s == "result = Layers.DeleteEmpties()")
