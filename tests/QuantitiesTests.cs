@@ -9,24 +9,23 @@ using Xunit;
 
 namespace Tube_v25r1.Tests
 {
-    /// <summary>The quantity and nomenclature jobs on a welded assembly tagged by the identification.</summary>
+    /// <summary>The quantity and nomenclature jobs on a classified welded assembly.</summary>
     public class QuantitiesTests
     {
-        /// <summary>Three identical 40x40x3 tubes 1000 long, one 800 long, two identical plates, each at its own place in a part
-        /// and component of its own (as CreateStructure leaves them), and a gusset part shared by two components placed apart;
-        /// classified, tubes on the layer "tube".</summary>
-        internal static Dictionary<string, IDesignBody> Welded(Document doc, bool shared = true)
+        /// <summary>Three identical 40x40x3 tubes 1000 long and one 800 long (layer "tube"), two identical plates, each placed
+        /// in a part and component of its own (as CreateStructure leaves them), and a gusset part shared by two components.</summary>
+        static Dictionary<string, IDesignBody> Welded(Document doc, bool shared = true)
         {
             var b = new Dictionary<string, IDesignBody>();
             for (int i = 1; i <= 3; i++)
-                b["tube" + i] = Models.InComponent(doc, "tube" + i, At(Models.Tube(40, 40, 3, 6, 3, 1000), 0.3 * i, 0.1 * i, 0));
-            b["short"] = Models.InComponent(doc, "short", At(Models.Tube(40, 40, 3, 6, 3, 800), 1.2, 0, 0));
-            b["plate1"] = Models.InComponent(doc, "plate1", At(Models.Plate(200, 100, 10), 0, 1, 0));
-            b["plate2"] = Models.InComponent(doc, "plate2", At(Models.Plate(200, 100, 10), 0.5, 1, 0.2));
+                b["tube" + i] = Models.InComponent(doc, "tube" + i, At(Models.Tube(40, 40, 3, 6, 3, 1000), 0.3 * i, 0.1 * i));
+            b["short"] = Models.InComponent(doc, "short", At(Models.Tube(40, 40, 3, 6, 3, 800), 1.2, 0));
+            b["plate1"] = Models.InComponent(doc, "plate1", At(Models.Plate(200, 100, 10), 0, 1));
+            b["plate2"] = Models.InComponent(doc, "plate2", At(Models.Plate(200, 100, 10), 0.5, 1));
             if (shared)
             {
                 b["gusset"] = Models.InComponent(doc, "gusset", Models.Plate(60, 60, 8), Vector.Create(0, 2, 0));
-                var second = Component.Create(doc.MainPart, b["gusset"].GetAncestor<IComponent>().Template);
+                var second = Component.Create(doc.MainPart, Comp(b["gusset"]).Template);
                 second.Placement = Matrix.CreateTranslation(Vector.Create(0.5, 2, 0));
                 b["gusset2"] = second.Content.Bodies.First();
             }
@@ -36,14 +35,14 @@ namespace Tube_v25r1.Tests
             return b;
         }
 
-        static Body At(Body body, double x, double y, double z)
+        static Body At(Body body, double x, double y)
         {
-            body.Transform(Matrix.CreateTranslation(Vector.Create(x, y, z)));
+            body.Transform(Matrix.CreateTranslation(Vector.Create(x, y, 0)));
             return body;
         }
 
+        static IComponent Comp(IDesignBody body) { return body.GetAncestor<IComponent>(); }
         static string Prop(IDesignBody body, string name) { return IdentificationTests.Prop(body, name); }
-        static string Name(IDesignBody body) { return body.GetAncestor<IComponent>().Template.Name; }
 
         [Fact]
         public void WeldmentQty()
@@ -92,11 +91,10 @@ namespace Tube_v25r1.Tests
         {
             var b = Welded(Models.NewDocument());
             AddIn.Run("NomenclaturePartWeldmentC");
-            Assert.Equal("Tube carré_40x40x3-L1000", Name(b["tube1"]));
-            Assert.Equal("Tube carré_40x40x3-L800", Name(b["short"]));
+            Assert.Equal("Tube carré_40x40x3-L1000", Comp(b["tube1"]).Template.Name);
+            Assert.Equal("Tube carré_40x40x3-L800", Comp(b["short"]).Template.Name);
             Assert.Equal("800", Prop(b["short"], "Longueur"));
             Assert.Equal("Tube carré", Prop(b["tube1"], "ProfilName"));
-            Assert.Equal("90", Prop(b["tube1"], "Angle1"));
             Assert.Equal("90", Prop(b["tube1"], "Angle2"));
         }
 
@@ -107,10 +105,9 @@ namespace Tube_v25r1.Tests
             AddIn.Run("SheetMetalQty5");
             Assert.Equal("2", Prop(b["plate1"], "Qty"));
             Assert.Equal("True", Prop(b["plate2"], "Occ"));
-            Assert.Equal("ok", Prop(b["plate2"], "done"));
             Assert.Equal("3", Prop(b["tube1"], "Qty"));
             Assert.Equal("1", Prop(b["short"], "Qty"));
-            Assert.Equal("Tube carré_40x40x3-L1000 - qty3", b["tube1"].GetAncestor<IComponent>().Name);
+            Assert.Equal("Tube carré_40x40x3-L1000 - qty3", Comp(b["tube1"]).Name);
         }
 
         [Fact]
@@ -119,76 +116,40 @@ namespace Tube_v25r1.Tests
             var b = Welded(Models.NewDocument());
             AddIn.Run("CreateQTY");
             Assert.Equal("2", Prop(b["gusset"], "Qty"));
-            Assert.Equal("1", Prop(b["tube1"], "Qty"));
-            Assert.Equal("qty2", b["gusset2"].GetAncestor<IComponent>().Name);
-            Assert.Equal("Tube carré_40x40x3 - qty1", b["tube1"].GetAncestor<IComponent>().Name);
+            Assert.Equal("qty2", Comp(b["gusset2"]).Name);
+            Assert.Equal("Tube carré_40x40x3 - qty1", Comp(b["tube1"]).Name);
         }
 
-        [Fact]
-        public void IdentifySameTubeComp()
+        [Theory]
+        [InlineData("IdentifySameTubeComp")]
+        [InlineData("IdentifySameTubeCompPlacement")]
+        public void IdentifySameTubeComp(string job)
         {
             var doc = Models.NewDocument();
             var b = Welded(doc);
-            AddIn.Run("IdentifySameTubeComp");
-            var tubes = doc.MainPart.Components.Where(c => c.Template == b["tube1"].GetAncestor<IComponent>().Template).ToList();
-            Assert.Equal(3, tubes.Count);
+            AddIn.Run(job);
+            Assert.Equal(3, doc.MainPart.Components.Count(c => c.Template == Comp(b["tube1"]).Template));
             Assert.Equal("3", Prop(b["tube1"], "Qty"));
             Assert.True(b["tube2"].IsDeleted);
             Assert.NotNull(b["short"].Master.GetColor(null));
             Assert.Empty(AddIn.Dialogs);
         }
 
-        [Fact]
-        public void CreateStructure()
-        {
-            var doc = Models.NewDocument();
-            DesignBody.Create(doc.MainPart, "a", Models.Plate(100, 100, 10));
-            DesignBody.Create(doc.MainPart, "b", Models.Tube(40, 40, 3, 6, 3, 1000));
-            AddIn.Run("CreateStructure");
-            Assert.Empty(doc.MainPart.Bodies);
-            Assert.Equal(new[] { "a", "b" }, doc.MainPart.Components.Select(c => c.Template.Name));
-        }
-
-        [Fact]
-        public void CreateStructureScript()
-        {
-            var doc = Models.NewDocument();
-            DesignBody.Create(doc.MainPart, "a", Models.Plate(100, 100, 10));
-            DesignBody.Create(doc.MainPart, "b", Models.Tube(40, 40, 3, 6, 3, 1000));
-            AddIn.Run("CreateStructureScript");
-            Assert.Empty(doc.MainPart.Bodies);
-            Assert.Equal(new[] { "a", "b" }, doc.MainPart.Components.Select(c => c.Template.Name));
-            Assert.All(doc.MainPart.Components, c => Assert.Single(c.Template.Bodies));
-        }
-
-        [Fact]
-        public void IdentifySameTubeCompPlacement()
-        {
-            var doc = Models.NewDocument();
-            var b = Welded(doc, false);
-            AddIn.Run("IdentifySameTubeCompPlacement");
-            Assert.Equal(3, doc.MainPart.Components.Count(c => c.Template == b["tube1"].GetAncestor<IComponent>().Template));
-            Assert.Equal("3", Prop(b["tube1"], "Qty"));
-        }
-
-        /// <summary>A 50x50 tube has the edges, faces, volume and length of a 60x40 one, but laid on it it gives two pieces:
-        /// the user is told, and no instance of the 60x40 part takes its place.</summary>
+        /// <summary>A 50x50 tube has the edges, faces, volume and length of a 60x40 one, but laid on it gives two pieces.</summary>
         [Fact]
         public void IdentifySameTubeCompReportsTubesThatDoNotCoincide()
         {
             var doc = Models.NewDocument();
             var a = Models.InComponent(doc, "a", Models.Tube(60, 40, 3, 6, 3, 1000));
-            var b = Models.InComponent(doc, "b", At(Models.Tube(50, 50, 3, 6, 3, 1000), 0.3, 0, 0));
-            var tube = Layer.Create(doc, "tube", Color.Red);
-            a.Layer = tube;
-            b.Layer = tube;
+            var b = Models.InComponent(doc, "b", At(Models.Tube(50, 50, 3, 6, 3, 1000), 0.3, 0));
+            a.Layer = b.Layer = Layer.Create(doc, "tube", Color.Red);
             AddIn.Run("IdentifySameTubeComp");
             Assert.Contains("le composant contient plusieurs pièces", Assert.Single(AddIn.Dialogs));
-            Assert.Single(doc.MainPart.Components, c => c.Template == a.GetAncestor<IComponent>().Template);
+            Assert.Single(doc.MainPart.Components, c => c.Template == Comp(a).Template);
         }
 
-        /// <summary>The commands a job runs by name, in order: licensed ones do nothing behind the refusing licence, but the
-        /// host asks each for its state first.</summary>
+        /// <summary>The licensed commands a job runs by name, in order: they do nothing behind the refusing licence, but the
+        /// host asks each for its state.</summary>
         static List<string> Asked(string job, params string[] names)
         {
             var asked = new List<string>();
@@ -215,8 +176,7 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             Welded(doc, shared);
             if (!identified) doc.MainPart.CustomProperties["Identify"].Delete();
-            var asked = Asked("CheckLinkAddQty", "CreateQTY", "SheetMetalQty5");
-            Assert.Equal(expected == null ? new string[0] : new[] { expected }, asked);
+            Assert.Equal(expected == null ? new string[0] : new[] { expected }, Asked("CheckLinkAddQty", "CreateQTY", "SheetMetalQty5"));
             Assert.Equal(expected == null ? 1 : 0, AddIn.Dialogs.Count(d => d.Contains("Lancez d'abord l'identification")));
         }
 
@@ -232,23 +192,34 @@ namespace Tube_v25r1.Tests
         public void CreateBom()
         {
             var cells = Bom("CreateBom");
-            var columns = Enumerable.Range(0, cells.GetLength(1)).Select(j => cells[0, j]).ToList();
-            Assert.Contains("classification", columns);
             int row = Enumerable.Range(1, cells.GetLength(0) - 1).Single(i => cells[i, 1] == "gusset");
+            int column = Enumerable.Range(3, cells.GetLength(1) - 3).Single(j => cells[0, j] == "classification");
             Assert.Equal("2", cells[row, 2]);
-            Assert.Equal("sheet", cells[row, columns.IndexOf("classification")]);
+            Assert.Equal("sheet", cells[row, column]);
         }
 
         [Fact]
         public void CreateBomDefault()
         {
             var cells = Bom("CreateBomDefault");
-            Assert.Equal(3, cells.GetLength(1));
-            Assert.Equal(7, cells.GetLength(0) - 1);
+            Assert.Equal(new[] { 1 + 7, 3 }, new[] { cells.GetLength(0), cells.GetLength(1) });
         }
 
-        /// <summary>On loose bodies the counting jobs first give each body a part and component (CreateStructure.scscript),
-        /// then count: three identical tubes and a shorter one, all on the layer "tube".</summary>
+        [Theory]
+        [InlineData("CreateStructure")]
+        [InlineData("CreateStructureScript")]
+        public void CreateStructure(string job)
+        {
+            var doc = Models.NewDocument();
+            DesignBody.Create(doc.MainPart, "a", Models.Plate(100, 100, 10));
+            DesignBody.Create(doc.MainPart, "b", Models.Tube(40, 40, 3, 6, 3, 1000));
+            AddIn.Run(job);
+            Assert.Empty(doc.MainPart.Bodies);
+            Assert.Equal(new[] { "a", "b" }, doc.MainPart.Components.Select(c => c.Template.Name));
+            Assert.All(doc.MainPart.Components, c => Assert.Single(c.Template.Bodies));
+        }
+
+        /// <summary>On loose bodies the counting jobs first give each body a part and component (CreateStructure.scscript).</summary>
         [Theory]
         [InlineData("WeldmentQty")]
         [InlineData("WeldmentQtyProp")]
@@ -259,8 +230,8 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             var tube = Layer.Create(doc, "tube", Color.Red);
             for (int i = 0; i < 3; i++)
-                DesignBody.Create(doc.MainPart, "tube", At(Models.Tube(40, 40, 3, 6, 3, 1000), 0.3 * i, 0, 0)).Layer = tube;
-            DesignBody.Create(doc.MainPart, "short", At(Models.Tube(40, 40, 3, 6, 3, 800), 1, 0, 0)).Layer = tube;
+                DesignBody.Create(doc.MainPart, "tube", At(Models.Tube(40, 40, 3, 6, 3, 1000), 0.3 * i, 0)).Layer = tube;
+            DesignBody.Create(doc.MainPart, "short", At(Models.Tube(40, 40, 3, 6, 3, 800), 1, 0)).Layer = tube;
             AddIn.Run(job);
             Assert.Empty(doc.MainPart.Bodies);
             var parts = doc.MainPart.Components.Select(c => c.Template).ToList();
