@@ -231,7 +231,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 double totalLengthTube = double.Parse(Properties.Settings.Default.textBoxLengthTube);
                 double cutStartTube = double.Parse(Properties.Settings.Default.textBoxCutStartTube);
-                double cutEndTube = double.Parse(Properties.Settings.Default.textBoxCutStartTube);
+                double cutEndTube = double.Parse(Properties.Settings.Default.textBoxCutTube);
 
                 double fullLength = totalLengthTube - 2 * cutStartTube;
 

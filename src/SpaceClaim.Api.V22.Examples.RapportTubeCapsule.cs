@@ -94,6 +94,11 @@ namespace SpaceClaim.Api.V22.Examples
                 }
 
 
+                if (component.Content.Master.CustomProperties.ContainsKey("Occ") || listComponent.Any(c => c.CompSpaceClaim.Content.Master == component.Content.Master))
+                {
+                    continue;
+                }
+
                 if (component.Content.Master.CustomProperties.ContainsKey("ProfilName"))
                 {
                     ProfilName = component.Content.Master.CustomProperties["ProfilName"].Value.ToString();
@@ -110,6 +115,7 @@ namespace SpaceClaim.Api.V22.Examples
                 };
 
 
+                qty = "1";
                 if (component.Content.Master.CustomProperties.ContainsKey("Qty"))
                 {
                     qty = component.Content.Master.CustomProperties["Qty"].Value.ToString();
@@ -195,7 +201,7 @@ namespace SpaceClaim.Api.V22.Examples
                         }
                         else
                         {
-                            string s = compare.ProfilName;
+                            string s = compare.ProfilDescription;
                             if (sName == s)
                             {
                                 listIComponentTemp.Add(compare.CompSpaceClaim);
@@ -224,7 +230,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     CustomPartProperty.Create(component.CompSpaceClaim.Content.Master, "NbBarre", NbofBar.ToString());
                     CustomPartProperty.Create(component.CompSpaceClaim.Content.Master, "TotalLength", totalLengthProfilType.ToString());
-                    TestProfilTypeByComponent.Add(component.ProfilName, listIComponentTemp);
+                    TestProfilTypeByComponent.Add(component.ProfilDescription, listIComponentTemp);
                 }
             }
 

@@ -36,6 +36,12 @@ namespace SpaceClaim.Api.V22
         public Plane AnnotationPlane { get { return Shape.Geometry; } }
         public Part ParentPart { get { return part; } }
         public void Transform(Matrix trans) { Shape = new DatumShape<Plane>((Plane)Shape.Geometry.CreateTransformedCopy(trans)); }
+        /// <summary>The notes and tables on the plane go with it.</summary>
+        internal override void OnDelete()
+        {
+            foreach (var o in part.children.OfType<PartObject>().Where(o => o.Parent == this).ToList()) o.Delete();
+            base.OnDelete();
+        }
     }
 
     public class Note : PartObject, INote, ILayered
@@ -91,6 +97,11 @@ namespace SpaceClaim.Api.V22
             return t;
         }
         internal override IDocObject ParentObject { get { return owner; } }
+        internal override void OnDelete()
+        {
+            var sheet = owner as DrawingSheet;
+            if (sheet == null) base.OnDelete(); else { deleted = true; sheet.tables.Remove(this); }
+        }
         public PointUV Location { get; set; }
         public LocationPoint Anchor { get; set; }
         public double FontHeight { get; set; }
