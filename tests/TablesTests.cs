@@ -14,12 +14,12 @@ namespace Tube_v25r1.Tests
     public class TablesTests
     {
         /// <summary>A tube in its own component, on its tube layer, with the properties classify and quantities set.</summary>
-        static IDesignBody Tagged(Document doc, string name, Body body, double x, string layer, string profilName, string description, int length, int? qty, bool occ = false, string classification = "tube")
+        static IDesignBody Tagged(Document doc, string name, Body body, double x, string layer, string profilName, string description, int length, int? qty, bool occ = false)
         {
             var b = Models.InComponent(doc, name, body, Vector.Create(x, 0, 0));
             b.Layer = doc.GetLayer(layer) ?? Layer.Create(doc, layer, Color.Gray);
             var part = b.GetAncestor<IComponent>().Template;
-            var props = new Dictionary<string, object> { { "classification", classification }, { "ProfilName", profilName }, { "ProfilDescription", description }, { "Longueur", length.ToString() }, { "Angle1", "90" }, { "Angle2", "45" } };
+            var props = new Dictionary<string, object> { { "classification", "tube" }, { "ProfilName", profilName }, { "ProfilDescription", description }, { "Longueur", length.ToString() }, { "Angle1", "90" }, { "Angle2", "45" } };
             if (qty.HasValue) props["Qty"] = qty.Value;
             if (occ) props["Occ"] = "True";
             foreach (var p in props) CustomPartProperty.Create(part, p.Key, p.Value);
@@ -36,7 +36,9 @@ namespace Tube_v25r1.Tests
             b["b"] = Tagged(doc, "Tube carré_40x40x3 L1500", Models.Tube(40, 40, 3, 6, 3, 1500), 0.4, "tube carre", "Tube carré", "Tube carré_40x40x3", 1500, 1);
             b["c"] = Tagged(doc, "Tube carré_50x50x3", Models.Tube(50, 50, 3, 6, 3, 2000), 0.6, "tube carre", "Tube carré", "Tube carré_50x50x3", 2000, 1);
             b["r"] = Tagged(doc, "Tube rond_48.3x3.2", Models.RoundTube(48.3, 3.2, 1200), 0.8, "tube rond", "Tube rond", "Tube rond_48.3x3.2", 1200, 1);
-            b["p"] = Tagged(doc, "Tôle", Models.Plate(200, 100, 10), 1.0, "sheet", "", "", 0, 1, false, "sheet");
+            b["p"] = Models.InComponent(doc, "Tôle", Models.Plate(200, 100, 10), Vector.Create(1.0, 0, 0));
+            CustomPartProperty.Create(b["p"].GetAncestor<IComponent>().Template, "classification", "sheet");
+            CustomPartProperty.Create(b["p"].GetAncestor<IComponent>().Template, "Qty", 1);
             return b;
         }
 
@@ -85,7 +87,7 @@ namespace Tube_v25r1.Tests
             var cells = Table(doc);
             Assert.Equal(new[] { 6, 7 }, new[] { cells.GetLength(0), cells.GetLength(1) });
             Assert.Equal(new[] { "Tube carré_40x40x3", "Tube carré_40x40x3", "2", "1000", "90", "45", "-" }, Row(cells, "Tube carré_40x40x3"));
-            Assert.Equal("Tôle", Row(cells, "Tôle")[0]);
+            Assert.Equal(new[] { "Tôle", "?", "1", "?", "-", "-", "-" }, Row(cells, "Tôle"));
             Assert.Equal(doc.MainPart.DatumPlanes.Single(), doc.MainPart.GetDescendants<Table>().Single().Parent);
         }
 
