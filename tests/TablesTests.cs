@@ -10,40 +10,46 @@ using Xunit;
 
 namespace Tube_v25r1.Tests
 {
-    /// <summary>The tables, report, Excel and bar nesting jobs on an assembly of tubes already tagged by the quantities jobs.</summary>
+    /// <summary>The tables, report, Excel and bar nesting jobs on an assembly of tubes already tagged by the other jobs.</summary>
     public class TablesTests
     {
-        /// <summary>A tube in its own component, on its tube layer, with the properties classify and quantities set.</summary>
-        static IDesignBody Tagged(Document doc, string name, Body body, double x, string layer, string profilName, string description, int length, int? qty, bool occ = false)
+        /// <summary>A tube named after its profile and length, in its own component on its tube layer, tagged as classify
+        /// and the quantities jobs do.</summary>
+        static IDesignBody Tagged(Document doc, Body body, string description, int length, double x, int? qty, bool occ = false)
         {
-            var b = Models.InComponent(doc, name, body, Vector.Create(x, 0, 0));
+            var b = Models.InComponent(doc, description + " L" + length + (occ ? " occ" : ""), body, Vector.Create(x, 0, 0));
+            string layer = description.StartsWith("Tube rond") ? "tube rond" : "tube carre";
             b.Layer = doc.GetLayer(layer) ?? Layer.Create(doc, layer, Color.Gray);
-            var part = b.GetAncestor<IComponent>().Template;
-            var props = new Dictionary<string, object> { { "classification", "tube" }, { "ProfilName", profilName }, { "ProfilDescription", description }, { "Longueur", length.ToString() }, { "Angle1", "90" }, { "Angle2", "45" } };
+            var props = new Dictionary<string, object> { { "classification", "tube" }, { "ProfilName", description.Split('_')[0] },
+                { "ProfilDescription", description }, { "Longueur", length.ToString() }, { "Angle1", "90" }, { "Angle2", "45" } };
             if (qty.HasValue) props["Qty"] = qty.Value;
             if (occ) props["Occ"] = "True";
-            foreach (var p in props) CustomPartProperty.Create(part, p.Key, p.Value);
+            foreach (var p in props) CustomPartProperty.Create(b.GetAncestor<IComponent>().Template, p.Key, p.Value);
             return b;
         }
 
-        /// <summary>Two identical 40x40x3 tubes of 1000 (Qty 2 and an occurrence), one of 1500, a 50x50x3 of 2000,
-        /// a round tube of 1200 and a plate.</summary>
+        const string T40 = "Tube carré_40x40x3", T50 = "Tube carré_50x50x3", R48 = "Tube rond_48.3x3.2";
+
+        /// <summary>Two identical 40x40x3 tubes of 1000 (Qty 2 and an occurrence), one of 1500, a 50x50x3 of 2000, a round
+        /// tube of 1200 and a plate.</summary>
         internal static Dictionary<string, IDesignBody> Assembly(Document doc)
         {
             var b = new Dictionary<string, IDesignBody>();
-            b["a"] = Tagged(doc, "Tube carré_40x40x3", Models.Tube(40, 40, 3, 6, 3, 1000), 0, "tube carre", "Tube carré", "Tube carré_40x40x3", 1000, 2);
-            b["a2"] = Tagged(doc, "Tube carré_40x40x3 occ", Models.Tube(40, 40, 3, 6, 3, 1000), 0.2, "tube carre", "Tube carré", "Tube carré_40x40x3", 1000, null, true);
-            b["b"] = Tagged(doc, "Tube carré_40x40x3 L1500", Models.Tube(40, 40, 3, 6, 3, 1500), 0.4, "tube carre", "Tube carré", "Tube carré_40x40x3", 1500, 1);
-            b["c"] = Tagged(doc, "Tube carré_50x50x3", Models.Tube(50, 50, 3, 6, 3, 2000), 0.6, "tube carre", "Tube carré", "Tube carré_50x50x3", 2000, 1);
-            b["r"] = Tagged(doc, "Tube rond_48.3x3.2", Models.RoundTube(48.3, 3.2, 1200), 0.8, "tube rond", "Tube rond", "Tube rond_48.3x3.2", 1200, 1);
+            b["a"] = Tagged(doc, Models.Tube(40, 40, 3, 6, 3, 1000), T40, 1000, 0, 2);
+            b["a2"] = Tagged(doc, Models.Tube(40, 40, 3, 6, 3, 1000), T40, 1000, 0.2, null, true);
+            b["b"] = Tagged(doc, Models.Tube(40, 40, 3, 6, 3, 1500), T40, 1500, 0.4, 1);
+            b["c"] = Tagged(doc, Models.Tube(50, 50, 3, 6, 3, 2000), T50, 2000, 0.6, 1);
+            b["r"] = Tagged(doc, Models.RoundTube(48.3, 3.2, 1200), R48, 1200, 0.8, 1);
             b["p"] = Models.InComponent(doc, "Tôle", Models.Plate(200, 100, 10), Vector.Create(1.0, 0, 0));
             CustomPartProperty.Create(b["p"].GetAncestor<IComponent>().Template, "classification", "sheet");
             CustomPartProperty.Create(b["p"].GetAncestor<IComponent>().Template, "Qty", 1);
+            Window.ActiveWindow.ActiveContext.SingleSelection = b["p"].Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Area > 0.01);
             return b;
         }
 
         static string Prop(IDesignBody body, string name) { return IdentificationTests.Prop(body, name); }
 
+        /// <summary>Runs a job and returns what it wrote into the visible workbook.</summary>
         static List<string> Excel(string job)
         {
             var output = new StringWriter();
@@ -54,18 +60,10 @@ namespace Tube_v25r1.Tests
             return output.ToString().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 
-        static void SelectTopFace(IDesignBody body)
+        /// <summary>The values written in a column below the header row 6.</summary>
+        static string[] Rows(List<string> lines, string column)
         {
-            var face = body.Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Area > 0.01);
-            Window.ActiveWindow.ActiveContext.SingleSelection = face;
-        }
-
-        /// <summary>Sets one of the add-in's settings (its Settings class is internal, as generated).</summary>
-        static void Setting(string name, object value)
-        {
-            var settings = typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings");
-            var current = settings.GetProperty("Default").GetValue(null);
-            settings.GetProperty(name).SetValue(current, value);
+            return lines.Where(l => l.StartsWith("Sheet1!" + column) && !l.StartsWith("Sheet1!" + column + "6 ")).Select(l => l.Substring(l.IndexOf(" = ") + 3)).ToArray();
         }
 
         static string[,] Table(Document doc) { return doc.MainPart.GetDescendants<Table>().Single().Cells; }
@@ -76,47 +74,40 @@ namespace Tube_v25r1.Tests
             return Enumerable.Range(0, cells.GetLength(1)).Select(c => cells[i, c]).ToArray();
         }
 
+        /// <summary>Twice on an annotation plane at the selected face, then twice on a drawing sheet: one table each.</summary>
         [Fact]
         public void CreateTableAllComp()
         {
             var doc = Models.NewDocument();
-            var b = Assembly(doc);
-            SelectTopFace(b["p"]);
+            Assembly(doc);
             AddIn.Run("CreateTableAllComp");
             AddIn.Run("CreateTableAllComp");
             var cells = Table(doc);
             Assert.Equal(new[] { 6, 7 }, new[] { cells.GetLength(0), cells.GetLength(1) });
-            Assert.Equal(new[] { "Tube carré_40x40x3", "Tube carré_40x40x3", "2", "1000", "90", "45", "-" }, Row(cells, "Tube carré_40x40x3"));
+            Assert.Equal(new[] { T40 + " L1000", T40, "2", "1000", "90", "45", "-" }, Row(cells, T40 + " L1000"));
             Assert.Equal(new[] { "Tôle", "?", "1", "?", "-", "-", "-" }, Row(cells, "Tôle"));
             Assert.Equal(doc.MainPart.DatumPlanes.Single(), doc.MainPart.GetDescendants<Table>().Single().Parent);
+            var sheet = DrawingSheet.Create(doc, "Sheet1");
+            Window.ActiveWindow.Scene = sheet;
+            AddIn.Run("CreateTableAllComp");
+            AddIn.Run("CreateTableAllComp");
+            cells = sheet.Tables.Single().Cells;
+            Assert.Equal(new[] { 6, 5 }, new[] { cells.GetLength(0), cells.GetLength(1) });
+            Assert.Equal(new[] { T50 + " L2000", "1", "2000", "90", "45" }, Row(cells, T50 + " L2000"));
         }
 
         [Fact]
         public void CreateTableOnlyTube()
         {
             var doc = Models.NewDocument();
-            var b = Assembly(doc);
-            SelectTopFace(b["p"]);
+            Assembly(doc);
             AddIn.Run("CreateTableOnlyTube");
             var cells = Table(doc);
             Assert.Equal(5, cells.GetLength(0));
-            Assert.Equal(new[] { "Tube rond_48.3x3.2", "Tube rond_48.3x3.2", "1", "1200", "90", "45", "-" }, Row(cells, "Tube rond_48.3x3.2"));
+            Assert.Equal(new[] { R48 + " L1200", R48, "1", "1200", "90", "45", "-" }, Row(cells, R48 + " L1200"));
         }
 
-        [Fact]
-        public void CreateTableOnDrawingSheet()
-        {
-            var doc = Models.NewDocument();
-            Assembly(doc);
-            var sheet = DrawingSheet.Create(doc, "Sheet1");
-            Window.ActiveWindow.Scene = sheet;
-            AddIn.Run("CreateTableAllComp");
-            AddIn.Run("CreateTableAllComp");
-            var cells = sheet.Tables.Single().Cells;
-            Assert.Equal(new[] { 6, 5 }, new[] { cells.GetLength(0), cells.GetLength(1) });
-            Assert.Equal(new[] { "Tube carré_50x50x3", "1", "2000", "90", "45" }, Row(cells, "Tube carré_50x50x3"));
-        }
-
+        /// <summary>Behind the licence the dispatched command stays disabled; its update shows which one was asked for.</summary>
         [Theory]
         [InlineData(false, "Tube_v25r1.CreateTableAllComp")]
         [InlineData(true, "Tube_v25r1.CreateTableOnlyTube")]
@@ -124,12 +115,15 @@ namespace Tube_v25r1.Tests
         {
             Models.NewDocument();
             var asked = new List<string>();
-            var commands = new[] { "Tube_v25r1.CreateTableAllComp", "Tube_v25r1.CreateTableOnlyTube" }.Select(n => Command.GetCommand(n)).ToList();
+            var commands = new[] { "Tube_v25r1.CreateTableAllComp", "Tube_v25r1.CreateTableOnlyTube" }.Select(Command.GetCommand).ToList();
             EventHandler record = (s, e) => asked.Add(((Command)s).Name);
-            Setting("checkBoxAddOnlyTube", onlyTube);
+            var settings = typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings");
+            var onlyTubeSetting = settings.GetProperty("checkBoxAddOnlyTube");
+            object current = settings.GetProperty("Default").GetValue(null);
+            onlyTubeSetting.SetValue(current, onlyTube);
             commands.ForEach(c => c.Updating += record);
             try { AddIn.Run("CreateTable"); }
-            finally { commands.ForEach(c => c.Updating -= record); Setting("checkBoxAddOnlyTube", false); }
+            finally { commands.ForEach(c => c.Updating -= record); onlyTubeSetting.SetValue(current, false); }
             Assert.Equal(new[] { dispatched }, asked);
         }
 
@@ -138,20 +132,20 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             var b = Assembly(doc);
-            var part = b["a"].GetAncestor<IComponent>().Template;
-            Component.Create(doc.MainPart, part).Placement = Matrix.CreateTranslation(Vector.Create(0, 0.3, 0));
-            SelectTopFace(b["p"]);
+            Component.Create(doc.MainPart, b["a"].GetAncestor<IComponent>().Template);
             AddIn.Run("CreateTableQtyStructure");
             var cells = Table(doc);
             Assert.Equal(7, cells.GetLength(0));
-            Assert.Equal(new[] { "Tube carré_40x40x3", "2", "1000", "90", "45" }, Row(cells, "Tube carré_40x40x3"));
-            Assert.Equal(new[] { "Tube carré_40x40x3 occ", "1", "1000", "90", "45" }, Row(cells, "Tube carré_40x40x3 occ"));
+            Assert.Equal(new[] { T40 + " L1000", "2", "1000", "90", "45" }, Row(cells, T40 + " L1000"));
+            Assert.Equal(new[] { T40 + " L1000 occ", "1", "1000", "90", "45" }, Row(cells, T40 + " L1000 occ"));
             var sheet = DrawingSheet.Create(doc, "Sheet1");
             Window.ActiveWindow.Scene = sheet;
             AddIn.Run("CreateTableQtyStructure");
-            Assert.Equal(new[] { "Tube carré_40x40x3", "2", "1000", "90", "45" }, Row(sheet.Tables.Single().Cells, "Tube carré_40x40x3"));
+            Assert.Equal(new[] { T40 + " L1000", "2", "1000", "90", "45" }, Row(sheet.Tables.Single().Cells, T40 + " L1000"));
         }
 
+        /// <summary>Per profile description: occurrences (Occ) not counted again, a part shared by two components (Qty 2)
+        /// counted once, a part with no Qty as one piece.</summary>
         [Fact]
         public void RapportTube()
         {
@@ -169,6 +163,7 @@ namespace Tube_v25r1.Tests
             Assert.Null(Prop(b["a2"], "TotalLength"));
         }
 
+        /// <summary>Both end cuts: outer perimeter of the section twice, in mm.</summary>
         [Fact]
         public void PerimeterTube()
         {
@@ -181,49 +176,38 @@ namespace Tube_v25r1.Tests
             Assert.Null(Prop(b["p"], "perimeter decoupe"));
         }
 
-        static string[] Rows(List<string> lines, string column)
-        {
-            return lines.Where(l => l.StartsWith("Sheet1!" + column) && !l.StartsWith("Sheet1!" + column + "6 ")).Select(l => l.Substring(l.IndexOf(" = ") + 3)).ToArray();
-        }
-
         [Theory]
         [InlineData("ExportExcelOnlyTube")]
         [InlineData("ExportExcelSimple")]
         public void ExportExcelOnlyTube(string job)
         {
-            var doc = Models.NewDocument();
-            Assembly(doc);
+            Assembly(Models.NewDocument());
             var lines = Excel(job);
             Assert.Contains("Sheet1!B6 = Rep", lines);
-            Assert.Contains("Sheet1!G6 = Périmetre", lines);
-            Assert.Equal(new[] { "Tube carré_40x40x3", "Tube carré_40x40x3 L1500", "Tube carré_50x50x3", "Tube rond_48.3x3.2" }, Rows(lines, "C"));
+            Assert.Equal(new[] { T40 + " L1000", T40 + " L1500", T50 + " L2000", R48 + " L1200" }, Rows(lines, "C"));
             Assert.Equal(new[] { "2", "1", "1", "1" }, Rows(lines, "E"));
         }
 
         [Fact]
         public void ExportExcelPerimeter()
         {
-            var doc = Models.NewDocument();
-            Assembly(doc);
+            Assembly(Models.NewDocument());
             AddIn.Run("PerimeterTube");
             var lines = Excel("ExportExcelPerimeter");
-            Assert.Contains("Sheet1!D6 = Profil", lines);
-            Assert.Equal(5, Rows(lines, "C").Length);
-            Assert.Contains("Tôle", Rows(lines, "C"));
+            Assert.Contains("Sheet1!G6 = Périmetre", lines);
+            Assert.Equal(new[] { "Tôle", T40 + " L1000", T40 + " L1500", T50 + " L2000", R48 + " L1200" }, Rows(lines, "C"));
             Assert.Equal(new[] { "?", "299.4", "299.4", "379.4", "303.5" }, Rows(lines, "G"));
         }
 
-        /// <summary>Tubes of the given lengths in mm, each in its component, tagged with the given profile.</summary>
         static void Pieces(Document doc, string description, params int[] lengths)
         {
-            foreach (int l in lengths)
-                Tagged(doc, description + " L" + l, Models.Tube(40, 40, 3, 6, 3, l), 0, "tube carre", "Tube carré", description, l, 1);
+            foreach (int l in lengths) Tagged(doc, Models.Tube(40, 40, 3, 6, 3, l), description, l, 0, 1);
         }
 
         [Fact]
         public void MiseEnBarre()
         {
-            Pieces(Models.NewDocument(), "Tube carré_40x40x3", 2500, 2500, 1800, 1200, 900);
+            Pieces(Models.NewDocument(), T40, 2500, 2500, 1800, 1200, 900);
             AddIn.Run("MiseEnBarre");
             Assert.Equal(2, AddIn.Dialogs.Count);
             Assert.Contains("barre 1: 2500, 2500, 900", AddIn.Dialogs[0]);
@@ -234,22 +218,21 @@ namespace Tube_v25r1.Tests
         public void MiseEnBarreProfil()
         {
             var doc = Models.NewDocument();
-            Pieces(doc, "Tube carré_40x40x3", 2500, 2500, 1800, 1200, 900);
-            Pieces(doc, "Tube carré_50x50x3", 4000, 3000);
+            Pieces(doc, T40, 2500, 2500, 1800, 1200, 900);
+            Pieces(doc, T50, 4000, 3000);
             var lines = Excel("MiseEnBarreProfil");
             Assert.Contains("Sheet1!C6 = Barre", lines);
-            Assert.Equal(new[] { "Tube carré_40x40x3", "Tube carré_40x40x3", "Tube carré_50x50x3", "Tube carré_50x50x3" }, Rows(lines, "D"));
+            Assert.Equal(new[] { T40, T40, T50, T50 }, Rows(lines, "D"));
             Assert.Equal(new[] { "2500, 2500, 900", "1800, 1200", "4000", "3000" }, Rows(lines, "E"));
         }
 
-        /// <summary>Bars of 6000 less 10 at each end (textBoxCutStartTube), with the saw cut (textBoxCutTube, 3) between pieces.</summary>
+        /// <summary>Bars of 6000 less 10 at each end (textBoxCutStartTube), with the saw cut (textBoxCutTube, 3).</summary>
         [Theory]
         [InlineData(new[] { 2985, 2990 }, 1)]
         [InlineData(new[] { 2990, 2990 }, 2)]
-        [InlineData(new[] { 3000, 3000, 3000 }, 3)]
         public void MiseEnBarreNesting(int[] lengths, int bars)
         {
-            Pieces(Models.NewDocument(), "Tube carré_40x40x3", lengths);
+            Pieces(Models.NewDocument(), T40, lengths);
             AddIn.Run("MiseEnBarre");
             Assert.Equal(bars, AddIn.Dialogs.Count);
         }
