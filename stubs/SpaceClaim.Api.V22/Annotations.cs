@@ -36,10 +36,10 @@ namespace SpaceClaim.Api.V22
         public Plane AnnotationPlane { get { return Shape.Geometry; } }
         public Part ParentPart { get { return part; } }
         public void Transform(Matrix trans) { Shape = new DatumShape<Plane>((Plane)Shape.Geometry.CreateTransformedCopy(trans)); }
-        /// <summary>The notes and tables on the plane go with it.</summary>
+        /// <summary>The tables on the plane go with it.</summary>
         internal override void OnDelete()
         {
-            foreach (var o in part.children.OfType<PartObject>().Where(o => o.Parent == this).ToList()) o.Delete();
+            foreach (var t in part.children.OfType<Table>().Where(t => t.Parent == this).ToList()) t.Delete();
             base.OnDelete();
         }
     }
