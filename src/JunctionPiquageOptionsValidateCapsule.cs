@@ -390,7 +390,7 @@ namespace SpaceClaim.Api.V22.Examples
                 IComponent grandParent = null;
                 if (parent != null)
                 {
-                    grandParent = parent.GetAncestor<IComponent>();
+                    grandParent = parent.Parent.GetAncestor<IComponent>();
                 }
                 if (grandParent != null)
                 {
@@ -707,6 +707,8 @@ namespace SpaceClaim.Api.V22.Examples
             mortaiseCutting.OffsetFaces(mortaiseFaceOffset, -tenonHeight);
 
             DesignBody mortaiseDCutting = DesignBody.Create(parent1, "cut", mortaiseCutting);
+            mortaiseDCutting.Transform(component2.Master.Placement);
+            mortaiseDCutting.Transform(component1.Master.Placement.Inverse);
                                     
             body1.Subtract(mortaiseCutting);                        
            

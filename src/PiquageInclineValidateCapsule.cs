@@ -131,7 +131,7 @@ namespace SpaceClaim.Api.V22.Examples
                 IComponent compPar1_local_testsousassm = null;
                 if (compPar1_local != null)
                 {
-                   compPar1_local_testsousassm = compPar1_local.GetAncestor<IComponent>();
+                   compPar1_local_testsousassm = compPar1_local.Parent.GetAncestor<IComponent>();
                 }
                 if (compPar1_local_testsousassm != null)
                 {
@@ -417,6 +417,7 @@ namespace SpaceClaim.Api.V22.Examples
                 design_body_list_visibility.Add(testbody2);
 
                 testbody2.Layer = layerbody_tenon;
+                testbody2.Transform(myDesignFace_IDesignFace_parent.Master.Placement);
                 testbody2.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement.Inverse);
 
 
@@ -442,6 +443,8 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             DesignBody cutterDesignBody = DesignBody.Create(d2p_1, "cut", bodycutter);
+            cutterDesignBody.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement);
+            cutterDesignBody.Transform(myDesignFace_IDesignFace_parent.Master.Placement.Inverse);
  
             myDesignBody_dv1_body_shape.Subtract(new Body[] { bodycutter });
 
@@ -451,9 +454,9 @@ namespace SpaceClaim.Api.V22.Examples
 
             // Find cylindrical DesignFace on d2 (face collector) (.....) to properly thicken "cylinderDesignBody_intersection_barrel"
 
-            String bodyName = myDesignBody_dv1.Name;
-            Layer bodyLayer = myDesignBody_dv1.Master.Layer;
-            Color? bodyColor = myDesignBody_dv1.Master.GetColor(null);
+            String bodyName = myDesignBody_dv2.Name;
+            Layer bodyLayer = myDesignBody_dv2.Master.Layer;
+            Color? bodyColor = myDesignBody_dv2.Master.GetColor(null);
 
 
             epaisseur = 0;

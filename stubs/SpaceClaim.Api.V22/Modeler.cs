@@ -387,9 +387,11 @@ namespace SpaceClaim.Api.V22.Modeler
 
         public ICollection<Body> SeparateNonManifold() { return new List<Body> { this }; }
 
-        /// <summary>A sheet body of copies of the given planar faces of this body (other faces are left out).</summary>
+        /// <summary>A sheet body of a copy of the given lateral face, or of this body's cap.</summary>
         public Body CopyFaces(ICollection<Face> faces)
         {
+            var lateral = faces.FirstOrDefault(f => f.Seg != null);
+            if (lateral != null) return new Body { Frame = Frame, Length = Length, Loops = { new List<Seg2> { lateral.Seg } }, IsSurface = true };
             var face = faces.FirstOrDefault(f => f.Geometry is Plane);
             if (face == null) return null;
             return new Body { Frame = face.Body.Frame, Loops = face.Body.Loops.Select(l => l.ToList()).ToList(), IsSurface = true };

@@ -73,7 +73,7 @@ namespace SpaceClaim.Api.V22.Unsupported
             var thicken = Regex.Match(s, @"^result = ThickenFaces\.Execute\(Selection\.Create\(Window\.ActiveWindow\.ActiveContext\.(SingleSelection|Selection)\)\.ConvertToFaces\(\), Direction\.Create\(0, 0, 0\), ([-0-9.eE]+), ThickenFaceOptions\(\)\)$");
             if (thicken.Success)
             {
-                Thicken(context, double.Parse(thicken.Groups[2].Value, CultureInfo.InvariantCulture));
+                Thicken(thicken.Groups[1].Value == "Selection" ? context.Selection : context.Selection.Take(1).ToList(), double.Parse(thicken.Groups[2].Value, CultureInfo.InvariantCulture));
                 return true;
             }
             return false;
@@ -98,18 +98,19 @@ namespace SpaceClaim.Api.V22.Unsupported
             }
         }
 
-        /// <summary>Planar faces grow into prisms of the given thickness along their normal; other faces are left as they are.</summary>
-        static void Thicken(IContext context, double distance)
+        /// <summary>Planar faces grow into prisms of the given thickness along their outward normal; other faces are left as they are.</summary>
+        static void Thicken(ICollection<IDocObject> selection, double distance)
         {
-            foreach (var face in context.Selection.OfType<IDesignFace>().Concat(context.Selection.OfType<IDesignBody>().SelectMany(b => b.Faces)).ToList())
+            foreach (var face in selection.OfType<IDesignFace>().Concat(selection.OfType<IDesignBody>().SelectMany(b => b.Faces)).ToList())
             {
-                var plane = face.Master.Shape.Geometry as Plane;
-                if (plane == null) continue;
                 var master = face.Master.Shape;
-                var prism = master.Body.Copy();
+                var plane = master.Geometry as Plane;
+                if (plane == null) continue;
+                var prism = master.Seg != null ? Body.CreateSurfaceBody(plane, master.BoxUV) : master.Body.Copy();
+                double offset = master.IsReversed ? -distance : distance;
                 prism.IsSurface = false;
-                prism.Length = Math.Abs(distance);
-                if (distance < 0) prism.Frame = Frame.Create(prism.Frame.Origin + prism.Frame.DirZ * distance, prism.Frame.DirX, prism.Frame.DirY);
+                prism.Length = Math.Abs(offset);
+                prism.Frame = Frame.Create(plane.Frame.Origin + plane.Frame.DirZ * Math.Min(0, offset), plane.Frame.DirX, plane.Frame.DirY);
                 var designBody = (DesignBody)face.Master.Parent;
                 if (master.Body.IsSurface) designBody.Shape = prism;
                 else DesignBody.Create((Part)designBody.Parent, designBody.Name, prism);
