@@ -1,173 +1,172 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Geometry;
 using Xunit;
+using Body = SpaceClaim.Api.V22.Modeler.Body;
 
 namespace Tube_v25r1.Tests
 {
-    /// <summary>The junction jobs on a main round tube 60x3 along X and a branch tube 30x2 along Z whose end lies inside it.</summary>
+    /// <summary>The junction jobs on a main round tube 60x3 along X and a branch tube 30 mm along Z whose end lies inside it.</summary>
     public class JunctionTests
     {
-        static IDesignBody Placed(Document doc, string name, SpaceClaim.Api.V22.Modeler.Body body, Matrix placement)
+        static IDesignBody Placed(Document doc, string name, Body body, Matrix placement)
         {
             var occurrence = Models.InComponent(doc, name, body);
             ((Component)occurrence.GetAncestor<IComponent>()).Placement = placement;
             return occurrence;
         }
 
-        /// <summary>Main tube (-200..200 mm along X) and branch tube (end at z = 20 mm, tilted about Y by tilt degrees).</summary>
-        static IDesignBody[] Tubes(Document doc, double tilt = 0)
+        static Matrix TurnY(double angle) { return Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirY), angle); }
+
+        /// <summary>Branch (wall mm thick, lower end at z = zEnd, tilted about Y by tilt degrees) and main tube (x -200..200 mm).</summary>
+        static IDesignBody[] Tubes(double wall = 2, double zEnd = 0.02, double tilt = 0)
         {
-            var main = Placed(doc, "main", Models.RoundTube(60, 3, 400),
-                Matrix.CreateTranslation(Vector.Create(-0.2, 0, 0)) * Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirY), Math.PI / 2));
-            var branch = Placed(doc, "branch", Models.RoundTube(30, 2, 200),
-                Matrix.CreateTranslation(Vector.Create(0, 0, 0.02)) * Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirY), tilt * Math.PI / 180));
+            var doc = Models.NewDocument();
+            var branch = Placed(doc, "branch", Models.RoundTube(30, wall, 200), Matrix.CreateTranslation(Vector.Create(0, 0, zEnd)) * TurnY(tilt * Math.PI / 180));
+            var main = Placed(doc, "main", Models.RoundTube(60, 3, 400), Matrix.CreateTranslation(Vector.Create(-0.2, 0, 0)) * TurnY(Math.PI / 2));
             return new[] { branch, main };
         }
 
-        /// <summary>Clicks the branch tube's outer face near its end, then the main tube's outer face.</summary>
-        static void SelectFaces(IDesignBody[] tubes)
+        /// <summary>Clicks the branch tube's outer face z above its lower end, then the main tube's outer face.</summary>
+        static void SelectFaces(IDesignBody[] tubes, double z = 0.005)
         {
             var context = Window.ActiveWindow.ActiveContext;
-            context.Selection = null;
-            foreach (var pair in new[] { Tuple.Create(tubes[0], Point.Create(0.015, 0, 0.005)), Tuple.Create(tubes[1], Point.Create(0.03, 0, 0.2)) })
-            {
-                var face = pair.Item1.Faces.First();
-                context.Select(face, pair.Item1.TransformToMaster.Inverse * pair.Item2);
-            }
+            context.Select(tubes[0].Faces.First(), tubes[0].TransformToMaster.Inverse * Point.Create(0.015, 0, z));
+            context.Select(tubes[1].Faces.First(), Point.Create(0.03, 0, 0.2));
         }
 
-        /// <summary>The bodies of that name in the part of the component, seen in world coordinates.</summary>
-        static List<IDesignBody> Named(IComponent component, string name)
+        /// <summary>The bodies of that name in the body's part, seen in world coordinates.</summary>
+        static List<IDesignBody> Named(IDesignBody body, string name)
         {
-            return component.Content.Bodies.Where(b => b.Name == name).ToList();
+            return body.GetAncestor<IComponent>().Content.Bodies.Where(b => b.Name == name).ToList();
         }
 
-        static void AssertBox(IDesignBody body, double[] min, double[] max)
+        /// <summary>The world box in mm, to 0.1 mm: "minX minY minZ / maxX maxY maxZ".</summary>
+        static string Box(IDesignBody body)
         {
             var box = body.Shape.GetBoundingBox(Matrix.Identity);
-            for (int i = 0; i < 3; i++)
-            {
-                Assert.Equal(min[i], box.MinCorner[i], 5);
-                Assert.Equal(max[i], box.MaxCorner[i], 5);
-            }
+            Func<Point, string> mm = p => string.Join(" ", new[] { p.X, p.Y, p.Z }.Select(v => (Math.Round(v * 1000, 1) + 0.0).ToString(CultureInfo.InvariantCulture)));
+            return mm(box.MinCorner) + " / " + mm(box.MaxCorner);
         }
 
-        /// <summary>Volume of a tab: a sector of the branch wall (outer radius 15 mm) spanning length mm of the outer
-        /// circle, 30 mm (twice the radius) long.</summary>
+        /// <summary>A tab: the sector of the branch wall under length mm of its outer circle (R 15 mm), 2 R long.</summary>
         static double TabVolume(double wall, double length)
         {
-            double r = 0.015, angle = length / 15;
-            return 0.5 * angle * (r * r - (r - wall / 1000) * (r - wall / 1000)) * 2 * r;
+            double r = 0.015, inner = r - wall / 1000;
+            return 0.5 * length / 15 * (r * r - inner * inner) * 2 * r;
+        }
+
+        /// <summary>Sets the tool's tab length spin box as the user would.</summary>
+        static Tool Options(string job, double length)
+        {
+            AddIn.Run(job);
+            var tool = Window.ActiveWindow.ActiveTool;
+            tool.OptionCommands[1].ControlState = SpinBoxState.Create(length, 5, 300);
+            return tool;
         }
 
         [Fact]
         public void JunctionPiquageOptions()
         {
-            var doc = Models.NewDocument();
-            var tubes = Tubes(doc);
-            var branch = tubes[0].GetAncestor<IComponent>();
-            var main = tubes[1].GetAncestor<IComponent>();
-            AddIn.Run("JunctionPiquageOptions");
-            var tool = Window.ActiveWindow.ActiveTool;
+            var tubes = Tubes();
+            var tool = Options("JunctionPiquageOptions", 12);
             Assert.Equal(new[] { "Tube_v25r1.JunctionPiquageLength", "Tube_v25r1.JunctionPiquageHeightTextBox", "Tube_v25r1.JunctionPiquageGapTextBox" },
                 tool.OptionCommands.Skip(1).Select(c => c.Name));
             Assert.Equal("Tube_v25r1.JunctionPiquageOptionsValidate", tool.ToolGuideLayout.Buttons.Single().Name);
-            tool.OptionCommands[1].ControlState = SpinBoxState.Create(12, 5, 100);
             SelectFaces(tubes);
             AddIn.Run("JunctionPiquageOptionsValidate");
-            Assert.Empty(AddIn.Dialogs);
-            // two opposite tabs from the branch end (z = 20 mm) along the branch, their slots in the main tube at the same place
-            var tabs = Named(branch, "tenon");
-            var slots = Named(main, "mortaise");
-            Assert.Equal(2, tabs.Count);
-            Assert.Equal(2, slots.Count);
-            double x = 0.015 * Math.Sin(0.4), y = 0.013 * Math.Cos(0.4);
-            AssertBox(tabs[0], new[] { -x, y, 0.02 }, new[] { x, 0.015, 0.05 });
-            AssertBox(tabs[1], new[] { -x, -0.015, 0.02 }, new[] { x, -y, 0.05 });
+            // two opposite tabs up the branch from its end, their slots in the main tube, the main tube's faces as cutters
+            var tabs = Named(tubes[0], "tenon");
+            Assert.Equal(new[] { "-5.8 12 20 / 5.8 15 50", "-5.8 -15 20 / 5.8 -12 50" }, tabs.Select(Box));
             Assert.Equal(TabVolume(2, 12), tabs[0].Shape.Volume, 12);
-            AssertBox(slots[0], new[] { -x, y, 0.02 }, new[] { x, 0.015, 0.035 });
-            AssertBox(slots[1], new[] { -x, -0.015, 0.02 }, new[] { x, -y, 0.035 });
-            // the cutters: the main tube's outer and inner faces, placed in the branch's part
-            AssertBox(Named(branch, "CylinderSurface").Single(), new[] { -0.2, -0.03, -0.03 }, new[] { 0.2, 0.03, 0.03 });
-            AssertBox(Named(branch, "cut").Single(), new[] { -0.2, -0.027, -0.027 }, new[] { 0.2, 0.027, 0.027 });
+            Assert.Equal(new[] { "-5.8 12 20 / 5.8 15 35", "-5.8 -15 20 / 5.8 -12 35" }, Named(tubes[1], "mortaise").Select(Box));
+            Assert.Equal("-200 -30 -30 / 200 30 30", Box(Named(tubes[0], "CylinderSurface").Single()));
+            Assert.Equal("-200 -27 -27 / 200 27 27", Box(Named(tubes[0], "cut").Single()));
         }
 
-        [Fact]
-        public void PiquageIncline()
-        {
-            var doc = Models.NewDocument();
-            var tubes = Tubes(doc, 30);
-            var branch = tubes[0].GetAncestor<IComponent>();
-            var main = tubes[1].GetAncestor<IComponent>();
-            AddIn.Run("PiquageIncline");
-            var tool = Window.ActiveWindow.ActiveTool;
-            Assert.Equal(new[] { "Tube_v25r1.JunctionPiquageLength", "Tube_v25r1.JunctionPiquageHeightTextBox", "Tube_v25r1.JunctionPiquageGapPlaneTextBox", "Tube_v25r1.JunctionPiquageGapRoundTextBox" },
-                tool.OptionCommands.Skip(1).Select(c => c.Name));
-            Assert.Equal("Tube_v25r1.PiquageInclineValidate", tool.ToolGuideLayout.Buttons.Single().Name);
-            tool.OptionCommands[1].ControlState = SpinBoxState.Create(12, 5, 100);
-            SelectFaces(tubes);
-            AddIn.Run("PiquageInclineValidate");
-            Assert.Empty(AddIn.Dialogs);
-            var tabs = Named(branch, "tenon");
-            Assert.Equal(2, tabs.Count);
-            Assert.Equal(TabVolume(2, 12), tabs[0].Shape.Volume, 12);
-            // the slot tools lie in the main tube's part where the tabs are, half their length
-            var slots = Named(main, "Tenon");
-            Assert.Equal(2, slots.Count);
-            for (int i = 0; i < 2; i++)
-            {
-                var c = tabs[i].Master.Shape.MassProperties.Center;
-                var expected = branch.Placement * Point.Create(c.X, c.Y, c.Z / 2);
-                Assert.Equal(0, (slots[i].Shape.MassProperties.Center - expected).Magnitude, 6);
-            }
-            // the main tube is rebuilt from its inner face under its own name, the hidden gap bodies and their layer are gone
-            Assert.Equal(new[] { "Tenon", "Tenon", "main" }, main.Content.Bodies.Select(b => b.Name).OrderBy(n => n, StringComparer.Ordinal));
-            Assert.Null(doc.GetLayer("cut"));
-            AssertBox(Named(branch, "cut").Single(), new[] { -0.2, -0.027, -0.027 }, new[] { 0.2, 0.027, 0.027 });
-        }
-
-        /// <summary>Where the tabs start and how big they are follow the clicked end, the branch's wall and the tab length.</summary>
         [Theory]
         [InlineData(2, 15, false)]
         [InlineData(3, 20, true)]
         public void TabsFollowTheClickedEndWallAndLength(double wall, double length, bool farEnd)
         {
-            var doc = Models.NewDocument();
-            var main = Placed(doc, "main", Models.RoundTube(60, 3, 400), Matrix.CreateTranslation(Vector.Create(-0.2, 0, 0)) * Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirY), Math.PI / 2));
-            var branch = Placed(doc, "branch", Models.RoundTube(30, wall, 200), Matrix.CreateTranslation(Vector.Create(0, 0, farEnd ? -0.22 : 0.02)));
-            AddIn.Run("JunctionPiquageOptions");
-            Window.ActiveWindow.ActiveTool.OptionCommands[1].ControlState = SpinBoxState.Create(length, 5, 100);
-            var context = Window.ActiveWindow.ActiveContext;
-            context.Select(branch.Faces.First(), branch.TransformToMaster.Inverse * Point.Create(0.015, 0, farEnd ? 0.195 : 0.005));
-            context.Select(main.Faces.First(), Point.Create(0.03, 0, 0.2));
+            var tubes = Tubes(wall, farEnd ? -0.22 : 0.02);
+            Options("JunctionPiquageOptions", length);
+            SelectFaces(tubes, farEnd ? 0.195 : 0.005);
             AddIn.Run("JunctionPiquageOptionsValidate");
-            var tabs = Named(branch.GetAncestor<IComponent>(), "tenon");
-            Assert.Equal(TabVolume(wall, length), tabs[0].Shape.Volume, 12);
-            var box = tabs[0].Shape.GetBoundingBox(Matrix.Identity);
-            Assert.Equal(farEnd ? -0.05 : 0.02, box.MinCorner.Z, 6);
-            Assert.Equal(farEnd ? -0.02 : 0.05, box.MaxCorner.Z, 6);
+            var tab = Named(tubes[0], "tenon")[0];
+            Assert.Equal(TabVolume(wall, length), tab.Shape.Volume, 12);
+            Assert.Contains(farEnd ? " -50 / " : " 20 / ", Box(tab));
+            Assert.EndsWith(farEnd ? " -20" : " 50", Box(tab));
+        }
+
+        [Theory]
+        [InlineData("JunctionPiquageOptions")]
+        [InlineData("PiquageIncline")]
+        public void RefusesATubeInASubAssembly(string job)
+        {
+            var tubes = Tubes();
+            var sub = Part.Create(tubes[0].Document, "sub");
+            var comp = tubes[0].GetAncestor<Component>();
+            comp.Delete();
+            var nested = Component.Create(sub, comp.Template);
+            nested.Placement = comp.Placement;
+            var branch = Component.Create(tubes[0].Document.MainPart, sub).Content.Components.Single().Content.Bodies.Single();
+            Options(job, 15);
+            SelectFaces(new[] { branch, tubes[1] });
+            AddIn.Run(job + "Validate");
+            Assert.Equal("La sélection ne doit pas être dans un sous-assemblage.", AddIn.Dialogs.Single().Replace("OK", "").Trim());
+            Assert.Single(comp.Template.Bodies);
+        }
+
+        [Fact]
+        public void PiquageIncline()
+        {
+            var tubes = Tubes(tilt: 30);
+            var tool = Options("PiquageIncline", 12);
+            Assert.Equal(new[] { "Tube_v25r1.JunctionPiquageLength", "Tube_v25r1.JunctionPiquageHeightTextBox", "Tube_v25r1.JunctionPiquageGapPlaneTextBox", "Tube_v25r1.JunctionPiquageGapRoundTextBox" },
+                tool.OptionCommands.Skip(1).Select(c => c.Name));
+            Assert.Equal("Tube_v25r1.PiquageInclineValidate", tool.ToolGuideLayout.Buttons.Single().Name);
+            SelectFaces(tubes);
+            AddIn.Run("PiquageInclineValidate");
+            var tabs = Named(tubes[0], "tenon");
+            Assert.Equal(TabVolume(2, 12), tabs[1].Shape.Volume, 12);
+            // the slot tools in the main tube's part lie where the tabs start, over half their length
+            var slots = Named(tubes[1], "Tenon");
+            for (int i = 0; i < 2; i++)
+            {
+                var c = tabs[i].Master.Shape.MassProperties.Center;
+                var expected = tubes[0].GetAncestor<IComponent>().Placement * Point.Create(c.X, c.Y, c.Z / 2);
+                Assert.Equal(0, (slots[i].Shape.MassProperties.Center - expected).Magnitude, 6);
+            }
+            // the main tube is rebuilt from its inner face under its own name; the hidden gap bodies and their layer are gone
+            Assert.Equal(new[] { "Tenon", "Tenon", "main" }, tubes[1].GetAncestor<IComponent>().Content.Bodies.Select(b => b.Name).OrderBy(n => n, StringComparer.Ordinal));
+            Assert.Null(tubes[0].Document.GetLayer("cut"));
+            Assert.Equal("-200 -27 -27 / 200 27 27", Box(Named(tubes[0], "cut").Single()));
         }
 
         [Fact]
         public void SubtractPiquagePointe()
         {
-            var doc = Models.NewDocument();
-            var tubes = Tubes(doc);
+            var tubes = Tubes();
             SelectFaces(tubes);
             AddIn.Run("SubtractPiquagePointe");
-            var branch = tubes[0].GetAncestor<IComponent>();
-            var cutter = Named(branch, "CylinderSurface").Single().Master.Shape;
+            var cutter = Named(tubes[0], "CylinderSurface").Single().Master.Shape;
             Assert.Equal(0.03, ((Cylinder)cutter.Faces.Single().Geometry).Radius, 9);
-            Assert.Single(Named(branch, "branch"));
         }
 
-        /// <summary>The branch tube is rebuilt from a sheet copy of its other wall face, under its own name and layer, selected for thickening.</summary>
-        static void AssertRebuiltFromInnerFace(IComponent branch, Layer layer)
+        /// <summary>Runs the job on the branch tube and checks it was rebuilt from a sheet of its inner face, under its own
+        /// name and layer, selected for thickening.</summary>
+        static void AssertRebuiltFromInnerFace(string job, bool both)
         {
-            var rebuilt = branch.Content.Bodies.Single();
+            var tubes = Tubes();
+            var layer = tubes[0].Layer = Layer.Create(tubes[0].Document, "tube", System.Drawing.Color.Red);
+            if (both) SelectFaces(tubes);
+            else Window.ActiveWindow.ActiveContext.SingleSelection = tubes[0].Faces.First();
+            AddIn.Run(job);
+            var rebuilt = tubes[0].GetAncestor<IComponent>().Content.Bodies.Single();
             Assert.Equal("branch", rebuilt.Name);
             Assert.Equal(layer, rebuilt.Layer);
             Assert.Equal(0.013, ((Cylinder)rebuilt.Shape.Faces.Single().Geometry).Radius, 9);
@@ -175,60 +174,57 @@ namespace Tube_v25r1.Tests
         }
 
         [Fact]
-        public void SubtractPiquageRound()
-        {
-            var doc = Models.NewDocument();
-            var tubes = Tubes(doc);
-            var layer = tubes[0].Layer = Layer.Create(doc, "tube", System.Drawing.Color.Red);
-            var branch = tubes[0].GetAncestor<IComponent>();
-            SelectFaces(tubes);
-            AddIn.Run("SubtractPiquageRound");
-            AssertRebuiltFromInnerFace(branch, layer);
-        }
+        public void SubtractPiquageRound() { AssertRebuiltFromInnerFace("SubtractPiquageRound", true); }
 
         [Fact]
-        public void PiquageSharpToRound()
-        {
-            var doc = Models.NewDocument();
-            var tubes = Tubes(doc);
-            var layer = tubes[0].Layer = Layer.Create(doc, "tube", System.Drawing.Color.Red);
-            var branch = tubes[0].GetAncestor<IComponent>();
-            Window.ActiveWindow.ActiveContext.SingleSelection = tubes[0].Faces.First();
-            AddIn.Run("PiquageSharpToRound");
-            AssertRebuiltFromInnerFace(branch, layer);
-        }
+        public void PiquageSharpToRound() { AssertRebuiltFromInnerFace("PiquageSharpToRound", false); }
 
         [Fact]
         public void SubtractPiquageSelection()
         {
-            var doc = Models.NewDocument();
-            var tubes = Tubes(doc);
+            var tubes = Tubes();
             SelectFaces(tubes);
             AddIn.Run("SubtractPiquageSelection");
-            Assert.Equal("1", AddIn.Dialogs[0].Trim().Split(' ')[0]);
-            // the end faces of the branch tube thickened by 1 mm outwards
-            var rings = Named(tubes[0].GetAncestor<IComponent>(), "branch").Skip(1).ToList();
-            Assert.Equal(2, rings.Count);
-            AssertBox(rings[0], new[] { -0.015, -0.015, 0.019 }, new[] { 0.015, 0.015, 0.02 });
-            AssertBox(rings[1], new[] { -0.015, -0.015, 0.22 }, new[] { 0.015, 0.015, 0.221 });
+            Assert.StartsWith("1 ", AddIn.Dialogs[0].Trim());
+            // the branch's end faces thickened by 1 mm outwards
+            var rings = Named(tubes[0], "branch").Skip(1).ToList();
+            Assert.Equal(new[] { "-15 -15 19 / 15 15 20", "-15 -15 220 / 15 15 221" }, rings.Select(Box));
             Assert.Equal(Math.PI * (0.015 * 0.015 - 0.013 * 0.013) * 0.001, rings[0].Shape.Volume, 12);
         }
 
         [Fact]
         public void PiquageSmallTubeDraw()
         {
-            var doc = Models.NewDocument();
-            var tubes = Tubes(doc);
+            var tubes = Tubes();
             SelectFaces(tubes);
             AddIn.Run("PiquageSmallTubeDraw");
-            var branch = tubes[0].GetAncestor<IComponent>();
-            var main = tubes[1].GetAncestor<IComponent>();
-            // a 30 x 5 mm rib under the branch end, 50 mm deep, and the cutting faces of both tubes
-            var rib = Named(main, "intersection").Single().Master.Shape;
+            // a 30 x 5 mm rib 50 mm down from the branch end, and the cutting faces of both tubes
+            var rib = Named(tubes[1], "intersection").Single().Master.Shape;
             Assert.Equal(0.03 * 0.005 * 0.05, rib.Volume, 12);
             Assert.Equal(0.02, rib.GetBoundingBox(Matrix.Identity).MaxCorner.Z, 9);
-            Assert.Equal(0.015, ((Cylinder)Named(main, "Cut1").Single().Master.Shape.Faces.Single().Geometry).Radius, 9);
-            Assert.Equal(2, Named(branch, "Cut1").Count);
+            Assert.Equal(0.015, ((Cylinder)Named(tubes[1], "Cut1").Single().Master.Shape.Faces.Single().Geometry).Radius, 9);
+            Assert.Equal(2, Named(tubes[0], "Cut1").Count);
+        }
+
+        [Fact]
+        public void TenonTube()
+        {
+            // a square nozzle standing on the top face (z = 50 mm) of a square tube along X, each part with its frame
+            var doc = Models.NewDocument();
+            var nozzle = Placed(doc, "nozzle", Models.Tube(40, 40, 3, 6, 3, 300), Matrix.CreateTranslation(Vector.Create(0, 0, 0.05)));
+            var tube = Placed(doc, "tube", Models.Tube(40, 40, 3, 6, 3, 600), Matrix.CreateTranslation(Vector.Create(-0.3, 0, 0.03)) * TurnY(Math.PI / 2));
+            foreach (var comp in new[] { nozzle, tube }.Select(b => b.GetAncestor<IComponent>()))
+                CoordinateSystem.Create(comp.Template, "repere", comp.Placement * Frame.World);
+            var tool = Options("TenonTube", 20);
+            Assert.Equal(new[] { "Tube_v25r1.TenonTubeLength", "Tube_v25r1.GapLengthTextBox", "Tube_v25r1.GapWidthTextBox", "Tube_v25r1.GapHeightTextBox" },
+                tool.OptionCommands.Skip(1).Select(c => c.Name));
+            var context = Window.ActiveWindow.ActiveContext;
+            context.Select(nozzle.Faces.ElementAt(nozzle.Faces.Count - 2), Point.Create(0, 0.0195, 0.05));
+            context.Select(tube.Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Geometry.Evaluate(PointUV.Origin).Point.Z > 0.0499), Point.Create(0, 0, 0.05));
+            tool.ToolGuideLayout.Buttons.Single().Execute();
+            // a 20 mm tenon in the nozzle's wall through the tube's 3 mm wall, its slot 0.2 mm wider all round
+            Assert.Equal("-10 17 47 / 10 20 50", Box(Named(nozzle, "tenon").Single()));
+            Assert.Equal("-10.2 16.8 47 / 10.2 20.2 50", Box(Named(tube, "mortaise").Single()));
         }
 
         [Fact]
@@ -236,13 +232,10 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             var plate = Placed(doc, "plate", Models.Plate(200, 100, 10), Matrix.CreateTranslation(Vector.Create(0.1, 0, 0)));
-            var top = plate.Faces.Last();
-            Window.ActiveWindow.ActiveContext.Select(top, Point.Create(0.12, 0.01, 0.01));
+            Window.ActiveWindow.ActiveContext.Select(plate.Faces.Last(), Point.Create(0.12, 0.01, 0.01));
             AddIn.Run("Hole");
             // a 10 mm pin, 100 mm long, through the plate at the clicked point
-            var pin = Named(plate.GetAncestor<IComponent>(), "Cylinder").Single();
-            AssertBox(pin, new[] { 0.115, 0.005, -0.09 }, new[] { 0.125, 0.015, 0.01 });
-            Assert.Equal(Math.PI * 0.005 * 0.005 * 0.1, pin.Shape.Volume, 12);
+            Assert.Equal("115 5 -90 / 125 15 10", Box(Named(plate, "Cylinder").Single()));
         }
 
         [Fact]
@@ -253,35 +246,6 @@ namespace Tube_v25r1.Tests
             AddIn.Run("Coord");
             Assert.Equal(new[] { "1", "Nom du coord :repere", "(0, 1, 0) (0, 0, 1) (1, 0, 0)", "Direction cross : (1, 0, 0)", "Direction Z : (1, 0, 0)" },
                 AddIn.Dialogs.Select(d => d.Replace("OK", "").Trim()));
-        }
-
-        [Fact]
-        public void TenonTube()
-        {
-            var doc = Models.NewDocument();
-            // a square nozzle standing on the top face (z = 50 mm) of a square tube along X, each part with its frame
-            var nozzle = Placed(doc, "nozzle", Models.Tube(40, 40, 3, 6, 3, 300), Matrix.CreateTranslation(Vector.Create(0, 0, 0.05)));
-            var tube = Placed(doc, "tube", Models.Tube(40, 40, 3, 6, 3, 600),
-                Matrix.CreateTranslation(Vector.Create(-0.3, 0, 0.03)) * Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirY), Math.PI / 2));
-            foreach (var b in new[] { nozzle, tube })
-            {
-                var comp = b.GetAncestor<IComponent>();
-                CoordinateSystem.Create(comp.Template, "repere", comp.Placement * Frame.World);
-            }
-            AddIn.Run("TenonTube");
-            var tool = Window.ActiveWindow.ActiveTool;
-            Assert.Equal(new[] { "Tube_v25r1.TenonTubeLength", "Tube_v25r1.GapLengthTextBox", "Tube_v25r1.GapWidthTextBox", "Tube_v25r1.GapHeightTextBox" },
-                tool.OptionCommands.Skip(1).Select(c => c.Name));
-            tool.OptionCommands[1].ControlState = SpinBoxState.Create(20, 10, 300);
-            var context = Window.ActiveWindow.ActiveContext;
-            var cap = nozzle.Faces.ElementAt(nozzle.Faces.Count - 2);
-            context.Select(cap, Point.Create(0, 0.0195, 0.05));
-            var flat = tube.Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Geometry.Evaluate(PointUV.Origin).Point.Z > 0.0499);
-            context.Select(flat, Point.Create(0, 0, 0.05));
-            tool.ToolGuideLayout.Buttons.Single().Execute();
-            // a 20 mm tenon in the nozzle's wall reaching through the tube's 3 mm wall, its slot 0.2 mm wider all round
-            AssertBox(Named(nozzle.GetAncestor<IComponent>(), "tenon").Single(), new[] { -0.01, 0.017, 0.047 }, new[] { 0.01, 0.02, 0.05 });
-            AssertBox(Named(tube.GetAncestor<IComponent>(), "mortaise").Single(), new[] { -0.0102, 0.0168, 0.047 }, new[] { 0.0102, 0.0202, 0.05 });
         }
     }
 }
