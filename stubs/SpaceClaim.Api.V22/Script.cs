@@ -103,9 +103,9 @@ namespace SpaceClaim.Api.V22.Unsupported
         {
             foreach (var face in selection.OfType<IDesignFace>().Concat(selection.OfType<IDesignBody>().SelectMany(b => b.Faces)).ToList())
             {
-                var master = face.Master.Shape;
-                var plane = master.Geometry as Plane;
+                var plane = face.Master.Shape.Geometry as Plane;
                 if (plane == null) continue;
+                var master = face.Master.Shape;
                 var prism = master.Seg != null ? Body.CreateSurfaceBody(plane, master.BoxUV) : master.Body.Copy();
                 double offset = master.IsReversed ? -distance : distance;
                 prism.IsSurface = false;
