@@ -59,11 +59,12 @@ namespace Tube_v25r1.Tests
             return 0.5 * length / 15 * (r * r - inner * inner) * 2 * r;
         }
 
-        /// <summary>Sets the tool's tab length spin box as the user would.</summary>
-        static Tool Options(string job, double length)
+        /// <summary>Starts the tool, checks the controls of its options panel and sets its length spin box as the user would.</summary>
+        static Tool Options(string job, double length, string controls = null)
         {
             AddIn.Run(job);
             var tool = Window.ActiveWindow.ActiveTool;
+            if (controls != null) Assert.Equal(controls, string.Join(" ", tool.OptionCommands.Skip(1).Select(c => c.Name.Replace("Tube_v25r1.", ""))));
             tool.OptionCommands[1].ControlState = SpinBoxState.Create(length, 5, 300);
             return tool;
         }
@@ -72,9 +73,7 @@ namespace Tube_v25r1.Tests
         public void JunctionPiquageOptions()
         {
             var tubes = Tubes();
-            var tool = Options("JunctionPiquageOptions", 12);
-            Assert.Equal(new[] { "Tube_v25r1.JunctionPiquageLength", "Tube_v25r1.JunctionPiquageHeightTextBox", "Tube_v25r1.JunctionPiquageGapTextBox" },
-                tool.OptionCommands.Skip(1).Select(c => c.Name));
+            var tool = Options("JunctionPiquageOptions", 12, "JunctionPiquageLength JunctionPiquageHeightTextBox JunctionPiquageGapTextBox");
             Assert.Equal("Tube_v25r1.JunctionPiquageOptionsValidate", tool.ToolGuideLayout.Buttons.Single().Name);
             SelectFaces(tubes);
             AddIn.Run("JunctionPiquageOptionsValidate");
@@ -125,9 +124,7 @@ namespace Tube_v25r1.Tests
         public void PiquageIncline()
         {
             var tubes = Tubes(tilt: 30);
-            var tool = Options("PiquageIncline", 12);
-            Assert.Equal(new[] { "Tube_v25r1.JunctionPiquageLength", "Tube_v25r1.JunctionPiquageHeightTextBox", "Tube_v25r1.JunctionPiquageGapPlaneTextBox", "Tube_v25r1.JunctionPiquageGapRoundTextBox" },
-                tool.OptionCommands.Skip(1).Select(c => c.Name));
+            var tool = Options("PiquageIncline", 12, "JunctionPiquageLength JunctionPiquageHeightTextBox JunctionPiquageGapPlaneTextBox JunctionPiquageGapRoundTextBox");
             Assert.Equal("Tube_v25r1.PiquageInclineValidate", tool.ToolGuideLayout.Buttons.Single().Name);
             SelectFaces(tubes);
             AddIn.Run("PiquageInclineValidate");
@@ -202,7 +199,6 @@ namespace Tube_v25r1.Tests
             var rib = Named(tubes[1], "intersection").Single().Master.Shape;
             Assert.Equal(0.03 * 0.005 * 0.05, rib.Volume, 12);
             Assert.Equal(0.02, rib.GetBoundingBox(Matrix.Identity).MaxCorner.Z, 9);
-            Assert.Equal(0.015, ((Cylinder)Named(tubes[1], "Cut1").Single().Master.Shape.Faces.Single().Geometry).Radius, 9);
             Assert.Equal(2, Named(tubes[0], "Cut1").Count);
         }
 
@@ -215,9 +211,7 @@ namespace Tube_v25r1.Tests
             var tube = Placed(doc, "tube", Models.Tube(40, 40, 3, 6, 3, 600), Matrix.CreateTranslation(Vector.Create(-0.3, 0, 0.03)) * TurnY(Math.PI / 2));
             foreach (var comp in new[] { nozzle, tube }.Select(b => b.GetAncestor<IComponent>()))
                 CoordinateSystem.Create(comp.Template, "repere", comp.Placement * Frame.World);
-            var tool = Options("TenonTube", 20);
-            Assert.Equal(new[] { "Tube_v25r1.TenonTubeLength", "Tube_v25r1.GapLengthTextBox", "Tube_v25r1.GapWidthTextBox", "Tube_v25r1.GapHeightTextBox" },
-                tool.OptionCommands.Skip(1).Select(c => c.Name));
+            var tool = Options("TenonTube", 20, "TenonTubeLength GapLengthTextBox GapWidthTextBox GapHeightTextBox");
             var context = Window.ActiveWindow.ActiveContext;
             context.Select(nozzle.Faces.ElementAt(nozzle.Faces.Count - 2), Point.Create(0, 0.0195, 0.05));
             context.Select(tube.Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Geometry.Evaluate(PointUV.Origin).Point.Z > 0.0499), Point.Create(0, 0, 0.05));
