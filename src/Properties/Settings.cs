@@ -525,5 +525,16 @@ namespace SpaceClaim.Api.V22.Examples.Properties {
                 this["nameAddin"] = value;
             }
         }
+        
+        /// <summary>
+        /// Gives every setting its current value before it is written, as Mono's provider writes a setting
+        /// that was never read or assigned as an empty value.
+        /// </summary>
+        protected override void OnSettingsSaving(object sender, global::System.ComponentModel.CancelEventArgs e) {
+            foreach (global::System.Configuration.SettingsProperty property in this.Properties) {
+                this[property.Name] = this[property.Name];
+            }
+            base.OnSettingsSaving(sender, e);
+        }
     }
 }

@@ -139,14 +139,26 @@ namespace SpaceClaim.Api.V22
         }
         public static Document Open(string path) { return Open(path, null); }
 
+        /// <summary>Loads a file: a document saved in this session comes back as it was, any other file as an empty document.</summary>
         public static Document Load(string path)
         {
+            Document saved = all.LastOrDefault(d => d.savedAt != null && d.savedAt == System.IO.Path.GetFullPath(path));
+            if (saved != null) return saved;
             var doc = Create();
             doc.Path = path;
             doc.Name = System.IO.Path.GetFileNameWithoutExtension(path);
             doc.MainPart.Name = doc.Name;
             return doc;
         }
+
+        /// <summary>Saves the document at the path: plain, a short text file naming it; its content stays in memory for Load.</summary>
+        public void Save(string path)
+        {
+            System.IO.File.WriteAllText(path, "Document " + Name + "\n");
+            Path = path;
+            savedAt = System.IO.Path.GetFullPath(path);
+        }
+        string savedAt;
 
 
         public Layer GetLayer(string name) { return Layers.FirstOrDefault(l => string.Equals(l.Name, name, StringComparison.OrdinalIgnoreCase)); }
