@@ -184,7 +184,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     if (equalLists)
                     {
-                        list_used_bodies.Add(body);
+                        list_used_bodies.Add(body_j);
                         count_body += 1;
 
                         CustomPartProperty.Create(com_j.Content.Master, "done", "ok");
