@@ -109,7 +109,7 @@ namespace SpaceClaim.Api.V22.Examples
                 targetLayer1a = Layer.Create(doc, "Courbes", Color.Blue);
                 foreach (IDesignCurve curve in allCurves)
                 {
-                    DesignCurve designCurve = (DesignCurve)curve;
+                    DesignCurve designCurve = curve.Master;
                     designCurve.Layer = targetLayer1a;
                 }
             }

@@ -101,7 +101,7 @@ namespace SpaceClaim.Api.V22.Examples
                         designBody2 = docObj as DesignBody;
                         designBody2.Layer = layerSheet;
                         designBody2.SetColor(null, c);
-                        docObj.GetAncestor<IComponent>().Master.Name = "sheetmetal";
+                        if (docObj.GetAncestor<IComponent>() != null) docObj.GetAncestor<IComponent>().Master.Name = "sheetmetal";
                         break;
                     case "DesignBodyGeneral":
                         designBody = docObj as IDesignBody;
@@ -114,7 +114,7 @@ namespace SpaceClaim.Api.V22.Examples
                         designBody = docObj.GetAncestor<IDesignBody>();
                         designBody.Master.Layer = layerSheet;
                         designBody.Master.SetColor(null, c);
-                        docObj.GetAncestor<IComponent>().Master.Name = "sheetmetal";
+                        if (docObj.GetAncestor<IComponent>() != null) docObj.GetAncestor<IComponent>().Master.Name = "sheetmetal";
                         break;
 
 

@@ -100,7 +100,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-
+                if (layerTube == null) layerTube = Layer.Create(doc, "tube", Properties.Settings.Default.CB_colorText);
 
             }
             IDesignBody designBody = null;

@@ -122,7 +122,7 @@ namespace SpaceClaim.Api.V22
 
         public static Document Create()
         {
-            var doc = new Document { CustomProperties = new Dictionary<string, CustomProperty>(), Name = "Document" + (all.Count + 1) };
+            var doc = new Document { CustomProperties = new Dictionary<string, CustomProperty>(), Name = "Document" + (all.Count + 1), Path = "" };
             doc.DefaultLayer = new Layer(doc, "Calque0", Color.Gray);
             doc.layers.Add(doc.DefaultLayer);
             doc.MainPart = Part.Create(doc, "Design" + (all.Count + 1));
