@@ -355,28 +355,32 @@ namespace Tube_v25r1.Tests
             Assert.Equal(folder, doc.CustomProperties["folder"].Value);
         }
 
-        static string Export(string job, string folder)
+        static Dictionary<string, IDesignBody> Export(string job, string folder)
         {
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);
             var b = Workshop();
             WithSettings(() => AddIn.Run(job), "RadioButtonFilePath", false, "RadioButtonSpecificPath", true, "SpecificPath", folder, "SousDossier", false);
-            return File.ReadAllText(Path.Combine(folder, "tube"));
+            return b;
         }
 
+        /// <summary>Each top-level component's part is written, its bodies first brought to the origin.</summary>
         [Fact]
         public void export_tube_iges_1()
         {
             string folder = Path.Combine(Path.GetTempPath(), "export_iges");
-            Assert.StartsWith("IGES export of part tube", Export("export_tube_iges_1", folder));
+            var b = Export("export_tube_iges_1", folder);
+            Assert.StartsWith("IGES export of part tube", File.ReadAllText(Path.Combine(folder, "tube")));
             Assert.Equal(new[] { "bolt", "plate", "sub", "tube" }, Directory.GetFiles(folder).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.True((b["bolt"].MassProperties.Center - Point.Origin).Magnitude < 1e-9);
         }
 
         [Fact]
         public void export_tube_step_1()
         {
             string folder = Path.Combine(Path.GetTempPath(), "export_step");
-            Assert.StartsWith("STEP export of part tube", Export("export_tube_step_1", folder));
+            Export("export_tube_step_1", folder);
+            Assert.StartsWith("STEP export of part tube", File.ReadAllText(Path.Combine(folder, "tube")));
         }
 
         /// <summary>With the folder of the document chosen, an unsaved document is refused and a saved one exports beside itself.</summary>
