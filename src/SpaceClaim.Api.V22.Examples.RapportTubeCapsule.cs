@@ -153,9 +153,9 @@ namespace SpaceClaim.Api.V22.Examples
             foreach (Comp component in Tes)
             {
                 double longueurBarre = 0;
-                if (Properties.Settings.Default.textBoxCostLongBarre != "")
+                if (Properties.Settings.Default.textBoxLengthTube != "")
                 {
-                    longueurBarre = Double.Parse(Properties.Settings.Default.textBoxCostLongBarre, System.Globalization.NumberStyles.None);
+                    longueurBarre = Double.Parse(Properties.Settings.Default.textBoxLengthTube, System.Globalization.NumberStyles.None);
                 };
                 Double qtyProfil = 0;
                 Double lenghtProfil = 0;

@@ -2,6 +2,7 @@
 // modal dialogs a job shows (recording their text) so nothing blocks.
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -67,6 +68,25 @@ namespace Tube_v25r1.Tests
             try { action(); }
             catch (TargetInvocationException ex) { throw ex.InnerException; }
             finally { timer.Stop(); timer.Dispose(); Answer = null; }
+        }
+
+        /// <summary>The add-in's settings, as its options page and jobs read them.</summary>
+        public static ApplicationSettingsBase Settings
+        {
+            get { return (ApplicationSettingsBase)typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
+        /// <summary>Runs an action with some settings changed (name, value, name, value, ...), then puts them back.</summary>
+        public static void WithSettings(Action action, params object[] nameValues)
+        {
+            var old = new Dictionary<string, object>();
+            for (int i = 0; i < nameValues.Length; i += 2)
+            {
+                old[(string)nameValues[i]] = Settings[(string)nameValues[i]];
+                Settings[(string)nameValues[i]] = nameValues[i + 1];
+            }
+            try { action(); }
+            finally { foreach (var p in old) Settings[p.Key] = p.Value; }
         }
 
         static IEnumerable<string> Texts(Form form)

@@ -1,4 +1,3 @@
-using System.Configuration;
 using Color = System.Drawing.Color;
 using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Examples;
@@ -25,10 +24,6 @@ namespace Tube_v25r1.Tests
             return props.ContainsKey(name) ? props[name].Value.ToString() : null;
         }
 
-        static SettingsBase Settings
-        {
-            get { return (SettingsBase)typeof(AddInHelperIdentify).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings").GetProperty("Default").GetValue(null); }
-        }
 
         /// <summary>The row's work: body on the table's layer, part classified, component renamed (default: its template),
         /// length 1000 and both square cuts.</summary>
@@ -94,23 +89,14 @@ namespace Tube_v25r1.Tests
             Untouched(doc, sharp);
 
             // "Suffixe" with the length: the component itself is renamed, its template keeps its name.
-            var settings = Settings;
-            object mode = settings["comboBoxRenameText"], withLength = settings["cbLongueurNomIdentification"];
-            try
+            AddIn.WithSettings(() =>
             {
-                settings["comboBoxRenameText"] = "Suffixe";
-                settings["cbLongueurNomIdentification"] = true;
                 var t100 = Bar(doc, Models.Tube(100, 50, 4, 8, 4, 1000));
                 AddInHelperIdentify.IdentifyTubeRectangle(Comp(t100), "100", "50", "4", "1000", t100, layer, t100.Faces.Count, AlongZ, "8", "8");
                 Assert.Equal("Tube rectangle_100x50x4-L1000", Comp(t100).Name);
                 Assert.Equal("b", Comp(t100).Template.Name);
                 Assert.Equal("Tube rectangle_100x50x4", Prop(t100, "ProfilDescription"));
-            }
-            finally
-            {
-                settings["comboBoxRenameText"] = mode;
-                settings["cbLongueurNomIdentification"] = withLength;
-            }
+            }, "comboBoxRenameText", "Suffixe", "cbLongueurNomIdentification", true);
 
             // 80x40x3.2 is listed twice, so its tags are set twice: the section must survive the second time.
             var t32 = Bar(doc, Models.Tube(80, 40, 3.2, 6.4, 3.2, 1000));

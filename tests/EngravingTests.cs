@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SpaceClaim.Api.V22;
-using System.Configuration;
 using SpaceClaim.Api.V22.Geometry;
 using Xunit;
 
@@ -27,20 +26,11 @@ namespace Tube_v25r1.Tests
             return Frame.Create(face.TransformToMaster * eval.Point, face.TransformToMaster * eval.Normal);
         }
 
-        static SettingsBase Settings
-        {
-            get { return (SettingsBase)typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings").GetProperty("Default").GetValue(null); }
-        }
 
         /// <summary>Runs the job with the options page's depth box ticked or not, and 4 mm typed in it.</summary>
         static void WithDepth(bool setDepth, string job)
         {
-            var settings = Settings;
-            object ticked = settings["checkBoxProfondeur"], depth = settings["textBoxProfondeur"];
-            settings["checkBoxProfondeur"] = setDepth;
-            settings["textBoxProfondeur"] = "4";
-            try { AddIn.Run(job); }
-            finally { settings["checkBoxProfondeur"] = ticked; settings["textBoxProfondeur"] = depth; }
+            AddIn.WithSettings(() => AddIn.Run(job), "checkBoxProfondeur", setDepth, "textBoxProfondeur", "4");
         }
 
         static Part Part(IDesignBody body) { return body.GetAncestor<IComponent>().Template.Master; }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -51,23 +50,6 @@ namespace Tube_v25r1.Tests
 
         static IDictionary<string, CustomPartProperty> Props(IDesignBody body) { return body.Parent.Master.CustomProperties; }
 
-        static SettingsBase Settings
-        {
-            get { return (SettingsBase)typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings").GetProperty("Default").GetValue(null); }
-        }
-
-        /// <summary>Runs a job with some settings changed, then puts them back.</summary>
-        static void WithSettings(Action action, params object[] nameValues)
-        {
-            var old = new Dictionary<string, object>();
-            for (int i = 0; i < nameValues.Length; i += 2)
-            {
-                old[(string)nameValues[i]] = Settings[(string)nameValues[i]];
-                Settings[(string)nameValues[i]] = nameValues[i + 1];
-            }
-            try { action(); }
-            finally { foreach (var p in old) Settings[p.Key] = p.Value; }
-        }
 
         [Fact]
         public void MoveToLayer0()
@@ -140,7 +122,7 @@ namespace Tube_v25r1.Tests
         {
             var b = Workshop();
             Select(b["bolt"].Edges.First());
-            WithSettings(() => AddIn.Run("MoveToLayerTubeCarre"), "CB_colorText", Color.LightGreen);
+            AddIn.WithSettings(() => AddIn.Run("MoveToLayerTubeCarre"), "CB_colorText", Color.LightGreen);
             Assert.Equal("tube carre", b["bolt"].Layer.Name);
             Assert.Equal(Color.LightGreen, b["bolt"].Layer.GetColor(null));
             Assert.Equal("tube carre", Props(b["bolt"])["classification"].Value);
@@ -156,7 +138,7 @@ namespace Tube_v25r1.Tests
             var b = Workshop(doc);
             if (!exists) doc.GetLayer("tube").Delete();
             Select(b["bolt"]);
-            WithSettings(() => AddIn.Run("MoveToLayerTube"), "CB_colorText", Color.FromName(colour));
+            AddIn.WithSettings(() => AddIn.Run("MoveToLayerTube"), "CB_colorText", Color.FromName(colour));
             Assert.Equal(exists ? Color.Red : Color.LightGreen, b["bolt"].Layer.GetColor(null));
             Assert.Equal(1, doc.Layers.Count(l => l.Name == "tube"));
         }
@@ -302,7 +284,7 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             var b = Workshop(doc);
             var centres = Centres(b);
-            WithSettings(() => AddIn.Run("BreakStructure"), "checkBoxKeepColorbody", true);
+            AddIn.WithSettings(() => AddIn.Run("BreakStructure"), "checkBoxKeepColorbody", true);
             AssertBrokenUp(doc, centres);
             var tube = doc.MainPart.Components.Single(c => c.Name == "tube");
             Assert.Equal(Color.Orange, tube.Content.Bodies.Single().GetColor(null));
@@ -360,7 +342,7 @@ namespace Tube_v25r1.Tests
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
             Directory.CreateDirectory(folder);
             var b = Workshop();
-            WithSettings(() => AddIn.Run(job), "RadioButtonFilePath", false, "RadioButtonSpecificPath", true, "SpecificPath", folder, "SousDossier", false);
+            AddIn.WithSettings(() => AddIn.Run(job), "RadioButtonFilePath", false, "RadioButtonSpecificPath", true, "SpecificPath", folder, "SousDossier", false);
             return b;
         }
 

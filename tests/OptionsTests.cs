@@ -1,5 +1,4 @@
 using System;
-using System.Configuration;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -18,10 +17,6 @@ namespace Tube_v25r1.Tests
     /// <summary>The entry points beside the commands: options page, selection handlers, property displays, form handlers, activation.</summary>
     public class OptionsTests
     {
-        static ApplicationSettingsBase Settings
-        {
-            get { return (ApplicationSettingsBase)typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings").GetProperty("Default").GetValue(null); }
-        }
 
         static T Find<T>(Control page, string name) where T : Control { return (T)page.Controls.Find(name, true).Single(); }
 
@@ -30,7 +25,7 @@ namespace Tube_v25r1.Tests
         {
             AddIn.Start();
             var page = Application.OptionsPages.Single(p => p.Command.Name == "Tube_v25r1.WeldmentsOptionsPage");
-            Settings.Reload();
+            AddIn.Settings.Reload();
             try
             {
                 var control = page.CreateControl();
@@ -56,9 +51,9 @@ namespace Tube_v25r1.Tests
                     AddIn.WithDialogs(() => typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty }));
                     page.OnSave(control);
                 }
-                Settings.Reload();
-                Assert.Equal("/usr", Settings["SpecificPath"]);
-                Assert.Equal(Color.Gray, Settings["CB_color_sheetText"]);
+                AddIn.Settings.Reload();
+                Assert.Equal("/usr", AddIn.Settings["SpecificPath"]);
+                Assert.Equal(Color.Gray, AddIn.Settings["CB_color_sheetText"]);
 
                 var doc = Models.NewDocument();
                 var square = Models.InComponent(doc, "square", Models.Tube(40, 40, 3, 6, 3, 1000));
@@ -67,7 +62,7 @@ namespace Tube_v25r1.Tests
                 Assert.Equal("Tube carré_40x40x3", square.GetAncestor<IComponent>().Master.Name);
                 Assert.Equal("square", square.GetAncestor<IComponent>().Template.Name);
             }
-            finally { Settings.Reset(); }
+            finally { AddIn.Settings.Reset(); }
         }
 
         /// <summary>The top face of a plate in the document's main part, made a sheet-metal part.</summary>

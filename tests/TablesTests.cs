@@ -117,13 +117,9 @@ namespace Tube_v25r1.Tests
             var asked = new List<string>();
             var commands = new[] { "Tube_v25r1.CreateTableAllComp", "Tube_v25r1.CreateTableOnlyTube" }.Select(Command.GetCommand).ToList();
             EventHandler record = (s, e) => asked.Add(((Command)s).Name);
-            var settings = typeof(SpaceClaim.Api.V22.Examples.Tube_v25r1).Assembly.GetType("SpaceClaim.Api.V22.Examples.Properties.Settings");
-            var onlyTubeSetting = settings.GetProperty("checkBoxAddOnlyTube");
-            object current = settings.GetProperty("Default").GetValue(null);
-            onlyTubeSetting.SetValue(current, onlyTube);
             commands.ForEach(c => c.Updating += record);
-            try { AddIn.Run("CreateTable"); }
-            finally { commands.ForEach(c => c.Updating -= record); onlyTubeSetting.SetValue(current, false); }
+            try { AddIn.WithSettings(() => AddIn.Run("CreateTable"), "checkBoxAddOnlyTube", onlyTube); }
+            finally { commands.ForEach(c => c.Updating -= record); }
             Assert.Equal(new[] { dispatched }, asked);
         }
 
@@ -161,6 +157,8 @@ namespace Tube_v25r1.Tests
             Assert.Equal("4000", Prop(b["c"], "TotalLength"));
             Assert.Equal("1200", Prop(b["r"], "TotalLength"));
             Assert.Null(Prop(b["a2"], "TotalLength"));
+            AddIn.WithSettings(() => AddIn.Run("RapportTube"), "textBoxLengthTube", "3000");
+            Assert.Equal("2", Prop(b["a"], "NbBarre"));
         }
 
         /// <summary>Both end cuts: outer perimeter of the section twice, in mm.</summary>

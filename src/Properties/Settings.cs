@@ -420,18 +420,6 @@ namespace SpaceClaim.Api.V22.Examples.Properties {
         
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("6000")]
-        public string textBoxCostLongBarre {
-            get {
-                return ((string)(this["textBoxCostLongBarre"]));
-            }
-            set {
-                this["textBoxCostLongBarre"] = value;
-            }
-        }
-        
-        [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("Tube carré")]
         public string profilname_squaretube {
             get {
