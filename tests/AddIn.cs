@@ -89,6 +89,18 @@ namespace Tube_v25r1.Tests
             finally { foreach (var p in old) Settings[p.Key] = p.Value; }
         }
 
+        /// <summary>The commands (short names) the action runs by name, in order: licensed ones do nothing behind the
+        /// refusing licence, but the host asks each for its state.</summary>
+        public static List<string> Asked(Action action, params string[] names)
+        {
+            var asked = new List<string>();
+            var handlers = names.Select(n => new EventHandler((s, e) => asked.Add(n))).ToList();
+            for (int i = 0; i < names.Length; i++) Command.GetCommand("Tube_v25r1." + names[i]).Updating += handlers[i];
+            try { action(); }
+            finally { for (int i = 0; i < names.Length; i++) Command.GetCommand("Tube_v25r1." + names[i]).Updating -= handlers[i]; }
+            return asked;
+        }
+
         static IEnumerable<string> Texts(Form form)
         {
             foreach (var f in form.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(string)))

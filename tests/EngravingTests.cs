@@ -73,19 +73,13 @@ namespace Tube_v25r1.Tests
         }
 
         [Theory]
-        [InlineData(false, "Tube_v25r1.GravureNotePlane")]
-        [InlineData(true, "Tube_v25r1.GravureNoteRound")]
+        [InlineData(false, "GravureNotePlane")]
+        [InlineData(true, "GravureNoteRound")]
         public void CreateGravure(bool round, string expected)
         {
             var doc = Models.NewDocument();
             SelectFace(Tube(doc, round), round);
-            var asked = new List<string>();
-            EventHandler record = (s, e) => asked.Add(((Command)s).Name);
-            var commands = new[] { "Tube_v25r1.GravureNotePlane", "Tube_v25r1.GravureNoteRound" }.Select(Command.GetCommand).ToList();
-            commands.ForEach(c => c.Updating += record);
-            try { AddIn.Run("CreateGravure"); }
-            finally { commands.ForEach(c => c.Updating -= record); }
-            Assert.Equal(new[] { expected }, asked);
+            Assert.Equal(new[] { expected }, AddIn.Asked(() => AddIn.Run("CreateGravure"), "GravureNotePlane", "GravureNoteRound"));
             Assert.Empty(Window.ActiveWindow.ActiveContext.Selection);
         }
 

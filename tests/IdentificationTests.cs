@@ -130,22 +130,17 @@ namespace Tube_v25r1.Tests
             Assert.False(doc.MainPart.CustomProperties.ContainsKey("Identify"));
         }
 
-        [Fact]
-        public void IdentifyBody()
+        /// <summary>The shipped scripts run the add-in's identification by name: behind the refusing licence it stays
+        /// greyed, so the model keeps no tags.</summary>
+        [Theory]
+        [InlineData("IdentifyBody", "ClassifyScript")]
+        [InlineData("IdentifyBodyComp", "IdentifyC")]
+        public void IdentifyBody(string job, string identification)
         {
             var doc = Models.NewDocument();
             var b = Assembly(doc);
-            Command.Execute("Tube_v25r1.IdentifyBody");
-            Assert.Equal(b.Count, Window.ActiveWindow.ActiveContext.Selection.OfType<IDesignBody>().Count());
-        }
-
-        [Fact]
-        public void IdentifyBodyComp()
-        {
-            var doc = Models.NewDocument();
-            var b = Assembly(doc);
-            Command.Execute("Tube_v25r1.IdentifyBodyComp");
-            Assert.Equal(b.Count, Window.ActiveWindow.ActiveContext.Selection.OfType<IComponent>().Count());
+            Assert.Equal(new[] { identification }, AddIn.Asked(() => Command.Execute("Tube_v25r1." + job), identification));
+            Assert.Null(Prop(b["square"], "classification"));
         }
     }
 }

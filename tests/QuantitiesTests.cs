@@ -148,23 +148,11 @@ namespace Tube_v25r1.Tests
             Assert.Single(doc.MainPart.Components, c => c.Template == Comp(a).Template);
         }
 
-        /// <summary>The licensed commands a job runs by name, in order: they do nothing behind the refusing licence, but the
-        /// host asks each for its state.</summary>
-        static List<string> Asked(string job, params string[] names)
-        {
-            var asked = new List<string>();
-            var handlers = names.Select(n => new EventHandler((s, e) => asked.Add(n))).ToList();
-            for (int i = 0; i < names.Length; i++) Command.GetCommand("Tube_v25r1." + names[i]).Updating += handlers[i];
-            try { AddIn.Run(job); }
-            finally { for (int i = 0; i < names.Length; i++) Command.GetCommand("Tube_v25r1." + names[i]).Updating -= handlers[i]; }
-            return asked;
-        }
-
         [Fact]
         public void BomAll()
         {
             Welded(Models.NewDocument());
-            Assert.Equal(new[] { "NomenclaturePartWeldmentC", "SheetMetalQty5" }, Asked("BomAll", "NomenclaturePartWeldmentC", "SheetMetalQty5"));
+            Assert.Equal(new[] { "NomenclaturePartWeldmentC", "SheetMetalQty5" }, AddIn.Asked(() => AddIn.Run("BomAll"), "NomenclaturePartWeldmentC", "SheetMetalQty5"));
         }
 
         [Theory]
@@ -176,7 +164,7 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             Welded(doc, shared);
             if (!identified) doc.MainPart.CustomProperties["Identify"].Delete();
-            Assert.Equal(expected == null ? new string[0] : new[] { expected }, Asked("CheckLinkAddQty", "CreateQTY", "SheetMetalQty5"));
+            Assert.Equal(expected == null ? new string[0] : new[] { expected }, AddIn.Asked(() => AddIn.Run("CheckLinkAddQty"), "CreateQTY", "SheetMetalQty5"));
             Assert.Equal(expected == null ? 1 : 0, AddIn.Dialogs.Count(d => d.Contains("Lancez d'abord l'identification")));
         }
 

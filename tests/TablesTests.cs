@@ -109,17 +109,12 @@ namespace Tube_v25r1.Tests
 
         /// <summary>Behind the licence the dispatched command stays disabled; its update shows which one was asked for.</summary>
         [Theory]
-        [InlineData(false, "Tube_v25r1.CreateTableAllComp")]
-        [InlineData(true, "Tube_v25r1.CreateTableOnlyTube")]
+        [InlineData(false, "CreateTableAllComp")]
+        [InlineData(true, "CreateTableOnlyTube")]
         public void CreateTable(bool onlyTube, string dispatched)
         {
             Models.NewDocument();
-            var asked = new List<string>();
-            var commands = new[] { "Tube_v25r1.CreateTableAllComp", "Tube_v25r1.CreateTableOnlyTube" }.Select(Command.GetCommand).ToList();
-            EventHandler record = (s, e) => asked.Add(((Command)s).Name);
-            commands.ForEach(c => c.Updating += record);
-            try { AddIn.WithSettings(() => AddIn.Run("CreateTable"), "checkBoxAddOnlyTube", onlyTube); }
-            finally { commands.ForEach(c => c.Updating -= record); }
+            var asked = AddIn.Asked(() => AddIn.WithSettings(() => AddIn.Run("CreateTable"), "checkBoxAddOnlyTube", onlyTube), "CreateTableAllComp", "CreateTableOnlyTube");
             Assert.Equal(new[] { dispatched }, asked);
         }
 

@@ -49,9 +49,12 @@ namespace SpaceClaim.Api.V22.Unsupported
                 context.Selection = window.Document.MainPart.GetDescendants<IDesignBody>().Cast<IDocObject>().ToList();
                 return true;
             }
-            if (s == "Selection.Create(GetRootPart().GetAllComponents()).SetActive()")
+            var execute = Regex.Match(s, @"^Command\.Execute\(""([^""]+)""\)$");
+            if (execute.Success)
             {
-                context.Selection = window.Document.MainPart.GetDescendants<IComponent>().Cast<IDocObject>().ToList();
+                var command = Command.GetCommand(execute.Groups[1].Value);
+                if (command == null) return false;
+                command.Execute();
                 return true;
             }
             if (s == "result = ComponentHelper.MoveBodiesToNewComponents(Selection.Create(GetRootPart().Bodies))")
@@ -66,11 +69,6 @@ namespace SpaceClaim.Api.V22.Unsupported
                     moved.SetColor(null, body.GetColor(null));
                     body.Delete();
                 }
-                return true;
-            }
-            if (s == "Command.Execute(\"RandomizeColors\")")
-            {
-                Command.Execute("RandomizeColors");
                 return true;
             }
             if (s == "result = Layers.DeleteEmpties()")
