@@ -127,11 +127,12 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             var b = Welded(doc);
+            var colour = b["short"].Master.GetColor(null);
             AddIn.Run(job);
             Assert.Equal(3, doc.MainPart.Components.Count(c => c.Template == Comp(b["tube1"]).Template));
             Assert.Equal("3", Prop(b["tube1"], "Qty"));
             Assert.True(b["tube2"].IsDeleted);
-            Assert.NotNull(b["short"].Master.GetColor(null));
+            Assert.NotEqual(colour, b["short"].Master.GetColor(null));
             Assert.Empty(AddIn.Dialogs);
         }
 
