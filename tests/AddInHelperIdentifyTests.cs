@@ -18,11 +18,7 @@ namespace Tube_v25r1.Tests
 
         static IComponent Comp(IDesignBody body) { return body.GetAncestor<IComponent>(); }
 
-        static string Prop(IDesignBody body, string name)
-        {
-            var props = Comp(body).Content.Master.CustomProperties;
-            return props.ContainsKey(name) ? props[name].Value.ToString() : null;
-        }
+        static string Prop(IDesignBody body, string name) { return IdentificationTests.Prop(body, name); }
 
 
         /// <summary>The row's work: body on the table's layer, part classified, component renamed (default: its template),
