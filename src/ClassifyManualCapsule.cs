@@ -199,6 +199,10 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 layerProfilCorniere = Layer.Create(doc, "profil corniere", colorLayerProfilCorniere);
             }
+            if (layerProfilT == null)
+            {
+                layerProfilT = Layer.Create(doc, "profil T", colorLayerProfilT);
+            }
             var mesFaces = window.ActiveContext.Selection;
             foreach (var s in mesFaces)
             {
@@ -237,6 +241,8 @@ namespace SpaceClaim.Api.V22.Examples
                         Frame localFrame = plane.Frame;
                         Matrix matrixInverseFrame = Matrix.CreateMapping(localFrame);
                         Box oBBLocal = myModel.Shape.GetBoundingBox(matrixInverseFrame.Inverse, true);
+                        // the identification measures the end cuts against DirY: along the bar
+                        localFrame = Frame.Create(localFrame.Origin, localFrame.DirX, localFrame.DirZ);
 
 
 
@@ -244,6 +250,8 @@ namespace SpaceClaim.Api.V22.Examples
                         listBoundingBoxModel.Add(oBBLocal.Size.X * 1000);
                         listBoundingBoxModel.Add(oBBLocal.Size.Y * 1000);
                         listBoundingBoxModel.Add(oBBLocal.Size.Z * 1000);
+                        listBoundingBoxModel.Sort(0, 2, null);
+                        listBoundingBoxModel.Reverse(0, 2);
 
                         string dimXBodyInMM = listBoundingBoxModel[0].ToString();
                         string dimYBodyInMM = listBoundingBoxModel[1].ToString();
@@ -419,7 +427,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyCorniereRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilUPN, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyCorniereRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();

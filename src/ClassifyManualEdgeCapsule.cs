@@ -410,7 +410,7 @@ namespace SpaceClaim.Api.V22.Examples
                                     continue;
                                 }
                             }
-                            AddInHelperIdentify.IdentifyCorniereRectangle(compSelected,Dim1, Dim2, distFaceOk, longueur, designB, layerUPN, intNbFaceTangInDesign, intNbFaceTangRoundDesign, intNbFaceInBody, frame);
+                            AddInHelperIdentify.IdentifyCorniereRectangle(compSelected,Dim1, Dim2, distFaceOk, longueur, designB, layerCorniere, intNbFaceTangInDesign, intNbFaceTangRoundDesign, intNbFaceInBody, frame);
                             if (compSelected.Content.Master.CustomProperties.ContainsKey("classification"))
                             {
                                 if (compSelected.Content.Master.CustomProperties["classification"].Value.ToString() == "tube")

@@ -96,15 +96,15 @@ namespace SpaceClaim.Api.V22.Examples
             }
             if (layerTubeCarre == null)
             {
-                layerTubeCarre = Layer.Create(modifDocument, Settings.Default.profilname_squaretube, colorText);
+                layerTubeCarre = Layer.Create(modifDocument, "tube carre", colorText);
             }
             if (layerTudeRond == null)
             {
-                layerTudeRond = Layer.Create(modifDocument, Settings.Default.profilname_roundtube, colorTubleRondText);
+                layerTudeRond = Layer.Create(modifDocument, "tube rond", colorTubleRondText);
             }
             if (layerTubeRectangle == null)
             {
-                layerTubeRectangle = Layer.Create(modifDocument, Settings.Default.profilname_rectangletube, colorTubeRectangleText);
+                layerTubeRectangle = Layer.Create(modifDocument, "tube rectangle", colorTubeRectangleText);
             }
             if (layerSheet == null)
             {

@@ -169,7 +169,7 @@ namespace SpaceClaim.Api.V22.Examples
                     if (selectIDocObject.GetType().Name == "DesignFaceGeneral")
                     {
                         IDesignFace designFace = selectIDocObject as IDesignFace;
-                        IDesignBody designBody = designFace.GetAncestor<DesignBody>();
+                        IDesignBody designBody = designFace.GetAncestor<IDesignBody>();
 
                         ICollection<IDesignFace> listFace = designBody.Faces;
 
@@ -439,7 +439,7 @@ namespace SpaceClaim.Api.V22.Examples
                         //longueur du tube dans le repere de l'axe
                         Direction directionAxeTube = designFaceMaxAera.Shape.GetGeometry<Cylinder>().Axis.Direction;
                         Direction directionPerpendiculaire = directionAxeTube.ArbitraryPerpendicular;
-                        Frame frameTubeRond = Frame.Create(Point.Origin, directionAxeTube, directionPerpendiculaire);
+                        Frame frameTubeRond = Frame.Create(Point.Origin, directionPerpendiculaire, directionAxeTube);
                         Matrix mappingTubeRond = Matrix.CreateMapping(frameTubeRond);
                         Box boxTubeRond = bodyCurrent_Loop.Shape.GetBoundingBox(mappingTubeRond.Inverse, true);
                         List<double> listSizeTubeRond = new List<double>();

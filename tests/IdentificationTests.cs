@@ -36,7 +36,7 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             var b = Assembly(doc);
             AddIn.Run("ClassifyScript");
-            Assert.Equal("Tube carré", b["square"].Layer.Name);
+            Assert.Equal("tube carre", b["square"].Layer.Name);
             Assert.Equal("40x40x3", Prop(b["square"], "ProfilSection"));
             Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
             Assert.Equal("90", Prop(b["square"], "Angle1"));
@@ -67,11 +67,12 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             var b = Assembly(doc);
-            Window.ActiveWindow.ActiveContext.SingleSelection = b["square"];
+            Window.ActiveWindow.ActiveContext.SingleSelection = b["square"].Faces.First(f => f.Shape.Geometry is Plane);
             AddIn.Run("ClassifyScriptLayerOff");
             Assert.Equal("tube carre", b["square"].Layer.Name);
             Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
             Assert.Equal("Tube rond_48.3x3.2", Name(b["round"]));
+            Assert.Equal("90", Prop(b["round"], "Angle1"));
             Assert.Equal("profil", b["hea"].Layer.Name);
             Assert.Equal("HEA", Prop(b["hea"], "ProfilName"));
             Assert.Equal("sheet", b["plate"].Layer.Name);
@@ -83,6 +84,9 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             var b = Assembly(doc);
+            b["ipe"] = Models.InComponent(doc, "ipe", Models.HSection(200, 100, 5.6, 8.5, 12, 1000), Vector.Create(2.1, 0, 0));
+            b["l60"] = Models.InComponent(doc, "l60", Models.Angle(60, 40, 6, 6, 3, 1000), Vector.Create(2.4, 0, 0));
+            b["tee"] = Models.InComponent(doc, "tee", Models.Tee(50, 50, 6, 6, 1000), Vector.Create(2.7, 0, 0));
             foreach (var body in b.Values)
             {
                 var cap = body.Faces.Last();
@@ -91,10 +95,13 @@ namespace Tube_v25r1.Tests
             AddIn.Run("ClassifyManual");
             Assert.Equal("tube carre", b["square"].Layer.Name);
             Assert.Equal("40x40x3", Prop(b["square"], "ProfilSection"));
-            Assert.Equal("0", Prop(b["square"], "Angle1"));
+            Assert.Equal("90", Prop(b["square"], "Angle1"));
             Assert.Equal("Tube rectangle_80x40x3", Name(b["rect"]));
             Assert.Equal("HEA_200", Name(b["hea"]));
             Assert.Equal("Cornière carré_50x50x5", Name(b["angle"]));
+            Assert.Equal("IPE_200", Name(b["ipe"]));
+            Assert.Equal("profil corniere", b["l60"].Layer.Name);
+            Assert.Equal("profil T", b["tee"].Layer.Name);
             Assert.Equal("profil divers", Prop(b["cube"], "classification"));
         }
 
@@ -103,7 +110,8 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             var b = Assembly(doc);
-            foreach (var key in new[] { "square", "rect", "hea", "angle" })
+            b["l60"] = Models.InComponent(doc, "l60", Models.Angle(60, 40, 6, 6, 3, 1000), Vector.Create(2.4, 0, 0));
+            foreach (var key in new[] { "square", "rect", "hea", "angle", "l60" })
             {
                 double max = b[key].Faces.Max(f => f.Shape.Area);
                 var edge = b[key].Edges.First(e => e.Shape.Geometry is Line && e.Shape.Length > 0.9 && e.Faces.Any(f => f.Shape.Area == max));
@@ -115,6 +123,7 @@ namespace Tube_v25r1.Tests
             Assert.Equal("HEA_200", Name(b["hea"]));
             Assert.Equal("Cornière carré_50x50x5", Name(b["angle"]));
             Assert.Equal("profil corniere", b["angle"].Layer.Name);
+            Assert.Equal("profil corniere", b["l60"].Layer.Name);
         }
 
         [Fact]

@@ -156,17 +156,17 @@ namespace Tube_v25r1.Tests
             Assert.Equal("2", Prop(b["a"], "NbBarre"));
         }
 
-        /// <summary>Both end cuts: outer perimeter of the section twice, in mm.</summary>
+        /// <summary>Both end cuts: outer perimeter of the section twice, in mm, on the tubes the identification tagged.</summary>
         [Fact]
         public void PerimeterTube()
         {
-            var doc = Models.NewDocument();
-            var b = Assembly(doc);
+            var b = IdentificationTests.Assembly(Models.NewDocument());
+            AddIn.Run("ClassifyScript");
             AddIn.Run("PerimeterTube");
-            Assert.Equal("299.4", Prop(b["a"], "perimeter decoupe"));
-            Assert.Equal("379.4", Prop(b["c"], "perimeter decoupe"));
-            Assert.Equal("303.5", Prop(b["r"], "perimeter decoupe"));
-            Assert.Null(Prop(b["p"], "perimeter decoupe"));
+            Assert.Equal("299.4", Prop(b["square"], "perimeter decoupe"));
+            Assert.Equal("459.4", Prop(b["rect"], "perimeter decoupe"));
+            Assert.Equal("303.5", Prop(b["round"], "perimeter decoupe"));
+            Assert.Null(Prop(b["plate"], "perimeter decoupe"));
         }
 
         [Theory]
