@@ -205,18 +205,18 @@ namespace Tube_v25r1.Tests
         [Fact]
         public void TenonTube()
         {
-            // a square nozzle standing on the top face (z = 50 mm) of a square tube along X, each part with its frame
+            // a square nozzle standing on the top face (z = 50 mm) of a square tube along X, each part with a frame at its origin
             var doc = Models.NewDocument();
             var nozzle = Placed(doc, "nozzle", Models.Tube(40, 40, 3, 6, 3, 300), Matrix.CreateTranslation(Vector.Create(0, 0, 0.05)));
             var tube = Placed(doc, "tube", Models.Tube(40, 40, 3, 6, 3, 600), Matrix.CreateTranslation(Vector.Create(-0.3, 0, 0.03)) * TurnY(Math.PI / 2));
             foreach (var comp in new[] { nozzle, tube }.Select(b => b.GetAncestor<IComponent>()))
-                CoordinateSystem.Create(comp.Template, "repere", comp.Placement * Frame.World);
+                CoordinateSystem.Create(comp.Template, "repere", Frame.World);
             var tool = Options("TenonTube", 20, "TenonTubeLength GapLengthTextBox GapWidthTextBox GapHeightTextBox");
             var context = Window.ActiveWindow.ActiveContext;
             context.Select(nozzle.Faces.ElementAt(nozzle.Faces.Count - 2), Point.Create(0, 0.0195, 0.05));
             context.Select(tube.Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Geometry.Evaluate(PointUV.Origin).Point.Z > 0.0499), Point.Create(0, 0, 0.05));
             tool.ToolGuideLayout.Buttons.Single().Execute();
-            // a 20 mm tenon in the nozzle's wall through the tube's 3 mm wall, its slot 0.2 mm wider all round
+            // on the clicked faces: a 20 mm tenon in the nozzle's wall through the tube's 3 mm wall, its slot 0.2 mm wider all round
             Assert.Equal("-10 17 47 / 10 20 50", Box(Named(nozzle, "tenon").Single()));
             Assert.Equal("-10.2 16.8 47 / 10.2 20.2 50", Box(Named(tube, "mortaise").Single()));
         }

@@ -183,6 +183,16 @@ namespace SpaceClaim.Api.V22
         public Frame Frame { get; set; }
     }
 
+    public class CoordinateSystemGeneral : DocObject, ICoordinateSystem
+    {
+        readonly CoordinateSystem master;
+        internal CoordinateSystemGeneral(CoordinateSystem master) { this.master = master; }
+        internal override IDocObject ParentObject { get { return Occurrences.Of((Part)master.Parent, Path); } }
+        internal override DocObject MasterObject { get { return master; } }
+        public string Name { get { return master.Name; } }
+        public Frame Frame { get { return Occurrences.WorldOf(Path) * master.Frame; } }
+    }
+
     public enum PartExportFormat { Step, Iges, Stl, Parasolid, Acis }
 
     public class ExportOptions { public static ExportOptions Create() { return new ExportOptions(); } }

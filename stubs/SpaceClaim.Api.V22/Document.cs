@@ -98,6 +98,7 @@ namespace SpaceClaim.Api.V22
             if (master is DesignFace) return new DesignFaceGeneral((DesignFace)master);
             if (master is DesignEdge) return new DesignEdgeGeneral((DesignEdge)master);
             if (master is DesignCurve) return new DesignCurveGeneral((DesignCurve)master);
+            if (master is CoordinateSystem) return new CoordinateSystemGeneral((CoordinateSystem)master);
             return master;
         }
         internal static Matrix WorldOf(IComponent path)
