@@ -165,6 +165,10 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     continue;
                 }
+                if (!item.Key.CustomProperties.ContainsKey("classification") || item.Key.CustomProperties["classification"].Value.ToString() != "tube")
+                {
+                    continue;
+                }
                 if (!item.Key.CustomProperties.ContainsKey("Qty"))
                 {
                     continue;
@@ -214,6 +218,10 @@ namespace SpaceClaim.Api.V22.Examples
             foreach (KeyValuePair<Part, int> item in bom)
             {
                 if (item.Key.CustomProperties.ContainsKey("Occ"))
+                {
+                    continue;
+                }
+                if (!item.Key.CustomProperties.ContainsKey("classification") || item.Key.CustomProperties["classification"].Value.ToString() != "tube")
                 {
                     continue;
                 }

@@ -109,7 +109,7 @@ namespace SpaceClaim.Api.V22.Examples
                         double Profondeur = 0;
                         if (Settings.Default.checkBoxProfondeur.Equals(true))
                         {
-                            Profondeur = double.Parse(Settings.Default.textBoxProfondeur) / 1000;     
+                            Profondeur = double.Parse(Settings.Default.textBoxProfondeur) / 1000 * 2;     
                         }
                         if (Settings.Default.checkBoxProfondeur.Equals(false))
                         {

@@ -269,7 +269,7 @@ namespace SpaceClaim.Api.V22.Examples
         {
             var full = new List<double>();
             var cut_on = new List<double>();
-            int s = 0;
+            double s = 0;
 
             foreach (var num in lst)
             {
@@ -277,7 +277,7 @@ namespace SpaceClaim.Api.V22.Examples
                 if (s + n + cut <= limit)
                 {
                     cut_on.Add(n);
-                    s += n;
+                    s += n + cut;
                 }
                 else
                 {

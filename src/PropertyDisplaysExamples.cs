@@ -16,7 +16,7 @@ namespace SpaceClaim.Api.V22.Examples {
                 Circle circle = designCurve.Shape.GetGeometry<Circle>();
                 if (circle != null) {
                     double area = Math.PI * circle.Radius * circle.Radius;
-                    return Window.ActiveWindow.Units.Length.Format(area);
+                    return Window.ActiveWindow.Units.Area.Format(area);
                 }
             }
 

@@ -92,6 +92,10 @@ namespace SpaceClaim.Api.V22.Examples
                         classification = component.Content.Master.CustomProperties["classification"].Value.ToString();
                     }
                 }
+                else
+                {
+                    continue;
+                }
 
 
                 if (component.Content.Master.CustomProperties.ContainsKey("Occ") || listComponent.Any(c => c.CompSpaceClaim.Content.Master == component.Content.Master))

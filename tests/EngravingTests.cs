@@ -131,7 +131,7 @@ namespace Tube_v25r1.Tests
 
         [Theory]
         [InlineData(false, 12.5)]
-        [InlineData(true, 2)]
+        [InlineData(true, 4)]
         public void GravureNotePlane(bool setDepth, double depth)
         {
             var doc = Models.NewDocument();

@@ -99,7 +99,7 @@ namespace Tube_v25r1.Tests
             var circle = DesignCurve.Create(doc.MainPart, CurveSegment.Create(Circle.Create(Frame.World, 0.01)));
             var line = DesignCurve.Create(doc.MainPart, CurveSegment.Create(Point.Origin, Point.Create(0.1, 0, 0)));
             Assert.Equal("20mm", Display("Diameter").GetValue(circle));
-            Assert.Equal(Window.ActiveWindow.Units.Length.Format(Math.PI * 0.0001), Display("Area").GetValue(circle));
+            Assert.Equal("314.159mm²", Display("Area").GetValue(circle));
             Assert.Null(Display("Area").GetValue(line));
             Assert.True(Display("Diameter").SetValue(circle, "30 mm"));
             Assert.Equal(0.015, circle.Shape.GetGeometry<Circle>().Radius, 9);

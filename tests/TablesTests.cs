@@ -105,6 +105,10 @@ namespace Tube_v25r1.Tests
             var cells = Table(doc);
             Assert.Equal(5, cells.GetLength(0));
             Assert.Equal(new[] { R48 + " L1200", R48, "1", "1200", "90", "45", "-" }, Row(cells, R48 + " L1200"));
+            var sheet = DrawingSheet.Create(doc, "Sheet1");
+            Window.ActiveWindow.Scene = sheet;
+            AddIn.Run("CreateTableOnlyTube");
+            Assert.Equal(5, sheet.Tables.Single().Cells.GetLength(0));
         }
 
         /// <summary>Behind the licence the dispatched command stays disabled; its update shows which one was asked for.</summary>
@@ -136,7 +140,7 @@ namespace Tube_v25r1.Tests
         }
 
         /// <summary>Per profile description: occurrences (Occ) not counted again, a part shared by two components (Qty 2)
-        /// counted once, a part with no Qty as one piece.</summary>
+        /// counted once, a part with no Qty as one piece, a component with no classification skipped.</summary>
         [Fact]
         public void RapportTube()
         {
@@ -146,6 +150,7 @@ namespace Tube_v25r1.Tests
             c.CustomProperties["Qty"].Value = 2;
             Component.Create(doc.MainPart, c);
             b["r"].GetAncestor<IComponent>().Template.CustomProperties["Qty"].Delete();
+            Models.InComponent(doc, "Sous-ensemble", Models.Plate(200, 100, 10), Vector.Create(1.2, 0, 0));
             AddIn.Run("RapportTube");
             Assert.Equal("3500", Prop(b["a"], "TotalLength"));
             Assert.Equal("1", Prop(b["a"], "NbBarre"));
@@ -212,21 +217,22 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             Pieces(doc, T40, 2500, 2500, 1800, 1200, 900);
-            Pieces(doc, T50, 4000, 3000);
+            Pieces(doc, T50, 2990, 2985);
             var lines = Excel("MiseEnBarreProfil");
             Assert.Contains("Sheet1!C6 = Barre", lines);
             Assert.Equal(new[] { T40, T40, T50, T50 }, Rows(lines, "D"));
-            Assert.Equal(new[] { "2500, 2500, 900", "1800, 1200", "4000", "3000" }, Rows(lines, "E"));
+            Assert.Equal(new[] { "2500, 2500, 900", "1800, 1200", "2990", "2985" }, Rows(lines, "E"));
         }
 
-        /// <summary>Bars of 6000 less 10 at each end (textBoxCutStartTube), with the saw cut (textBoxCutTube, 3).</summary>
+        /// <summary>Bars of 6000 less 10 at each end (textBoxCutStartTube), each piece with its saw cut (textBoxCutTube).</summary>
         [Theory]
-        [InlineData(new[] { 2985, 2990 }, 1)]
-        [InlineData(new[] { 2990, 2990 }, 2)]
-        public void MiseEnBarreNesting(int[] lengths, int bars)
+        [InlineData(new[] { 2985, 2989 }, "3", 1)]
+        [InlineData(new[] { 2990, 2990 }, "3", 2)]
+        [InlineData(new[] { 1190, 1190, 1190, 1190, 1190 }, "10", 2)]
+        public void MiseEnBarreNesting(int[] lengths, string cut, int bars)
         {
             Pieces(Models.NewDocument(), T40, lengths);
-            AddIn.Run("MiseEnBarre");
+            AddIn.WithSettings(() => AddIn.Run("MiseEnBarre"), "textBoxCutTube", cut);
             Assert.Equal(bars, AddIn.Dialogs.Count);
         }
     }

@@ -90,6 +90,13 @@ namespace SpaceClaim.Api.V22
     public class Units
     {
         public LengthUnits Length { get; } = new LengthUnits();
+        public AreaUnits Area { get; } = new AreaUnits();
+    }
+
+    /// <summary>Areas are shown in square millimetres.</summary>
+    public class AreaUnits
+    {
+        public string Format(double squareMetres) { return (squareMetres * 1e6).ToString("0.###") + "mm²"; }
     }
 
     /// <summary>Lengths are shown and typed in millimetres.</summary>
