@@ -91,6 +91,8 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     myColorLayer = Layer.Create(doc, "tube", Color.LightBlue);
                 }
+
+                if (myColorLayer == null) myColorLayer = Layer.Create(doc, "tube", Properties.Settings.Default.CB_colorText);
             }
 
             if (mysFacesLayer == null)

@@ -73,12 +73,9 @@ namespace SpaceClaim.Api.V22.Examples
             int counter = 0;
             foreach (IComponent main in mainComps)
             {
-                main.Master.Name = "0";
-                main.Master.Name.Trim();
+                main.Master.Name = System.Text.RegularExpressions.Regex.Replace(main.Master.Name, @" - qty\d+$", "");
 
             }
-
-            System.Windows.Forms.MessageBox.Show ("0");
         }
     }
 

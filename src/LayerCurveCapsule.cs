@@ -102,16 +102,13 @@ namespace SpaceClaim.Api.V22.Examples
 
             // Layer traitement
             Layer targetLayer1 = doc.GetLayer("Courbes");
-            Layer targetLayer1a = null;
 
             if (targetLayer1 == null)
+                targetLayer1 = Layer.Create(doc, "Courbes", Color.Blue);
+            foreach (IDesignCurve curve in allCurves)
             {
-                targetLayer1a = Layer.Create(doc, "Courbes", Color.Blue);
-                foreach (IDesignCurve curve in allCurves)
-                {
-                    DesignCurve designCurve = curve.Master;
-                    designCurve.Layer = targetLayer1a;
-                }
+                DesignCurve designCurve = curve.Master;
+                designCurve.Layer = targetLayer1;
             }
         }
     }

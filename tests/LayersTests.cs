@@ -158,8 +158,9 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             var tube = Models.InComponent(doc, "tube", Models.Tube(40, 40, 3, 6, 3, 1000));
             tube.SetColor(null, Color.Orange);
-            AddIn.Run("DeleteColorLayer");
+            AddIn.WithSettings(() => AddIn.Run("DeleteColorLayer"), "CB_colorText", Color.IndianRed);
             Assert.Equal(new[] { "Calque0", "tube", "sheet", "divers" }, doc.Layers.Select(l => l.Name));
+            Assert.Equal(Color.IndianRed, doc.GetLayer("tube").GetColor(null));
             Assert.Equal(Color.FromArgb(255, 128, 128, 128), tube.GetColor(null));
         }
 
@@ -187,9 +188,12 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             Workshop(doc);
+            var comps = doc.MainPart.GetDescendants<IComponent>();
+            comps.First().Master.Name = "Tube carré_40x40x3-L1000 - qty3";
+            comps.Last().Master.Name = "Tube carré_40x40x3 - qty12";
             AddIn.Run("DeleteSuffixComponent");
-            Assert.All(doc.MainPart.GetDescendants<IComponent>(), c => Assert.Equal("0", c.Name));
-            Assert.Contains("0", AddIn.Dialogs.Single());
+            Assert.Equal(new[] { "Tube carré_40x40x3-L1000", "plate", "bolt", "sub", "Tube carré_40x40x3" }, comps.Select(c => c.Name));
+            Assert.Empty(AddIn.Dialogs);
         }
 
         /// <summary>The selected bodies lose their colour; with nothing selected, every body does.</summary>
@@ -240,8 +244,10 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             Workshop(doc);
             AddIn.Run("LayerCurve");
+            DesignCurve.Create(doc.MainPart, CurveSegment.Create(Point.Origin, Point.Create(0, 0, 1)));
+            AddIn.Run("LayerCurve");
             var curves = doc.MainPart.GetDescendants<IDesignCurve>();
-            Assert.Equal(2, curves.Count);
+            Assert.Equal(3, curves.Count);
             Assert.All(curves, c => Assert.Equal("Courbes", c.Layer.Name));
             Assert.Equal(Color.Blue, doc.GetLayer("Courbes").GetColor(null));
         }
