@@ -10,6 +10,7 @@ using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
 using SpaceClaim.Api.V22.Examples.Properties;
 using System.Collections.Generic;
+using System.Linq;
 using System.Diagnostics;
 using System.Threading.Tasks;
 using Point = SpaceClaim.Api.V22.Geometry.Point;
@@ -263,6 +264,7 @@ namespace SpaceClaim.Api.V22.Examples
     protected override void OnUpdate(Command command)
     {
       var window = Window.ActiveWindow;
+      command.IsEnabled = window != null && window.ActiveContext.GetSelection<IDesignFace>().Count == 2;
     }
 
     protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
@@ -310,6 +312,7 @@ namespace SpaceClaim.Api.V22.Examples
           IDesignFace FaceTenonTube = selectionList[1] as IDesignFace;
 
           //选择插口管端面上的点
+          if (Window.ActiveWindow.ActiveContext.GetSelectionPoint(FaceTenonNozzle) == null) return;
           Point FaceTenonNozzlePoint= Window.ActiveWindow.ActiveContext.GetSelectionPoint(FaceTenonNozzle).Value;
 
           //选择插接管端面上的最近的边
@@ -325,6 +328,7 @@ namespace SpaceClaim.Api.V22.Examples
 
           foreach (IDesignEdge edge in edgesToCal)
           {
+            if (((IShape)((IHasTrimmedCurve)edge).Shape).GetGeometry<Line>() == null) continue;
             CurveEvaluation eval = ((IHasTrimmedCurve)edge).Shape.ProjectPoint(FaceTenonNozzlePoint);
             double dist = (eval.Point.Vector - FaceTenonNozzlePoint.Vector).Magnitude;
             if (dist < MinValue)
@@ -452,7 +456,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
             else
             {
-              SurfaceEvaluation eval = ((ISurfaceShape)((IHasTrimmedSurface)FaceTenonTube).Shape).Geometry.Evaluate(PointUV.Create(0, 0));
+              SurfaceEvaluation eval = ((ISurfaceShape)((IHasTrimmedSurface)TenonFace).Shape).Geometry.Evaluate(PointUV.Create(0, 0));
               Direction dir = eval.Normal.UnitVector.Direction;
 
               if (dir.IsParallel(dirCurrentCylinder))
@@ -525,7 +529,7 @@ namespace SpaceClaim.Api.V22.Examples
             if (FaceNozzleIsReversed == true) TenonHeight = MinValueTubePlatHeigth;
 
           }
-          TenonHeight1 = TenonHeight;
+          TenonHeight1 = TenonHeight + Math.Sign(TenonHeight) * OuterTubeGapHeight;
 
          Profile TenonTubeProfile = new RectangleProfile(newTrimmedSurfaceFaceXY, OuterTubeDiameter, MinValueTubePlatWidth, PointUV.Create(0, 0));
          Profile TenonTubeMortaise = new RectangleProfile(newTrimmedSurfaceFaceXY,
@@ -547,8 +551,8 @@ namespace SpaceClaim.Api.V22.Examples
           IComponent ComponentObject1 = selectionList[0].GetAncestor<Component>();
           IComponent ComponentObject2 = selectionList[1].GetAncestor<Component>();
 
-          ICollection<ICoordinateSystem> components1 = ComponentObject1.Content.CoordinateSystems;
-          ICollection<ICoordinateSystem> components2 = ComponentObject2.Content.CoordinateSystems;
+          ICollection<ICoordinateSystem> components1 = ComponentObject1 == null ? new ICoordinateSystem[0] : ComponentObject1.Content.CoordinateSystems;
+          ICollection<ICoordinateSystem> components2 = ComponentObject2 == null ? new ICoordinateSystem[0] : ComponentObject2.Content.CoordinateSystems;
 
           List<Frame> FramesList = new List<Frame>();
           foreach (ICoordinateSystem cs in components1)
@@ -560,8 +564,8 @@ namespace SpaceClaim.Api.V22.Examples
             FramesList.Add(cs.Frame);
           }
 
-          Matrix matrix1 = Matrix.CreateMapping(FramesList[0]);
-          Matrix matrix2 = Matrix.CreateMapping(FramesList[1]);
+          Matrix matrix1 = Matrix.CreateMapping(components1.Count > 0 ? FramesList[0] : Frame.World);
+          Matrix matrix2 = Matrix.CreateMapping(components2.Count > 0 ? FramesList[components1.Count] : Frame.World);
           Matrix invmatrix1 = matrix1.Inverse;
           Matrix invmatrix2 = matrix2.Inverse;
 
@@ -680,7 +684,7 @@ namespace SpaceClaim.Api.V22.Examples
         Component c = Component.Create(part, p);
         DesignBody body = DesignBody.Create(p, db.Master.Name, db.Master.Shape.Copy());
         //打散组件
-        db.Master.Delete();
+        if (bodies.Last(b => b.Master == db.Master) == db) db.Master.Delete();
 
       }
 

@@ -103,7 +103,7 @@ namespace SpaceClaim.Api.V22.Examples
             DesignBody parent = master.Parent;
             //Design shapes are defined in master space.
             DesignBody designBody = DesignBody.Create(parent.Parent, "Cylinder", body);
-            parent.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[] { body });
+            parent.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[] { body.Copy() });
         }
         #region Utility property
         //Accessor for the currently selected edges.

@@ -53,7 +53,7 @@ namespace SpaceClaim.Api.V22.Examples
                 if (result == LexStatusCodes.LA_OK || isTrialGenuine == LexStatusCodes.LA_OK )
                 {
                     string message = "License is activated: " + result;                   
-                    command.IsEnabled = true;
+                    command.IsEnabled = SelectedFace.Count == 2;
                 }
                 else
                 {
@@ -490,7 +490,7 @@ namespace SpaceClaim.Api.V22.Examples
                 height = -height;    // on défini le rayon en fonction du sens
             }
 
-            Matrix compute = component1.Master.Placement;
+            Matrix compute = df1.TransformToMaster.Inverse;
             
             //Plan
 
@@ -665,8 +665,8 @@ namespace SpaceClaim.Api.V22.Examples
 
             DesignBody surfaceToDesign = DesignBody.Create(db1.Master.Parent, "CylinderSurface", surfaceFromBody);
 
-            surfaceToDesign.Transform(component2.Master.Placement);
-            surfaceToDesign.Transform(component1.Master.Placement.Inverse);
+            surfaceToDesign.Transform(df2.TransformToMaster.Inverse);
+            surfaceToDesign.Transform(df1.TransformToMaster);
 
             body1.Subtract(surfaceFromBody);
 
@@ -686,8 +686,8 @@ namespace SpaceClaim.Api.V22.Examples
 
                 DesignBody dBodyExtrudeU2 = DesignBody.Create(parent2, "mortaise", newMortaise2);
                                
-                dBodyExtrudeU2.Transform(component1.Master.Placement);
-                dBodyExtrudeU2.Transform(component2.Master.Placement.Inverse);
+                dBodyExtrudeU2.Transform(df1.TransformToMaster.Inverse);
+                dBodyExtrudeU2.Transform(df2.TransformToMaster);
 
                 bodyExtrudeU.Transform(matrix);
                 bodyExtrudeV.Transform(matrix);
@@ -707,8 +707,8 @@ namespace SpaceClaim.Api.V22.Examples
             mortaiseCutting.OffsetFaces(mortaiseFaceOffset, -tenonHeight);
 
             DesignBody mortaiseDCutting = DesignBody.Create(parent1, "cut", mortaiseCutting);
-            mortaiseDCutting.Transform(component2.Master.Placement);
-            mortaiseDCutting.Transform(component1.Master.Placement.Inverse);
+            mortaiseDCutting.Transform(df2.TransformToMaster.Inverse);
+            mortaiseDCutting.Transform(df1.TransformToMaster);
                                     
             body1.Subtract(mortaiseCutting);                        
            

@@ -225,7 +225,7 @@ namespace SpaceClaim.Api.V22.Examples
             // Position du composant de la jonction
 
 
-            Matrix matrixPosition_compoFace_Piquage = myDesignFace_IDesignFace_parent.Master.Placement;
+            Matrix matrixPosition_compoFace_Piquage = myDesignFace_IDesignFace.TransformToMaster.Inverse;
 
 
 
@@ -372,8 +372,8 @@ namespace SpaceClaim.Api.V22.Examples
 
             Body cylindersurface = Body.CreateSurfaceBody(myDesignFace_IDesignFace_2.Master.Shape.Geometry, myDesignFace_IDesignFace_2.Master.Shape.BoxUV);
             DesignBody cylindersurface_body = DesignBody.Create(myDesignBody_dv1.Master.Parent, "CylinderSurface", cylindersurface);
-            cylindersurface_body.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement);
-            cylindersurface_body.Transform(myDesignFace_IDesignFace_parent.Master.Placement.Inverse);
+            cylindersurface_body.Transform(myDesignFace_IDesignFace_2.TransformToMaster.Inverse);
+            cylindersurface_body.Transform(myDesignFace_IDesignFace.TransformToMaster);
             myDesignBody_dv1_body_shape.Subtract(new Body[] { cylindersurface });
 
             List<Body> surf_list_onefacevisible = new List<Body>();
@@ -417,8 +417,8 @@ namespace SpaceClaim.Api.V22.Examples
                 design_body_list_visibility.Add(testbody2);
 
                 testbody2.Layer = layerbody_tenon;
-                testbody2.Transform(myDesignFace_IDesignFace_parent.Master.Placement);
-                testbody2.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement.Inverse);
+                testbody2.Transform(myDesignFace_IDesignFace.TransformToMaster.Inverse);
+                testbody2.Transform(myDesignFace_IDesignFace_2.TransformToMaster);
 
 
                 tempsurface.Transform(mticopy);
@@ -443,8 +443,8 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             DesignBody cutterDesignBody = DesignBody.Create(d2p_1, "cut", bodycutter);
-            cutterDesignBody.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement);
-            cutterDesignBody.Transform(myDesignFace_IDesignFace_parent.Master.Placement.Inverse);
+            cutterDesignBody.Transform(myDesignFace_IDesignFace_2.TransformToMaster.Inverse);
+            cutterDesignBody.Transform(myDesignFace_IDesignFace.TransformToMaster);
  
             myDesignBody_dv1_body_shape.Subtract(new Body[] { bodycutter });
 

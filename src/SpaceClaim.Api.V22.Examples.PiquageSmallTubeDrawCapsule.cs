@@ -100,6 +100,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
 
             //1 On récupère le point exact de la sélection dans la fenêtre 3D, qu'il soit sur une face cylindrique ou non
+            if (Window.ActiveWindow.ActiveContext.GetSelectionPoint(face1) == null) return;
             SpaceClaim.Api.V22.Geometry.Point selectionPoint = Window.ActiveWindow.ActiveContext.GetSelectionPoint(face1).Value;
 
             //2 On recherche l'arrête la plus proche de ce point

@@ -195,6 +195,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
 
             var SelectFace = ListOfSelectedFaces[0] as IDesignFace;
+            if (SelectFace.Shape.GetGeometry<Cylinder>() == null) return;
 
             var CylindreToBeDeleted = SelectFace.Parent;
 
@@ -237,6 +238,7 @@ namespace SpaceClaim.Api.V22.Examples
                     tubulure = eachCurFace;
                 }
             }
+            if (tubulure == null) return;
 
             //Use this orientation convention to check if it's reversed
             var reverse = tubulure.Shape.IsReversed;
@@ -376,7 +378,7 @@ namespace SpaceClaim.Api.V22.Examples
                     string logi = "License is activated: " + log;
 
                     //Add the ribbon condition only if license is activated
-                    command.IsEnabled = true;
+                    command.IsEnabled = SelectedFace.Count == 1;
                 }
                 else
                 {
@@ -445,7 +447,7 @@ namespace SpaceClaim.Api.V22.Examples
             double baseUnit = 1;
 
             //----Thickend face operation (Using apscript for satefy concern [SCDM compatibility, IScommand may be to slow for rights])------
-            var bestMax = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces(), Direction.Create(0, 0, 0),";
+            var bestMax = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
             var dist = (baseUnit * 0.001).ToString(CultureInfo.InvariantCulture);
             var bestMin = ", ThickenFaceOptions())";
             var finalBest = bestMax + dist + bestMin;
@@ -569,6 +571,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             //Select the first object [rond] (2 expected)
             var SelectFace = ListOfSelectedFaces[0] as IDesignFace;
+            if (SelectFace.Shape.GetGeometry<Cylinder>() == null) return;
 
             //Select the second object [cylindre circonscrit] (2 expected)
             var SelectApplyFace = ListOfSelectedFaces[1] as IDesignFace;
@@ -611,6 +614,7 @@ namespace SpaceClaim.Api.V22.Examples
                     faceEnCours = eachCurFace;
                 }
             }
+            if (faceEnCours == null) return;
 
 
             var ShapeToDelete = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody((faceEnCours.Geometry), (faceEnCours.BoxUV)); //From SelectedFace List (element 1)

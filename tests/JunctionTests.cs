@@ -12,8 +12,10 @@ namespace Tube_v25r1.Tests
     /// <summary>The junction jobs on a main round tube 60x3 along X and a branch tube 30 mm along Z whose end lies inside it.</summary>
     public class JunctionTests
     {
-        static IDesignBody Placed(Document doc, string name, Body body, Matrix placement)
+        /// <summary>The body in its own part placed by a component, or (loose) moved there in the main part.</summary>
+        static IDesignBody Placed(Document doc, string name, Body body, Matrix placement, bool loose = false)
         {
+            if (loose) { body.Transform(placement); return DesignBody.Create(doc.MainPart, name, body); }
             var occurrence = Models.InComponent(doc, name, body);
             ((Component)occurrence.GetAncestor<IComponent>()).Placement = placement;
             return occurrence;
@@ -22,11 +24,11 @@ namespace Tube_v25r1.Tests
         static Matrix TurnY(double angle) { return Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirY), angle); }
 
         /// <summary>Branch (wall mm thick, lower end at z = zEnd, tilted about Y by tilt degrees) and main tube (x -200..200 mm).</summary>
-        static IDesignBody[] Tubes(double wall = 2, double zEnd = 0.02, double tilt = 0)
+        static IDesignBody[] Tubes(double wall = 2, double zEnd = 0.02, double tilt = 0, bool loose = false)
         {
             var doc = Models.NewDocument();
-            var branch = Placed(doc, "branch", Models.RoundTube(30, wall, 200), Matrix.CreateTranslation(Vector.Create(0, 0, zEnd)) * TurnY(tilt * Math.PI / 180));
-            var main = Placed(doc, "main", Models.RoundTube(60, 3, 400), Matrix.CreateTranslation(Vector.Create(-0.2, 0, 0)) * TurnY(Math.PI / 2));
+            var branch = Placed(doc, "branch", Models.RoundTube(30, wall, 200), Matrix.CreateTranslation(Vector.Create(0, 0, zEnd)) * TurnY(tilt * Math.PI / 180), loose);
+            var main = Placed(doc, "main", Models.RoundTube(60, 3, 400), Matrix.CreateTranslation(Vector.Create(-0.2, 0, 0)) * TurnY(Math.PI / 2), loose);
             return new[] { branch, main };
         }
 
@@ -42,6 +44,12 @@ namespace Tube_v25r1.Tests
         static List<IDesignBody> Named(IDesignBody body, string name)
         {
             return body.GetAncestor<IComponent>().Content.Bodies.Where(b => b.Name == name).ToList();
+        }
+
+        /// <summary>The world box of the document's one body of that name.</summary>
+        static string Box(Document doc, string name)
+        {
+            return Box(doc.MainPart.GetDescendants<IDesignBody>().Single(b => b.Name == name));
         }
 
         /// <summary>The world box in mm, to 0.1 mm: "minX minY minZ / maxX maxY maxZ".</summary>
@@ -120,6 +128,23 @@ namespace Tube_v25r1.Tests
             Assert.Single(comp.Template.Bodies);
         }
 
+        [Theory]
+        [InlineData("JunctionPiquageOptions")]
+        [InlineData("PiquageIncline")]
+        public void TubesLooseInTheMainPart(string job)
+        {
+            // the same tabs, slots and cutters as with each tube in its component
+            Func<bool, string[]> run = loose =>
+            {
+                var tubes = Tubes(loose: loose);
+                Options(job, 12);
+                SelectFaces(tubes);
+                AddIn.Run(job + "Validate");
+                return tubes[0].Document.MainPart.GetDescendants<IDesignBody>().Select(b => b.Name + " " + Box(b)).OrderBy(n => n, StringComparer.Ordinal).ToArray();
+            };
+            Assert.Equal(run(false), run(true));
+        }
+
         [Fact]
         public void PiquageIncline()
         {
@@ -176,6 +201,23 @@ namespace Tube_v25r1.Tests
         [Fact]
         public void PiquageSharpToRound() { AssertRebuiltFromInnerFace("PiquageSharpToRound", false); }
 
+        [Theory]
+        [InlineData("PiquageSharpToRound", false)]
+        [InlineData("PiquageSharpToRound", true)]
+        [InlineData("SubtractPiquageRound", false)]
+        [InlineData("SubtractPiquageRound", true)]
+        public void RoundingLeavesABodyWithoutTubeWall(string job, bool rod)
+        {
+            // the branch's planar end face, or the face of a solid rod, clicked first: nothing to rebuild, the body stays
+            var tubes = Tubes();
+            var body = rod ? Placed(tubes[0].Document, "rod", Body.ExtrudeProfile(new CircleProfile(Plane.PlaneXY, 0.015, PointUV.Origin, 0), 0.2), Matrix.Identity) : tubes[0];
+            var context = Window.ActiveWindow.ActiveContext;
+            context.Select(body.Faces.First(f => f.Shape.Geometry is Cylinder == rod), null);
+            if (job == "SubtractPiquageRound") context.Select(tubes[1].Faces.First(), null);
+            AddIn.Run(job);
+            Assert.False(body.IsDeleted);
+        }
+
         [Fact]
         public void SubtractPiquageSelection()
         {
@@ -187,6 +229,17 @@ namespace Tube_v25r1.Tests
             var rings = Named(tubes[0], "branch").Skip(1).ToList();
             Assert.Equal(new[] { "-15 -15 19 / 15 15 20", "-15 -15 220 / 15 15 221" }, rings.Select(Box));
             Assert.Equal(Math.PI * (0.015 * 0.015 - 0.013 * 0.013) * 0.001, rings[0].Shape.Volume, 12);
+        }
+
+        [Fact]
+        public void SubtractPiquageSelectionThickensEachBodyOfThePart()
+        {
+            var tubes = Tubes();
+            DesignBody.Create(tubes[0].Master.Parent, "ring", Models.RoundTube(30, 2, 10));
+            SelectFaces(tubes);
+            AddIn.Run("SubtractPiquageSelection");
+            Assert.StartsWith("2 ", AddIn.Dialogs[0].Trim());
+            Assert.Equal(new[] { 3, 3 }, new[] { "branch", "ring" }.Select(n => Named(tubes[0], n).Count));
         }
 
         [Fact]
@@ -203,22 +256,91 @@ namespace Tube_v25r1.Tests
         }
 
         [Fact]
-        public void TenonTube()
+        public void PiquageSmallTubeDrawNeedsTheClickedPoint()
         {
-            // a square nozzle standing on the top face (z = 50 mm) of a square tube along X, each part with a frame at its origin
+            // faces picked in the structure tree have no clicked point: nothing is drawn
+            var tubes = Tubes();
+            var context = Window.ActiveWindow.ActiveContext;
+            context.Select(tubes[0].Faces.First(), null);
+            context.Select(tubes[1].Faces.First(), null);
+            AddIn.Run("PiquageSmallTubeDraw");
+            Assert.Empty(Named(tubes[1], "intersection"));
+        }
+
+        /// <summary>A square nozzle standing on the top face (z = 50 mm) of a square tube along X (outer corners r mm), each in
+        /// its component with a frame at its part's origin. "twoFrames": a second frame elsewhere in the nozzle's part;
+        /// "noFrame": the tube's part has none and its component stays at the origin; "loose": both bodies in the main part.</summary>
+        static IDesignBody[] SquareTubes(string variant = "", double r = 6)
+        {
             var doc = Models.NewDocument();
-            var nozzle = Placed(doc, "nozzle", Models.Tube(40, 40, 3, 6, 3, 300), Matrix.CreateTranslation(Vector.Create(0, 0, 0.05)));
-            var tube = Placed(doc, "tube", Models.Tube(40, 40, 3, 6, 3, 600), Matrix.CreateTranslation(Vector.Create(-0.3, 0, 0.03)) * TurnY(Math.PI / 2));
-            foreach (var comp in new[] { nozzle, tube }.Select(b => b.GetAncestor<IComponent>()))
-                CoordinateSystem.Create(comp.Template, "repere", Frame.World);
+            bool loose = variant == "loose";
+            var nozzle = Placed(doc, "nozzle", Models.Tube(40, 40, 3, 6, 3, 300), Matrix.CreateTranslation(Vector.Create(0, 0, 0.05)), loose);
+            var tubeBody = Models.Tube(40, 40, 3, r, 3, 600);
+            var tubeAt = Matrix.CreateTranslation(Vector.Create(-0.3, 0, 0.03)) * TurnY(Math.PI / 2);
+            if (variant == "noFrame") { tubeBody.Transform(tubeAt); tubeAt = Matrix.Identity; }
+            var tube = Placed(doc, "tube", tubeBody, tubeAt, loose);
+            if (!loose)
+                foreach (var comp in (variant == "noFrame" ? new[] { nozzle } : new[] { nozzle, tube }).Select(b => b.GetAncestor<IComponent>()))
+                    CoordinateSystem.Create(comp.Template, "repere", Frame.World);
+            if (variant == "twoFrames") CoordinateSystem.Create(nozzle.GetAncestor<IComponent>().Template, "autre", Frame.Create(Point.Create(0.1, 0, 0), Direction.DirX, Direction.DirY));
+            return new[] { nozzle, tube };
+        }
+
+        /// <summary>Starts the tool, clicks the nozzle's end face at (x, y) mm and the tube's top face (with no point: picked
+        /// in the structure tree); returns the tool's Validate button.</summary>
+        static Command TenonTubeSelect(IDesignBody[] tubes, double x = 0, double y = 19.5, bool points = true)
+        {
             var tool = Options("TenonTube", 20, "TenonTubeLength GapLengthTextBox GapWidthTextBox GapHeightTextBox");
             var context = Window.ActiveWindow.ActiveContext;
-            context.Select(nozzle.Faces.ElementAt(nozzle.Faces.Count - 2), Point.Create(0, 0.0195, 0.05));
-            context.Select(tube.Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Geometry.Evaluate(PointUV.Origin).Point.Z > 0.0499), Point.Create(0, 0, 0.05));
-            tool.ToolGuideLayout.Buttons.Single().Execute();
+            context.Select(tubes[0].Faces.ElementAt(tubes[0].Faces.Count - 2), points ? Point.Create(x / 1000, y / 1000, 0.05) : (Point?)null);
+            context.Select(tubes[1].Faces.First(f => f.Shape.Geometry is Plane && f.Shape.Geometry.Evaluate(PointUV.Origin).Point.Z > 0.0499), points ? Point.Create(0, 0, 0.05) : (Point?)null);
+            return tool.ToolGuideLayout.Buttons.Single();
+        }
+
+        [Fact]
+        public void TenonTube()
+        {
+            var tubes = SquareTubes();
+            TenonTubeSelect(tubes).Execute();
             // on the clicked faces: a 20 mm tenon in the nozzle's wall through the tube's 3 mm wall, its slot 0.2 mm wider all round
-            Assert.Equal("-10 17 47 / 10 20 50", Box(Named(nozzle, "tenon").Single()));
-            Assert.Equal("-10.2 16.8 47 / 10.2 20.2 50", Box(Named(tube, "mortaise").Single()));
+            Assert.Equal("-10 17 47 / 10 20 50", Box(Named(tubes[0], "tenon").Single()));
+            Assert.Equal("-10.2 16.8 47 / 10.2 20.2 50", Box(Named(tubes[1], "mortaise").Single()));
+        }
+
+        [Theory]
+        [InlineData("", 6, 0, 19.5, "1", "-10 17 47 / 10 20 50", "-10.2 16.8 46 / 10.2 20.2 50")]
+        [InlineData("", 1, 0, 19.5, "0", "-10 17 47 / 10 20 50", "-10.2 16.8 47 / 10.2 20.2 50")]
+        [InlineData("", 6, 19.7, 15.5, "0", "17 -10 47 / 20 10 50", "16.8 -10.2 47 / 20.2 10.2 50")]
+        [InlineData("twoFrames", 6, 0, 19.5, "0", "-10 17 47 / 10 20 50", "-10.2 16.8 47 / 10.2 20.2 50")]
+        [InlineData("noFrame", 6, 0, 19.5, "0", "-10 17 47 / 10 20 50", "-10.2 16.8 47 / 10.2 20.2 50")]
+        [InlineData("loose", 6, 0, 19.5, "0", "-10 17 47 / 10 20 50", "-10.2 16.8 47 / 10.2 20.2 50")]
+        public void TenonTubeCases(string variant, double r, double x, double y, string gapHeight, string tenon, string mortaise)
+        {
+            // the typed gap height deepens the slot; the wall is measured to the parallel face even when the tube's corners
+            // are tighter than its wall; a click on a rounded corner takes the nearest straight edge; each part's own frame
+            var tubes = SquareTubes(variant, r);
+            var validate = TenonTubeSelect(tubes, x, y);
+            var gap = Command.GetCommand("Tube_v25r1.GapHeightTextBox");
+            gap.Text = gapHeight;
+            try { validate.Execute(); }
+            finally { gap.Text = "0"; }
+            Assert.Equal(tenon, Box(tubes[0].Document, "tenon"));
+            Assert.Equal(mortaise, Box(tubes[0].Document, "mortaise"));
+        }
+
+        [Fact]
+        public void TenonTubeWaitsForTwoClickedFaces()
+        {
+            // one face: Validate stays greyed; two faces picked in the structure tree (no point): nothing is cut
+            var tubes = SquareTubes();
+            var validate = TenonTubeSelect(tubes);
+            var context = Window.ActiveWindow.ActiveContext;
+            context.Selection = context.Selection.Take(1).ToList();
+            validate.Update();
+            Assert.False(validate.IsEnabled);
+            tubes = SquareTubes();
+            TenonTubeSelect(tubes, points: false).Execute();
+            Assert.Empty(Named(tubes[0], "tenon"));
         }
 
         [Fact]

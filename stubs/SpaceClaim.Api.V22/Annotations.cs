@@ -204,7 +204,11 @@ namespace SpaceClaim.Api.V22
 
     public static class WriteBlock
     {
-        /// <summary>Runs the task at once, as one undoable step.</summary>
-        public static void ExecuteTask(string description, System.Threading.Tasks.Task task) { task.RunSynchronously(); }
+        /// <summary>Runs the task at once, as one undoable step; an error in it reaches the caller, as the host reports it.</summary>
+        public static void ExecuteTask(string description, System.Threading.Tasks.Task task)
+        {
+            task.RunSynchronously();
+            if (task.Exception != null) throw task.Exception.InnerException;
+        }
     }
 }
