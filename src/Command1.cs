@@ -572,8 +572,8 @@ namespace SpaceClaim.Api.V22.Examples
           ((ITransformable)tenon).Transform(invmatrix1);
           ((ITransformable)mortaise).Transform(invmatrix2);
           //插入实体并合并
-          DesignBody3.Unite(new Body[] { TenonBody });
-          DesignBody4.Subtract(new Body[] { TenonBodyMortaise });
+          DesignBody3.Unite(new Body[] { TenonBody.Copy() });
+          DesignBody4.Subtract(new Body[] { TenonBodyMortaise.Copy() });
 
 
 

@@ -668,7 +668,7 @@ namespace SpaceClaim.Api.V22.Examples
             surfaceToDesign.Transform(df2.TransformToMaster.Inverse);
             surfaceToDesign.Transform(df1.TransformToMaster);
 
-            body1.Subtract(surfaceFromBody);
+            body1.Subtract(surfaceFromBody.Copy());
 
             List<SpaceClaim.Api.V22.Modeler.Body> listToUnite1 = new List<SpaceClaim.Api.V22.Modeler.Body>();
             List<SpaceClaim.Api.V22.Modeler.Body> listToUnite2 = new List<SpaceClaim.Api.V22.Modeler.Body>();
@@ -692,9 +692,9 @@ namespace SpaceClaim.Api.V22.Examples
                 bodyExtrudeU.Transform(matrix);
                 bodyExtrudeV.Transform(matrix);
                
-                listToUnite1.Add(newTenon);
+                listToUnite1.Add(newTenon.Copy());
 
-                listToUnite2.Add(newMortaise2);
+                listToUnite2.Add(newMortaise2.Copy());
 
             }
 
@@ -710,7 +710,7 @@ namespace SpaceClaim.Api.V22.Examples
             mortaiseDCutting.Transform(df2.TransformToMaster.Inverse);
             mortaiseDCutting.Transform(df1.TransformToMaster);
                                     
-            body1.Subtract(mortaiseCutting);                        
+            body1.Subtract(mortaiseCutting.Copy());                        
            
             body2.Subtract(listToUnite2);
 

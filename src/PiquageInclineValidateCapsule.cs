@@ -374,7 +374,7 @@ namespace SpaceClaim.Api.V22.Examples
             DesignBody cylindersurface_body = DesignBody.Create(myDesignBody_dv1.Master.Parent, "CylinderSurface", cylindersurface);
             cylindersurface_body.Transform(myDesignFace_IDesignFace_2.TransformToMaster.Inverse);
             cylindersurface_body.Transform(myDesignFace_IDesignFace.TransformToMaster);
-            myDesignBody_dv1_body_shape.Subtract(new Body[] { cylindersurface });
+            myDesignBody_dv1_body_shape.Subtract(new Body[] { cylindersurface.Copy() });
 
             List<Body> surf_list_onefacevisible = new List<Body>();
             List<Body> surf_tointersect_list = new List<Body>();
@@ -425,7 +425,7 @@ namespace SpaceClaim.Api.V22.Examples
                 tempsurface2.Transform(mticopy);
 
 
-                surf_list_onefacevisible.Add(tempsurface1);
+                surf_list_onefacevisible.Add(tempsurface1.Copy());
                 surf_gap_list.Add(surf);
             }
 
@@ -446,7 +446,7 @@ namespace SpaceClaim.Api.V22.Examples
             cutterDesignBody.Transform(myDesignFace_IDesignFace_2.TransformToMaster.Inverse);
             cutterDesignBody.Transform(myDesignFace_IDesignFace.TransformToMaster);
  
-            myDesignBody_dv1_body_shape.Subtract(new Body[] { bodycutter });
+            myDesignBody_dv1_body_shape.Subtract(new Body[] { bodycutter.Copy() });
 
 
 
@@ -512,7 +512,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 DesignBody internal_body_thicken_clicker = DesignBody.Create(d2p_2, "Tenon", item.Copy());
 
-                collecteur_temp_body.Shape.Subtract(new Body[] { internal_body_thicken_clicker.Shape });
+                collecteur_temp_body.Shape.Subtract(new Body[] { internal_body_thicken_clicker.Shape.Copy() });
             }
 
 

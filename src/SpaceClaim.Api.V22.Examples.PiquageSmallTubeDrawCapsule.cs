@@ -173,7 +173,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 intersectBdy.Intersect(new SpaceClaim.Api.V22.Modeler.Body[1] { tubePickSC2.Copy() });
                 DesignBody designBody2_2 = DesignBody.Create(partBodyPick2, "intersection", intersectBdy);
-                finalBody.Add(intersectBdy);
+                finalBody.Add(intersectBdy.Copy());
             }
 
             /************* Tube piquant *****************/
@@ -223,7 +223,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             /************* Couper le tube dans le tube *****************/
 
-            bodyPick2.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body2 });
+            bodyPick2.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body2.Copy() });
 
             bodyPick2.Master.Shape.Unite(finalBody);
 
@@ -231,12 +231,12 @@ namespace SpaceClaim.Api.V22.Examples
 
             SpaceClaim.Api.V22.Modeler.Body body3 = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody(faceProfilePick2.Geometry, faceProfilePick2.BoxUV);
             DesignBody designBodyBDy3 = DesignBody.Create(partBodyPick1, "Cut1", body3);
-            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body3 });
+            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body3.Copy() });
 
 
             DesignBody designBody2 = DesignBody.Create(partBodyPick1, "Cut1", bodyPick2.Master.Shape.Copy());
 
-            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { designBody2.Shape});
+            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { designBody2.Shape.Copy()});
 
 
 
