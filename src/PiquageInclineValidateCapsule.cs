@@ -225,7 +225,7 @@ namespace SpaceClaim.Api.V22.Examples
             // Position du composant de la jonction
 
 
-            Matrix matrixPosition_compoFace_Piquage = myDesignFace_IDesignFace_parent.Master.Placement;
+            Matrix matrixPosition_compoFace_Piquage = myDesignFace_IDesignFace.TransformToMaster.Inverse;
 
 
 
@@ -372,9 +372,9 @@ namespace SpaceClaim.Api.V22.Examples
 
             Body cylindersurface = Body.CreateSurfaceBody(myDesignFace_IDesignFace_2.Master.Shape.Geometry, myDesignFace_IDesignFace_2.Master.Shape.BoxUV);
             DesignBody cylindersurface_body = DesignBody.Create(myDesignBody_dv1.Master.Parent, "CylinderSurface", cylindersurface);
-            cylindersurface_body.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement);
-            cylindersurface_body.Transform(myDesignFace_IDesignFace_parent.Master.Placement.Inverse);
-            myDesignBody_dv1_body_shape.Subtract(new Body[] { cylindersurface });
+            cylindersurface_body.Transform(myDesignFace_IDesignFace_2.TransformToMaster.Inverse);
+            cylindersurface_body.Transform(myDesignFace_IDesignFace.TransformToMaster);
+            myDesignBody_dv1_body_shape.Subtract(new Body[] { cylindersurface.Copy() });
 
             List<Body> surf_list_onefacevisible = new List<Body>();
             List<Body> surf_tointersect_list = new List<Body>();
@@ -417,15 +417,15 @@ namespace SpaceClaim.Api.V22.Examples
                 design_body_list_visibility.Add(testbody2);
 
                 testbody2.Layer = layerbody_tenon;
-                testbody2.Transform(myDesignFace_IDesignFace_parent.Master.Placement);
-                testbody2.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement.Inverse);
+                testbody2.Transform(myDesignFace_IDesignFace.TransformToMaster.Inverse);
+                testbody2.Transform(myDesignFace_IDesignFace_2.TransformToMaster);
 
 
                 tempsurface.Transform(mticopy);
                 tempsurface2.Transform(mticopy);
 
 
-                surf_list_onefacevisible.Add(tempsurface1);
+                surf_list_onefacevisible.Add(tempsurface1.Copy());
                 surf_gap_list.Add(surf);
             }
 
@@ -443,10 +443,10 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             DesignBody cutterDesignBody = DesignBody.Create(d2p_1, "cut", bodycutter);
-            cutterDesignBody.Transform(myDesignFace_IDesignFace_2_parent.Master.Placement);
-            cutterDesignBody.Transform(myDesignFace_IDesignFace_parent.Master.Placement.Inverse);
+            cutterDesignBody.Transform(myDesignFace_IDesignFace_2.TransformToMaster.Inverse);
+            cutterDesignBody.Transform(myDesignFace_IDesignFace.TransformToMaster);
  
-            myDesignBody_dv1_body_shape.Subtract(new Body[] { bodycutter });
+            myDesignBody_dv1_body_shape.Subtract(new Body[] { bodycutter.Copy() });
 
 
 
@@ -512,7 +512,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 DesignBody internal_body_thicken_clicker = DesignBody.Create(d2p_2, "Tenon", item.Copy());
 
-                collecteur_temp_body.Shape.Subtract(new Body[] { internal_body_thicken_clicker.Shape });
+                collecteur_temp_body.Shape.Subtract(new Body[] { internal_body_thicken_clicker.Shape.Copy() });
             }
 
 

@@ -100,6 +100,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
 
             //1 On récupère le point exact de la sélection dans la fenêtre 3D, qu'il soit sur une face cylindrique ou non
+            if (Window.ActiveWindow.ActiveContext.GetSelectionPoint(face1) == null) return;
             SpaceClaim.Api.V22.Geometry.Point selectionPoint = Window.ActiveWindow.ActiveContext.GetSelectionPoint(face1).Value;
 
             //2 On recherche l'arrête la plus proche de ce point
@@ -172,7 +173,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 intersectBdy.Intersect(new SpaceClaim.Api.V22.Modeler.Body[1] { tubePickSC2.Copy() });
                 DesignBody designBody2_2 = DesignBody.Create(partBodyPick2, "intersection", intersectBdy);
-                finalBody.Add(intersectBdy);
+                finalBody.Add(intersectBdy.Copy());
             }
 
             /************* Tube piquant *****************/
@@ -222,7 +223,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             /************* Couper le tube dans le tube *****************/
 
-            bodyPick2.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body2 });
+            bodyPick2.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body2.Copy() });
 
             bodyPick2.Master.Shape.Unite(finalBody);
 
@@ -230,12 +231,12 @@ namespace SpaceClaim.Api.V22.Examples
 
             SpaceClaim.Api.V22.Modeler.Body body3 = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody(faceProfilePick2.Geometry, faceProfilePick2.BoxUV);
             DesignBody designBodyBDy3 = DesignBody.Create(partBodyPick1, "Cut1", body3);
-            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body3 });
+            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { body3.Copy() });
 
 
             DesignBody designBody2 = DesignBody.Create(partBodyPick1, "Cut1", bodyPick2.Master.Shape.Copy());
 
-            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { designBody2.Shape});
+            bodyPick1.Master.Shape.Subtract(new SpaceClaim.Api.V22.Modeler.Body[1] { designBody2.Shape.Copy()});
 
 
 
