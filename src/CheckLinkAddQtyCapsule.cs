@@ -47,7 +47,7 @@ namespace SpaceClaim.Api.V22.Examples
                 int isTrialGenuine = Cryptlex.LexActivator.IsTrialGenuine();
                 if (isGenuine == 0 | isTrialGenuine == 0)
                 {
-                    command.IsEnabled = true;
+                    command.IsEnabled = Window.ActiveWindow != null;
                 }
             }
             catch (Cryptlex.LexActivatorException)

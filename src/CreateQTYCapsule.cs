@@ -101,6 +101,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 foreach (IComponent boss0 in boss)
                 {
+                    if (boss0.Content.Master.CustomProperties.ContainsKey("Qty") == false) continue;
                     if (boss0.Content.Master.CustomProperties.ContainsKey("ProfilDescription") == true)
                     {
                         if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))

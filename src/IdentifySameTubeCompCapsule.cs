@@ -49,7 +49,7 @@ namespace SpaceClaim.Api.V22.Examples
             var bodyAll = mainPart.Bodies;
 
 
-            foreach (IComponent c in compAll)
+            foreach (IComponent c in mainPart.GetDescendants<IComponent>())
             {
                 var name = c.Content.Master.Name;
                 if (c.Content.Master.CustomProperties.ContainsKey("done"))
@@ -77,7 +77,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
                 IComponent ic = body.GetAncestor<IComponent>();
-                if (ic.Content.Master.Type.ToString() == "SheetMetal")
+                if (ic == null || ic.Content.Master.Type.ToString() == "SheetMetal")
                 {
                     continue;
                 }
@@ -156,7 +156,7 @@ namespace SpaceClaim.Api.V22.Examples
                 Direction dir_face= Direction.Zero;
                 Direction dir_curve = Direction.Zero;
 
-                if (mainEdge.Shape.Geometry.ToString() == "Circle")
+                if (mainEdge.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Circle")
                 {
                     continue;
                 }
@@ -180,7 +180,7 @@ namespace SpaceClaim.Api.V22.Examples
                 {
 
                     IComponent ic2 = body2.GetAncestor<IComponent>();
-                    if (ic2.Content.Master.Type.ToString() == "SheetMetal")
+                    if (ic2 == null || ic2.Content.Master.Type.ToString() == "SheetMetal")
                     {
                         continue;
                     }
@@ -253,8 +253,9 @@ namespace SpaceClaim.Api.V22.Examples
                         Direction dir_face2 = Direction.DirX;
                         Direction dir_curve2 = Direction.DirY;
 
-                        if (mainEdge2.Shape.Geometry.ToString() == "Circle")
+                        if (mainEdge2.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Circle")
                         {
+                            bodycomptoremove.Remove(ic2);
                             continue;
                         }
 
@@ -280,15 +281,15 @@ namespace SpaceClaim.Api.V22.Examples
 
                         /**** Position du tronçon "bizarre" par rapport au repère initiale **/
                         Body bodRef = body.Master.Shape.Copy();
-                        bodRef.Transform(frame2Ref.Inverse);         // premier transform a effectué!
+                        bodRef.Transform(ic.Master.Placement);         // premier transform a effectué!
 
                         /**** Position calculée par rapport au nouveau repère ******************/
-                        bodRef.Transform(ic.Master.Placement);
+                        bodRef.Transform(frame2Ref.Inverse);
                         bodRef.Transform(refFrame2);
 
                         /*** Vérification d'intégrité du corps ***/
                         Body checkNonManifoldBody = bodRef.Copy();
-                        Body checkNonManifoldBody2 = body2.Master.Shape.Copy();
+                        Body checkNonManifoldBody2 = body2.Shape.Copy();
                         Body checkNonManifoldBody3 = checkNonManifoldBody2.Copy();
                         IList<Body> FuseToolList = new List<Body>();
                         FuseToolList.Add(checkNonManifoldBody2);
@@ -299,6 +300,7 @@ namespace SpaceClaim.Api.V22.Examples
                         if (manifold && bodRef.PieceCount > 1)
                         { // false false
                             MessageBox.Show("le composant contient plusieurs pièces");
+                            bodycomptoremove.Remove(ic2);
                         }
 
                         if (manifold && bodRef.PieceCount == 1)
@@ -324,7 +326,7 @@ namespace SpaceClaim.Api.V22.Examples
                                         ICollection<Body> FuseToolList2 = new List<Body>();
                                         FuseToolList2.Add(checkNonManifoldBody3.Copy());
                                         checkNonManifoldBody4 = checkNonManifoldBody.Copy();
-                                        checkNonManifoldBody4.Transform(Matrix.CreateRotation(Line.Create(fixedOrigin, dir_face2), (0.017453292519943295) * (90 * r)));
+                                        checkNonManifoldBody4.Transform(Matrix.CreateRotation(Line.Create(fixedOrigin2, dir_face2), (0.017453292519943295) * (90 * r)));
                                         checkNonManifoldBody4.Fuse(FuseToolList2, true);
                                         manifold2 = checkNonManifoldBody4.IsManifold;
                                     }
@@ -336,8 +338,8 @@ namespace SpaceClaim.Api.V22.Examples
                                     NewComp.Transform(ic.Master.Placement);
                                     NewComp.Transform(frame2Ref.Inverse);                  // 3 2 1!  ordre de transformation
                                     NewComp.Transform(refFrame2);                          // 2 
-                                    NewComp.Transform(Matrix.CreateRotation(Line.Create(fixedOrigin, dir_face2), (0.017453292519943295) * (90 * x)));
-                                    break;
+                                    NewComp.Transform(Matrix.CreateRotation(Line.Create(fixedOrigin2, dir_face2), (0.017453292519943295) * (90 * x)));
+                                    continue;
                                 }
 
                                 if (!manifold2)
@@ -364,6 +366,7 @@ namespace SpaceClaim.Api.V22.Examples
                                     {
                                         MessageBox.Show("composant mal aligné! - Pièce symétrique ? ");
                                         bl.Remove(body2.Master);
+                                        bodycomptoremove.Remove(ic2);
                                     }
 
                                 }

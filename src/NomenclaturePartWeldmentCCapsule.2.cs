@@ -107,7 +107,7 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
 
             String l = System.Math.Round(double.Parse(lg)).ToString();
-            String t = mycomp.Master.Template.Name + "-L" + l;
+            String t = System.Text.RegularExpressions.Regex.Replace(mycomp.Master.Template.Name, @"-L\d+$", "") + "-L" + l;
             mycomp.Master.Template.Name = t;
 
             if (mycomp.Content.Master.CustomProperties.ContainsKey("Longueur"))

@@ -58,7 +58,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (comps.Count != 0)
             {
-                foreach (IComponent comp in comps)
+                foreach (IComponent comp in part.GetDescendants<IComponent>())
                 {
                     if (comp.Content.Master.CustomProperties.ContainsKey("done"))
                     {
@@ -89,6 +89,10 @@ namespace SpaceClaim.Api.V22.Examples
                 bool tube = false;
                 string customDone = "";
                 IComponent betterComp = p.GetAncestor<IComponent>();
+                if (betterComp == null)
+                {
+                    continue;
+                }
                 if (betterComp.Content.Master.CustomProperties.ContainsKey("done"))
                 {
                     if (betterComp.Content.Master.CustomProperties["done"].Value.ToString() == "ok")
@@ -114,8 +118,9 @@ namespace SpaceClaim.Api.V22.Examples
                 checkedC.Clear();
                 foreach (IDesignBody copycat in mulQty)
                 {
+                    customDone = "";
                     compCopy = copycat.GetAncestor<IComponent>();
-                    if (p.Master.Layer.Name.ToString() != copycat.Master.Layer.Name.ToString())
+                    if (compCopy == null || p.Master.Layer.Name.ToString() != copycat.Master.Layer.Name.ToString())
                     {
                         continue;
                     }
@@ -344,7 +349,8 @@ namespace SpaceClaim.Api.V22.Examples
                                 }
                                 if (matrix00 != identity)
                                 {
-                                    bodyMaster.Transform(matrix11);
+                                    bodyMaster.Transform(matrix00);
+                                    bodyMaster.Transform(mat1);
                                 }
                                 if (matrix22 == identity)
                                 {
@@ -352,8 +358,8 @@ namespace SpaceClaim.Api.V22.Examples
                                 }
                                 if (matrix22 != identity)
                                 {
-                                    CoCoMaster.Transform(mat2);
                                     CoCoMaster.Transform(matrix22);
+                                    CoCoMaster.Transform(mat2);
                                 }
 
 
@@ -413,7 +419,8 @@ namespace SpaceClaim.Api.V22.Examples
                                     }
                                     if (matrix00 != identity)
                                     {
-                                        bodyMaster.Transform(matrix11);
+                                        bodyMaster.Transform(matrix00);
+                                        bodyMaster.Transform(mat1);
                                     }
                                     if (matrix22 == identity)
                                     {
@@ -421,8 +428,8 @@ namespace SpaceClaim.Api.V22.Examples
                                     }
                                     if (matrix22 != identity)
                                     {
-                                        CoCoMaster.Transform(mat2);
                                         CoCoMaster.Transform(matrix22);
+                                        CoCoMaster.Transform(mat2);
                                     }
 
                                     ICollection<Face> mplateFaces3 = bodyMaster.Faces;
@@ -479,7 +486,8 @@ namespace SpaceClaim.Api.V22.Examples
                                         }
                                         if (matrix00 != identity)
                                         {
-                                            bodyMaster.Transform(matrix11);
+                                            bodyMaster.Transform(matrix00);
+                                            bodyMaster.Transform(mat1);
                                         }
                                         if (matrix22 == identity)
                                         {
@@ -487,8 +495,8 @@ namespace SpaceClaim.Api.V22.Examples
                                         }
                                         if (matrix22 != identity)
                                         {
-                                            CoCoMaster.Transform(mat2);
                                             CoCoMaster.Transform(matrix22);
+                                            CoCoMaster.Transform(mat2);
                                         }
 
                                         ICollection<Face> mplateFaces5 = bodyMaster.Faces;

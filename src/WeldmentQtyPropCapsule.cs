@@ -49,7 +49,7 @@ namespace SpaceClaim.Api.V22.Examples
             ICollection<Component> components = myPart.Components;
             ICollection<DesignBody> allBodies = myPart.Bodies;
 
-            foreach (IComponent comp in components)
+            foreach (IComponent comp in myPart.GetDescendants<IComponent>())
             {
                 if (comp.Content.Master.CustomProperties.ContainsKey("done")) comp.Content.Master.CustomProperties["done"].Delete();
                 if (comp.Content.Master.CustomProperties.ContainsKey("Occ")) comp.Content.Master.CustomProperties["Occ"].Delete();
@@ -92,7 +92,7 @@ namespace SpaceClaim.Api.V22.Examples
                 var count_body = 1;
                 var comp = body.GetAncestor<IComponent>();
 
-                if (body.Master.Layer.Name.ToString() != "tube") continue;
+                if (comp == null || body.Master.Layer.Name.ToString() != "tube") continue;
 
                 // Check if the body is already done if so pass
 
@@ -144,7 +144,7 @@ namespace SpaceClaim.Api.V22.Examples
                     var com_j = body_j.GetAncestor<IComponent>();
 
                     // Check if the body is a tube
-                    if (body_j.Master.Layer.Name.ToString() != "tube") continue;
+                    if (com_j == null || body_j.Master.Layer.Name.ToString() != "tube") continue;
 
                     // Check if the body is already done if so pass
 

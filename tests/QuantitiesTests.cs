@@ -6,6 +6,7 @@ using SpaceClaim.Api.V22;
 using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
 using Xunit;
+using Point = SpaceClaim.Api.V22.Geometry.Point;
 
 namespace Tube_v25r1.Tests
 {
@@ -89,8 +90,13 @@ namespace Tube_v25r1.Tests
         [Fact]
         public void NomenclaturePartWeldmentC()
         {
-            var b = Welded(Models.NewDocument());
+            var doc = Models.NewDocument();
+            var cube = Models.InComponent(doc, "cube", Models.Plate(10, 10, 10), Vector.Create(0, 3, 0));
+            var b = Welded(doc);
+            CustomPartProperty.Create(Comp(cube).Template, "classification", "profil divers");
             AddIn.Run("NomenclaturePartWeldmentC");
+            AddIn.Run("NomenclaturePartWeldmentC");
+            Assert.Equal("cube-L10", Comp(cube).Template.Name);
             Assert.Equal("Tube carré_40x40x3-L1000", Comp(b["tube1"]).Template.Name);
             Assert.Equal("Tube carré_40x40x3-L800", Comp(b["short"]).Template.Name);
             Assert.Equal("800", Prop(b["short"], "Longueur"));
@@ -113,8 +119,14 @@ namespace Tube_v25r1.Tests
         [Fact]
         public void CreateQTY()
         {
-            var b = Welded(Models.NewDocument());
+            var doc = Models.NewDocument();
+            var b = Welded(doc);
+            var sub = Part.Create(doc, "sub");
+            Component.Create(sub, Comp(b["short"]).Template);
+            var assembly = Component.Create(doc.MainPart, sub);
             AddIn.Run("CreateQTY");
+            Assert.Equal("sub", assembly.Name);
+            Assert.Equal("2", Prop(b["short"], "Qty"));
             Assert.Equal("2", Prop(b["gusset"], "Qty"));
             Assert.Equal("qty2", Comp(b["gusset2"]).Name);
             Assert.Equal("Tube carré_40x40x3 - qty1", Comp(b["tube1"]).Name);
@@ -147,6 +159,27 @@ namespace Tube_v25r1.Tests
             AddIn.Run("IdentifySameTubeComp");
             Assert.Contains("le composant contient plusieurs pièces", Assert.Single(AddIn.Dialogs));
             Assert.Single(doc.MainPart.Components, c => c.Template == Comp(a).Template);
+            Assert.False(b.IsDeleted);
+        }
+
+        /// <summary>Copies placed by their components (moved and turned) are replaced in place; a round tube is left as it is.</summary>
+        [Fact]
+        public void IdentifySameTubeCompPlacedCopies()
+        {
+            var doc = Models.NewDocument();
+            var tube = Layer.Create(doc, "tube", Color.Red);
+            var turns = new[] { Matrix.Identity, Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirZ), Math.PI / 2), Matrix.CreateRotation(Line.Create(Point.Origin, Direction.DirX), Math.PI) };
+            var copies = turns.Select((m, i) => Models.InComponent(doc, "t" + i, Models.Tube(40, 40, 3, 6, 3, 1000))).ToList();
+            for (int i = 0; i < 3; i++) Comp(copies[i]).Master.Placement = Matrix.CreateTranslation(Vector.Create(0.3 * i + 0.3, 0.1, 0)) * turns[i];
+            var boxes = copies.Select(c => c.Shape.GetBoundingBox(Matrix.Identity)).ToList();
+            var round = Models.InComponent(doc, "round", Models.RoundTube(48.3, 3.2, 1000), Vector.Create(0, 1, 0));
+            foreach (var body in copies.Concat(new[] { round })) body.Layer = tube;
+            AddIn.Run("IdentifySameTubeComp");
+            Assert.Empty(AddIn.Dialogs);
+            var placed = doc.MainPart.Components.Where(c => c.Template == Comp(copies[0]).Template).Select(c => c.Content.Bodies.First().Shape.GetBoundingBox(Matrix.Identity)).ToList();
+            Assert.All(boxes, box => Assert.Contains(placed, p => (p.MinCorner - box.MinCorner).Magnitude + (p.MaxCorner - box.MaxCorner).Magnitude < 1e-9));
+            Assert.Equal("3", Prop(copies[0], "Qty"));
+            Assert.False(round.IsDeleted);
         }
 
         [Fact]
@@ -206,6 +239,31 @@ namespace Tube_v25r1.Tests
             Assert.Empty(doc.MainPart.Bodies);
             Assert.Equal(new[] { "a", "b" }, doc.MainPart.Components.Select(c => c.Template.Name));
             Assert.All(doc.MainPart.Components, c => Assert.Single(c.Template.Bodies));
+        }
+
+        /// <summary>A second run counts a copy in a sub-assembly again; a loose body beside the components is left out.</summary>
+        [Theory]
+        [InlineData("WeldmentQty")]
+        [InlineData("WeldmentQtyProp")]
+        [InlineData("SheetMetalQty5")]
+        [InlineData("IdentifySameTubeComp")]
+        public void NestedCopyAndLooseBodyCountedTwice(string job)
+        {
+            var doc = Models.NewDocument();
+            var tube = Layer.Create(doc, "tube", Color.Red);
+            var first = Models.InComponent(doc, "tube", At(Models.Tube(40, 40, 3, 6, 3, 1000), 0.3, 0));
+            Models.InComponent(doc, "tube", At(Models.Tube(40, 40, 3, 6, 3, 1000), 0.6, 0));
+            var sub = Part.Create(doc, "sub");
+            var part = Part.Create(doc, "tube");
+            DesignBody.Create(part, "tube", At(Models.Tube(40, 40, 3, 6, 3, 1000), 0.9, 0));
+            Component.Create(sub, part);
+            Component.Create(doc.MainPart, sub);
+            var loose = DesignBody.Create(doc.MainPart, "loose", At(Models.Tube(40, 40, 3, 6, 3, 1000), 1.2, 0));
+            foreach (var body in doc.MainPart.GetDescendants<IDesignBody>()) body.Master.Layer = tube;
+            AddIn.Run(job);
+            AddIn.Run(job);
+            Assert.Equal("3", Prop(first, "Qty"));
+            Assert.False(loose.IsDeleted);
         }
 
         /// <summary>On loose bodies the counting jobs first give each body a part and component (CreateStructure.scscript).</summary>
