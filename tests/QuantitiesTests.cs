@@ -162,7 +162,7 @@ namespace Tube_v25r1.Tests
             Assert.False(b.IsDeleted);
         }
 
-        /// <summary>Copies placed by their components (moved and turned) are replaced in place; a round tube is left as it is.</summary>
+        /// <summary>Copies placed by their components (moved and turned) are replaced in place; round tubes are left as they are.</summary>
         [Fact]
         public void IdentifySameTubeCompPlacedCopies()
         {
@@ -173,13 +173,14 @@ namespace Tube_v25r1.Tests
             for (int i = 0; i < 3; i++) Comp(copies[i]).Master.Placement = Matrix.CreateTranslation(Vector.Create(0.3 * i + 0.3, 0.1, 0)) * turns[i];
             var boxes = copies.Select(c => c.Shape.GetBoundingBox(Matrix.Identity)).ToList();
             var round = Models.InComponent(doc, "round", Models.RoundTube(48.3, 3.2, 1000), Vector.Create(0, 1, 0));
-            foreach (var body in copies.Concat(new[] { round })) body.Layer = tube;
+            var round2 = Models.InComponent(doc, "round", Models.RoundTube(48.3, 3.2, 1000), Vector.Create(0.3, 1, 0));
+            foreach (var body in copies.Concat(new[] { round, round2 })) body.Layer = tube;
             AddIn.Run("IdentifySameTubeComp");
             Assert.Empty(AddIn.Dialogs);
             var placed = doc.MainPart.Components.Where(c => c.Template == Comp(copies[0]).Template).Select(c => c.Content.Bodies.First().Shape.GetBoundingBox(Matrix.Identity)).ToList();
             Assert.All(boxes, box => Assert.Contains(placed, p => (p.MinCorner - box.MinCorner).Magnitude + (p.MaxCorner - box.MaxCorner).Magnitude < 1e-9));
             Assert.Equal("3", Prop(copies[0], "Qty"));
-            Assert.False(round.IsDeleted);
+            Assert.False(round.IsDeleted || round2.IsDeleted);
         }
 
         [Fact]
