@@ -116,6 +116,19 @@ namespace Tube_v25r1.Tests
             Assert.Equal("Tube carré_40x40x3-L1000 - qty3", Comp(b["tube1"]).Name);
         }
 
+        /// <summary>An angle drawn from its mirrored outline (extruded the other way) is the same part: counted through placed components.</summary>
+        [Fact]
+        public void SheetMetalQty5SameAngleDrawnMirrored()
+        {
+            var doc = Models.NewDocument();
+            var angle = Models.InComponent(doc, "a", Models.Angle(60, 40, 6, 0, 0, 1000), Vector.Create(0.1, 0, 0));
+            var outline = Models.Loop(Frame.World, Models.C(0, 40), Models.C(-6, 40), Models.C(-6, 6), Models.C(-60, 6), Models.C(-60, 0), Models.C(0, 0));
+            var mirrored = Models.InComponent(doc, "b", Body.ExtrudeProfile(new Profile(Plane.PlaneXY, outline), 1), Vector.Create(0.5, 0, 0));
+            AddIn.Run("SheetMetalQty5");
+            Assert.Equal("2", Prop(angle, "Qty"));
+            Assert.Equal("True", Prop(mirrored, "Occ"));
+        }
+
         [Fact]
         public void CreateQTY()
         {
