@@ -125,7 +125,7 @@ namespace SpaceClaim.Api.V22.Examples
                     SpaceClaim.Api.V22.Geometry.Direction mybase0_DirX = myBase0.Normal.UnitVector.Direction;
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -150,7 +150,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -161,7 +161,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle2_radian = AddInHelper.AngleBetween(maframe.DirY, mybase1_DirX);
 
-                    if (myangle2_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle2_radian))
                     {
                         myangle2_degre = "?";
                     }
@@ -209,7 +209,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, myFace0DirY);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -230,7 +230,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -241,7 +241,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle2_radian = AddInHelper.AngleBetween(maframe.DirY, mybase1_DirX);
 
-                    if (myangle2_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle2_radian))
                     {
                         myangle2_degre = "?";
                     }
@@ -290,7 +290,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -310,7 +310,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -321,7 +321,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle2_radian = AddInHelper.AngleBetween(maframe.DirY, mybase1_DirX);
 
-                    if (myangle2_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle2_radian))
                     {
                         myangle2_degre = "?";
                     }
@@ -363,7 +363,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -383,7 +383,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -394,7 +394,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle2_radian = AddInHelper.AngleBetween(maframe.DirY, mybase1_DirX);
 
-                    if (myangle2_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle2_radian))
                     {
                         myangle2_degre = "?";
                     }
@@ -440,7 +440,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -461,7 +461,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -471,7 +471,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     myangle2_radian = AddInHelper.AngleBetween(maframe.DirY, mybase1_DirX);
-                    if (myangle2_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle2_radian))
                     {
                         myangle2_degre = "?";
                     }
@@ -520,7 +520,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -541,7 +541,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -552,7 +552,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle2_radian = AddInHelper.AngleBetween(maframe.DirY, mybase1_DirX);
 
-                    if (myangle2_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle2_radian))
                     {
                         myangle2_degre = "?";
                     }
@@ -604,7 +604,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -624,7 +624,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle1_radian = AddInHelper.AngleBetween(maframe.DirY, mybase0_DirX);
 
-                    if (myangle1_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle1_radian))
                     {
                         myangle1_degre = "?";
                     }
@@ -635,7 +635,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     myangle2_radian = AddInHelper.AngleBetween(maframe.DirY, mybase1_DirX);
 
-                    if (myangle2_radian.ToString() == "NaN")
+                    if (double.IsNaN(myangle2_radian))
                     {
                         myangle2_degre = "?";
                     }
@@ -723,7 +723,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 myangle1_radian = AddInHelper.AngleBetween(mydir1X, mybase0_DirX);
 
-                if (myangle1_radian.ToString() == "NaN")
+                if (double.IsNaN(myangle1_radian))
                 {
                     myangle1_degre = "?";
                 }
@@ -734,7 +734,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 myangle2_radian = AddInHelper.AngleBetween(mydir1X, mybase1_DirX);
 
-                if (myangle2_radian.ToString() == "NaN")
+                if (double.IsNaN(myangle2_radian))
                 {
                     myangle2_degre = "?";
                 }

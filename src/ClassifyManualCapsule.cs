@@ -229,7 +229,7 @@ namespace SpaceClaim.Api.V22.Examples
 
 
 
-                    if ((maxAreaFace.Shape.Geometry as Plane) != null)
+                    if ((maxAreaFace.Shape.Geometry as Plane) != null && (myFace.Shape.Geometry as Plane) != null)
                     {
                         BoxUV rect = myFace.Master.Shape.BoxUV;
                         Plane plane = myFace.Shape.GetGeometry<Plane>();

@@ -66,14 +66,14 @@ namespace SpaceClaim.Api.V22.Examples
             Layer layerTubeRectangle = modifDocument.GetLayer("tube rectangle");
             Layer layerSheet = modifDocument.GetLayer("sheet");
             Layer layerdivers = modifDocument.GetLayer("divers");
-            Layer layerProfilHea = modifDocument.GetLayer("profil HEA");
-            Layer layerProfilHeb = modifDocument.GetLayer("profil HEB");
-            Layer layerProfilUpn = modifDocument.GetLayer("profil UPN");
-            Layer layerProfilUpe = modifDocument.GetLayer("profil UPE");
-            Layer layerProfilIpn = modifDocument.GetLayer("profil IPN");
-            Layer layerProfilIpe = modifDocument.GetLayer("profil IPE");
-            Layer layerProfilCorniere = modifDocument.GetLayer("profil corniere");
-            Layer layerProfilT = modifDocument.GetLayer("profil T");
+            Layer layerProfilHea = modifDocument.GetLayer("HEA");
+            Layer layerProfilHeb = modifDocument.GetLayer("HEB");
+            Layer layerProfilUpn = modifDocument.GetLayer("UPN");
+            Layer layerProfilUpe = modifDocument.GetLayer("UPE");
+            Layer layerProfilIpn = modifDocument.GetLayer("IPN");
+            Layer layerProfilIpe = modifDocument.GetLayer("IPE");
+            Layer layerProfilCorniere = modifDocument.GetLayer(Settings.Default.profilname_L);
+            Layer layerProfilT = modifDocument.GetLayer("T");
 
             System.Drawing.Color colorText = Settings.Default.CB_colorText;
             System.Drawing.Color colorSheetText = Settings.Default.CB_color_sheetText;

@@ -189,7 +189,7 @@ namespace SpaceClaim.Api.V22.Examples
                         }
 
                         //determination de l'epaisseur de la feuille
-                        if ((faceMax.Shape.Geometry as Plane) != null)
+                        if ((faceMax.Shape.Geometry as Plane) != null && (designFace.Shape.Geometry as Plane) != null)
                         {
                             //Localisation des extrémités de la shape
                             BoxUV bb = designFace.Master.Shape.BoxUV;

@@ -316,7 +316,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -326,7 +326,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }
@@ -372,7 +372,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -382,7 +382,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }
@@ -428,7 +428,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -438,7 +438,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }
@@ -483,7 +483,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -493,7 +493,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }
@@ -539,7 +539,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -551,7 +551,7 @@ namespace SpaceClaim.Api.V22.Examples
 
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }
@@ -597,7 +597,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -607,7 +607,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }
@@ -652,7 +652,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -662,7 +662,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }
@@ -708,7 +708,7 @@ namespace SpaceClaim.Api.V22.Examples
                     Direction myFRDir2 = myFR2.Normal.UnitVector.Direction;
 
                     AngleBetween1 = AddInHelper.AngleBetween(maframe.DirY, myFRDir1);
-                    if (AngleBetween1.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween1))
                     {
                         myangle1 = 90;
                     }
@@ -718,7 +718,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     AngleBetween2 = AddInHelper.AngleBetween(maframe.DirY, myFRDir2);
-                    if (AngleBetween2.ToString() == "NaN")
+                    if (double.IsNaN(AngleBetween2))
                     {
                         myangle2 = 90;
                     }

@@ -112,7 +112,7 @@ namespace SpaceClaim.Api.V22.Examples
             options.CleanUpBodies = true;
             Document opendoc = Document.Open(filePath,options);
             Window window = Window.ActiveWindow;
-            Document doc = window.Document;
+            Document doc = opendoc;
             var path = System.IO.Path.GetDirectoryName(filePath);
 
             CustomProperty.Create(doc, "path", filePath);

@@ -65,10 +65,12 @@ namespace SpaceClaim.Api.V22.Examples
                 selection2.Add(docObj);
             }
 
+            if (selection2.Count == 0)
+                return;
             IDesignFace face1 = selection2[0] as IDesignFace;
             IDesignBody bodyPick1 = selection2[0].GetAncestor<IDesignBody>();
 
-            Color colorFace = face1.Master.GetColor((IAppearanceContext)null) ?? bodyPick1.Master.GetColor((IAppearanceContext)null) ?? bodyPick1.Master.Layer.GetColor((IAppearanceContext)null);
+            Color colorFace = (face1 != null ? face1.Master.GetColor((IAppearanceContext)null) : null) ?? bodyPick1.Master.GetColor((IAppearanceContext)null) ?? bodyPick1.Master.Layer.GetColor((IAppearanceContext)null);
 
             System.Windows.Forms.MessageBox.Show(colorFace.Name);
 

@@ -58,7 +58,8 @@ namespace SpaceClaim.Api.V22.Examples
             foreach (var body in bodies)
             {
                 IComponent part = body.GetAncestor<IComponent>();
-                part.Master.Name = "XXX";
+                if (part != null)
+                    part.Master.Name = "XXX";
                 body.Master.Layer = layer;
                 body.Master.SetColor(null, Color.Empty);
             }

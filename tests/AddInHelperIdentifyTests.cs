@@ -52,6 +52,9 @@ namespace Tube_v25r1.Tests
             AddInHelperIdentify.IdentifyTubeCarre(Comp(t40), "40", "40", "3", "1000", t40, layer, t40.Faces.Count, AlongZ, "8", "8");
             Tagged(t40, layer, "Tube carré", "Tube carré_40x40x3");
             Assert.Equal("40x40x3", Prop(t40, "ProfilSection"));
+            // A second identification keeps the section.
+            AddInHelperIdentify.IdentifyTubeCarre(Comp(t40), "40", "40", "3", "1000", t40, layer, t40.Faces.Count, AlongZ, "8", "8");
+            Assert.Equal("40x40x3", Prop(t40, "ProfilSection"));
 
             // The 20 rows round the sides to a tenth: 20.04 is 20x20x2, 20.06 is in no row.
             var t20 = Bar(doc, Models.Tube(20.04, 20.04, 2, 4, 2, 1000));
@@ -117,6 +120,8 @@ namespace Tube_v25r1.Tests
             Assert.Equal("1000", Prop(r48, "Longueur"));
             Assert.Equal("90", Prop(r48, "Angle1"));
             Assert.Equal("90", Prop(r48, "Angle2"));
+            AddInHelperIdentify.IdentifyTubeRond(Comp(r48), 48.3, 3.2, "1000", r48, layer, frame, r48.Faces.Count, Direction.DirZ);
+            Assert.Equal("48.3x3.2", Prop(r48, "ProfilSection"));
 
             // The 20x2 row sets no layer itself: the body still lands on the tube layer.
             var r20 = Bar(doc, Models.RoundTube(20, 2, 1000));

@@ -50,6 +50,11 @@ namespace Tube_v25r1.Tests
             Assert.Equal("sheet", Prop(b["plate"], "classification"));
             Assert.Equal("divers", b["cube"].Layer.Name);
             Assert.Equal("Yes", doc.MainPart.CustomProperties["Identify"].Value);
+            // A second run, after a beam is added, finds the layers it made: no name twice.
+            var hea2 = Models.InComponent(doc, "hea2", Models.HSection(190, 200, 6.5, 10, 18, 2000), Vector.Create(2.1, 0, 0));
+            AddIn.Run("ClassifyScript");
+            Assert.Same(b["hea"].Layer, hea2.Layer);
+            Assert.Equal(doc.Layers.Count, doc.Layers.Select(l => l.Name).Distinct().Count());
         }
 
         [Fact]
@@ -68,6 +73,8 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             var b = Assembly(doc);
             Window.ActiveWindow.ActiveContext.SingleSelection = b["square"].Faces.First(f => f.Shape.Geometry is Plane);
+            // a rounded corner of the same tube: no plane to measure from
+            Window.ActiveWindow.ActiveContext.Select(b["square"].Faces.First(f => f.Shape.Geometry is Cylinder), null);
             AddIn.Run("ClassifyScriptLayerOff");
             Assert.Equal("tube carre", b["square"].Layer.Name);
             Assert.Equal("Tube carré_40x40x3", Name(b["square"]));
@@ -103,6 +110,10 @@ namespace Tube_v25r1.Tests
             Assert.Equal("profil corniere", b["l60"].Layer.Name);
             Assert.Equal("profil T", b["tee"].Layer.Name);
             Assert.Equal("profil divers", Prop(b["cube"], "classification"));
+            // A rounded corner clicked instead of the cap gives no plane to measure from.
+            Window.ActiveWindow.ActiveContext.SingleSelection = b["rect"].Faces.First(f => f.Shape.Geometry is Cylinder);
+            AddIn.Run("ClassifyManual");
+            Assert.Equal("profil divers", Prop(b["rect"], "classification"));
         }
 
         [Fact]
@@ -132,8 +143,11 @@ namespace Tube_v25r1.Tests
             var doc = Models.NewDocument();
             var b = Assembly(doc);
             AddIn.Run("ClassifyScript");
+            var loose = DesignBody.Create(doc.MainPart, "loose", Models.Plate(30, 30, 3));
+            loose.Layer = b["plate"].Layer;
             AddIn.Run("SuppressClassify");
             Assert.Equal("Calque0", b["square"].Layer.Name);
+            Assert.Equal("Calque0", loose.Layer.Name);
             Assert.Null(Prop(b["square"], "classification"));
             Assert.Null(Prop(b["square"], "Longueur"));
             Assert.False(doc.MainPart.CustomProperties.ContainsKey("Identify"));

@@ -226,6 +226,12 @@ namespace Tube_v25r1.Tests
             Select(b["plate"].Faces.Last());
             AddIn.Run("GetColorName");
             Assert.Contains("Gray", AddIn.Dialogs[0]);
+            Select(b["bolt"]);
+            AddIn.Run("GetColorName");
+            Assert.Contains("Purple", AddIn.Dialogs[0]);
+            Select();
+            AddIn.Run("GetColorName");
+            Assert.Empty(AddIn.Dialogs);
         }
 
         [Fact]
