@@ -41,12 +41,12 @@ namespace SpaceClaim.Api.V22.Examples
 
                             if (!(plane == null))
                             {
-                                CreateGravurePlaneOptions();
+                                CreateGravurePlaneOptions(obj);
                             }
 
                             if (plane == null)
                             {
-                                CreateGravureRoundOptions();
+                                CreateGravureRoundOptions(obj);
                             }
                         }
                     }
@@ -60,7 +60,7 @@ namespace SpaceClaim.Api.V22.Examples
 
         #region Object Creation
 
-        static void CreateGravurePlaneOptions()
+        static void CreateGravurePlaneOptions(IDocObject selected)
         {
             DocObject rootObject = Window.ActiveWindow.Scene;
             Part part = rootObject as Part;
@@ -68,7 +68,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 Plane plane = null;
                 PointUV selPoint = PointUV.Origin;
-                ICollection<IDocObject> selection = Window.ActiveWindow.ActiveContext.Selection;
+                ICollection<IDocObject> selection = new[] { selected };
 
                 string strOptionName = GravureTextBox.Command.Text;
                 string strOptionPolice = FontComboBox.Command.Text;
@@ -119,7 +119,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Window.ActiveWindow.ActiveContext.SecondarySelection.Count() != 0)
                             {
                                 IDesignEdge desEdge = Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0] as IDesignEdge;
-                                directionX = desEdge.Master.Shape.GetGeometry<Line>().Direction;
+                                directionX = desEdge?.Master.Shape.GetGeometry<Line>()?.Direction ?? directionX;
                                 directionY = Direction.Cross(directionX, -directionZ);
 
                                 worldFrame = Frame.Create(selectPosition, -directionX, -directionY);
@@ -142,7 +142,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Window.ActiveWindow.ActiveContext.SecondarySelection.Count() != 0)
                             {
                                 IDesignEdge desEdge = Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0] as IDesignEdge;
-                                directionX = desEdge.Master.Shape.GetGeometry<Line>().Direction;
+                                directionX = desEdge?.Master.Shape.GetGeometry<Line>()?.Direction ?? directionX;
                                 directionY = Direction.Cross(directionX, -directionZ);
 
                                 worldFrame = Frame.Create(selectPosition, directionX, directionY);
@@ -227,7 +227,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
         }
 
-        static void CreateGravureRoundOptions()
+        static void CreateGravureRoundOptions(IDocObject selected)
         {
             DocObject rootObject = Window.ActiveWindow.Scene;
             Part part = rootObject as Part;
@@ -245,7 +245,7 @@ namespace SpaceClaim.Api.V22.Examples
                 if (window == null) return;
                 InteractionContext context = window.ActiveContext;
 
-                ICollection<IDocObject> selection = Window.ActiveWindow.ActiveContext.Selection;
+                ICollection<IDocObject> selection = new[] { selected };
 
                 foreach (IDocObject obj in selection)
                 {
@@ -253,6 +253,7 @@ namespace SpaceClaim.Api.V22.Examples
                     if (designFace == null) return;
                     DesignFace face = designFace.Master;
                     Face trimmedSheet = face.Shape;
+                    if (trimmedSheet.GetGeometry<Cylinder>() == null) return;
                     Point? point = context.GetSelectionPoint(designFace);
                     if (point == null) return;
 

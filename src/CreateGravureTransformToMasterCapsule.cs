@@ -77,10 +77,12 @@ namespace SpaceClaim.Api.V22.Examples
                     foreach (var my_select in selectedObject)
                     {
                         var face = my_select as IDesignFace;
+                        if (face == null) continue;
                         var dirface = Direction.Zero;
                         var localbody = face.GetAncestor<IDesignBody>();
                         ITrimmedSurface facesurf = face.Shape;
                         plane = facesurf.GetGeometry<Plane>();
+                        if (plane == null && facesurf.GetGeometry<Cylinder>() == null) continue;
                         var surfaceEvaluation = face.Shape.Geometry.Evaluate(PointUV.Create(0, 0));
                         dirface = surfaceEvaluation.Normal.UnitVector.Direction;
                         DatumLine.Create(part, "Line", Line.Create(Point.Origin, dirface));
@@ -100,7 +102,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 _dirx = f.DirZ;
                                 var sec_select = Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0];
                                 var Line_x = sec_select as IDesignEdge;
-                                Line l = Line.Create(p, Line_x.Master.Shape.GetGeometry<Line>().Direction);
+                                Line l = Line.Create(p, Line_x?.Master.Shape.GetGeometry<Line>()?.Direction ?? _diry);
                                 Matrix rot1 = Matrix.CreateRotation(l, Math.PI / 2);
                                 f = rot1 * Frame.Create(p, _dirx, l.Direction);
                             }
@@ -192,7 +194,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             foreach (var bodies in resultbodies)
             {
-                DesignBody dbody1 = DesignBody.Create(cmpbody.Content.Master, nmebody, bodies);
+                DesignBody dbody1 = DesignBody.Create(mydesbody.Master.Parent, nmebody, bodies);
                 //Displayname <- Body name.
                 dbody1.SetColor(null, color);
             }

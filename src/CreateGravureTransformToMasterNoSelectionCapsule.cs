@@ -71,7 +71,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 if (status == 0 | statustrial == 0)
                 {
-                    command.IsEnabled = (window != null) && (SelectedFaces.Count >= 1);
+                    command.IsEnabled = (window != null);
 
                 }
 
@@ -161,7 +161,7 @@ namespace SpaceClaim.Api.V22.Examples
                                     IDesignEdge contextDesignEdge =
                                         Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0] as IDesignEdge;
                                     Line contextLine = Line.Create(selectionPointModel,
-                                        contextDesignEdge.Master.Shape.GetGeometry<Line>().Direction);
+                                        contextDesignEdge?.Master.Shape.GetGeometry<Line>()?.Direction ?? diry);
                                     Matrix matrix = Matrix.CreateRotation(contextLine, Math.PI / 2);
                                     modelFrame = matrix * Frame.Create(selectionPointModel, dirx, contextLine.Direction);
                                 }
@@ -188,6 +188,8 @@ namespace SpaceClaim.Api.V22.Examples
 
                         if (plane == null)
                         {
+                            if (((IShape)designFace.Shape).GetGeometry<Cylinder>() == null)
+                                continue;
                             Direction vcylaxis = ((IShape)designFace.Shape).GetGeometry<Cylinder>().Axis.Direction;
                             Direction vcylaxisaxe = vcylaxis.ArbitraryPerpendicular;
 
@@ -236,6 +238,8 @@ namespace SpaceClaim.Api.V22.Examples
 
                     foreach (IDesignBody mydesbody in designbody)
                     {
+                        if (mydesbody.IsDeleted)
+                            continue;
                         IComponent component = mydesbody.GetAncestor<IComponent>();
                         ICollection<IDesignFace> facecoll = mydesbody.Faces;
 
@@ -286,6 +290,8 @@ namespace SpaceClaim.Api.V22.Examples
 
                         if (plane == null)
                         {
+                            if (((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>() == null)
+                                continue;
                             Direction vcylaxis = ((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>().Axis.Direction;
                             Direction vcylaxisaxe = vcylaxis.ArbitraryPerpendicular;
 
@@ -373,7 +379,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             foreach (Body body in bodies)
             {
-                DesignBody myfacetest = DesignBody.Create(component.Content.Master, namebody, body);
+                DesignBody myfacetest = DesignBody.Create(mydesbody.Master.Parent, namebody, body);
                 myfacetest.SetColor(null, color);
                 
             }

@@ -98,11 +98,11 @@ namespace SpaceClaim.Api.V22.Examples
                             
                             if (plane != null)
                             {
-                                CreateNotePlane();
+                                CreateNotePlane(obj2);
                             }
                             if (plane == null)
                             {
-                                CreateNoteRound();
+                                CreateNoteRound(obj2);
                             }
                         }
                     } 
@@ -110,7 +110,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
         }
 
-        private static void CreateNotePlane()
+        private static void CreateNotePlane(IDocObject selected)
         {
             DocObject scene = Window.ActiveWindow.Scene;
             Part p = scene as Part;
@@ -118,7 +118,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 Plane plane;
                 PointUV uv;
-                ICollection<IDocObject> selection = Window.ActiveWindow.ActiveContext.Selection;
+                ICollection<IDocObject> selection = new[] { selected };
                 if (Enumerable.Count(Window.ActiveWindow.ActiveContext.Selection) != 0)
                 {
                     foreach (IDocObject obj2 in selection)
@@ -167,7 +167,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Enumerable.Count(Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
                                 IDesignEdge edge = Enumerable.ToArray<IDocObject>(Window.ActiveWindow.ActiveContext.SecondarySelection)[0] as IDesignEdge;
-                                    dirX = edge.Master.Shape.GetGeometry<Line>().Direction;
+                                    dirX = edge?.Master.Shape.GetGeometry<Line>()?.Direction ?? dirX;
                                     dirY = Direction.Cross(dirX, -dirZ);
                                     world = Frame.Create(point, -dirX, -dirY);
                             }
@@ -183,7 +183,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Enumerable.Count(Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
                                 IDesignEdge edge = Enumerable.ToArray<IDocObject>(Window.ActiveWindow.ActiveContext.SecondarySelection)[0] as IDesignEdge;
-                                dirX = edge.Master.Shape.GetGeometry<Line>().Direction;
+                                dirX = edge?.Master.Shape.GetGeometry<Line>()?.Direction ?? dirX;
                                 dirY = Direction.Cross(dirX, -dirZ);
                                 world = Frame.Create(point, dirX, dirY);
                             }
@@ -226,18 +226,19 @@ namespace SpaceClaim.Api.V22.Examples
                 }
             }
         }
-        private static void CreateNoteRound()
+        private static void CreateNoteRound(IDocObject selected)
         {
             Window window = Window.ActiveWindow;
             if (window == null) return;
             InteractionContext context = window.ActiveContext;
-            ICollection<IDocObject> selection = Window.ActiveWindow.ActiveContext.Selection;
+            ICollection<IDocObject> selection = new[] { selected };
             foreach (IDocObject obj2 in selection)
             {
                 IDesignFace face = obj2 as IDesignFace;
                 if (face == null) return;
                 DesignFace master = face.Master;
                 Face shape = master.Shape;
+                if (shape.GetGeometry<Cylinder>() == null) return;
                 Point? selectionPoint = context.GetSelectionPoint(face);
                 if (!selectionPoint.HasValue) return;
                 Point point = face.TransformToMaster * selectionPoint.Value;

@@ -87,7 +87,7 @@ namespace SpaceClaim.Api.V22.Examples
                         Face master = designFace.Master.Shape;
                         plan = master.GetGeometry<Plane>();
                         if (plan == null)
-                            return;
+                            continue;
                         Point? selectionPoint = activeContext.GetSelectionPoint((IDocObject)designFace);
                         if (!selectionPoint.HasValue)
                             return;
@@ -126,7 +126,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Window.ActiveWindow.ActiveContext.SecondarySelection.Count() != 0)
                             {
                                 IDesignEdge selectedEdge = (Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0] as IDesignEdge);
-                                vectorX = selectedEdge.Master.Shape.GetGeometry<Line>().Direction;
+                                vectorX = selectedEdge?.Master.Shape.GetGeometry<Line>()?.Direction ?? directionX;
                                 vectorY = Direction.Cross(vectorX, (-directionZ));
                                 worldFrame = Frame.Create(point, -vectorX, -vectorY);
                             }
@@ -145,7 +145,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Window.ActiveWindow.ActiveContext.SecondarySelection.Count() != 0)
                             {
                                 IDesignEdge selectedEdge = (Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0] as IDesignEdge);
-                                vectorX = selectedEdge.Master.Shape.GetGeometry<Line>().Direction;
+                                vectorX = selectedEdge?.Master.Shape.GetGeometry<Line>()?.Direction ?? directionX;
                                 vectorY = Direction.Cross(vectorX, (-directionZ));
                                 worldFrame = Frame.Create(point, vectorX, vectorY);
                             }

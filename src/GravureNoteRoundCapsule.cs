@@ -80,6 +80,8 @@ namespace SpaceClaim.Api.V22.Examples
                 }
                 DesignFace master = designFace.Master;
                 Face shape = master.Shape;
+                if (shape.GetGeometry<Cylinder>() == null)
+                    continue;
                 Point? selectionPoint = activeContext.GetSelectionPoint((IDocObject)designFace);
                 if (!selectionPoint.HasValue)
                     return;

@@ -18,9 +18,9 @@ namespace Tube_v25r1.Tests
 
         /// <summary>Selects the outer side face (planar or cylindrical) at its middle; returns that point and the outward
         /// normal there, in the part's coordinates.</summary>
-        static Frame SelectFace(IDesignBody body, bool round)
+        static Frame SelectFace(IDesignBody body, bool round, int rank = 0)
         {
-            var face = body.Faces.Where(f => (f.Shape.Geometry is Cylinder) == round).OrderByDescending(f => f.Shape.Area).First();
+            var face = body.Faces.Where(f => (f.Shape.Geometry is Cylinder) == round).OrderByDescending(f => f.Shape.Area).ElementAt(rank);
             var eval = face.Shape.Geometry.Evaluate(face.Shape.BoxUV.Center);
             Window.ActiveWindow.ActiveContext.Select(face, eval.Point);
             return Frame.Create(face.TransformToMaster * eval.Point, face.TransformToMaster * eval.Normal);
@@ -34,6 +34,12 @@ namespace Tube_v25r1.Tests
         }
 
         static Part Part(IDesignBody body) { return body.GetAncestor<IComponent>().Template.Master; }
+
+        /// <summary>Puts a curved edge of the body (an end's fillet arc) in the secondary selection.</summary>
+        static void SelectArc(IDesignBody body)
+        {
+            Window.ActiveWindow.ActiveContext.SecondarySelection = new IDocObject[] { body.Edges.First(e => e.Shape.Geometry is Circle) };
+        }
 
         static List<Note> Notes(Part part) { return part.GetDescendants<Note>().ToList(); }
 
@@ -72,6 +78,29 @@ namespace Tube_v25r1.Tests
             Command.GetCommand("Tube_v25r1.GravureTextBox").Text = "";
         }
 
+        /// <summary>A round face, then two planar faces, a curved edge as secondary selection: each face of the job's kind is
+        /// engraved once, the others are left.</summary>
+        [Theory]
+        [InlineData("CreateGravureOptionsValidate", 2, 1)]
+        [InlineData("GravureNoteAll", 2, 1)]
+        [InlineData("GravureNotePlane", 2, 0)]
+        [InlineData("GravureNoteRound", 0, 1)]
+        public void MixedSelection(string job, int squareNotes, int roundNotes)
+        {
+            var doc = Models.NewDocument();
+            var square = Tube(doc, false);
+            var round = Tube(doc, true);
+            if (job == "CreateGravureOptionsValidate") AddIn.Run("CreateGravureOptions");
+            SelectFace(round, true);
+            SelectFace(square, false);
+            SelectFace(square, false, 1);
+            SelectArc(square);
+            AddIn.Run(job);
+            Assert.Equal(squareNotes, Notes(Part(square)).Count);
+            Assert.Equal(squareNotes, Part(square).Bodies.Count(b => b.Name == "Texte"));
+            Assert.Equal(roundNotes, Notes(Part(round)).Count);
+        }
+
         [Theory]
         [InlineData(false, "GravureNotePlane")]
         [InlineData(true, "GravureNoteRound")]
@@ -100,6 +129,24 @@ namespace Tube_v25r1.Tests
             Assert.True(plane.DirZ.IsParallel(at.DirZ));
         }
 
+        /// <summary>An edge, a face in a component and a face of a body in the main part are selected, a curved edge as
+        /// secondary selection: both faces are engraved, each body replaced by one copy in its own part.</summary>
+        [Fact]
+        public void CreateGravureTransformToMasterSelection()
+        {
+            var doc = Models.NewDocument();
+            var body = Tube(doc, false);
+            var loose = DesignBody.Create(doc.MainPart, "loose", Models.Tube(40, 40, 3, 6, 3, 1000));
+            Window.ActiveWindow.ActiveContext.Select(body.Edges.First(), null);
+            SelectFace(body, false);
+            SelectFace(loose, false);
+            SelectArc(body);
+            AddIn.Run("CreateGravureTransformToMaster");
+            Assert.Equal(new[] { "carre", doc.MainPart.Name }, Notes(doc.MainPart).Select(n => n.Text).OrderBy(t => t));
+            Assert.Equal("carre", Part(body).Bodies.Single().Name);
+            Assert.Equal("loose", doc.MainPart.Bodies.Single().Name);
+        }
+
         [Fact]
         public void CreateGravureTransformToMasterNoSelection()
         {
@@ -111,6 +158,25 @@ namespace Tube_v25r1.Tests
             Assert.Equal(2, doc.MainPart.GetDescendants<DatumPlane>().Count);
             Assert.Equal("rond", Part(round).Bodies.Single().Name);
             Assert.Equal("carre", Part(square).Bodies.Single().Name);
+        }
+
+        /// <summary>Nothing selected, a body in the main part and a part placed twice: each body engraved once; then a face
+        /// of the main part's body selected with a curved edge as secondary selection.</summary>
+        [Fact]
+        public void CreateGravureTransformToMasterNoSelectionLooseAndShared()
+        {
+            var doc = Models.NewDocument();
+            var square = Tube(doc, false);
+            Component.Create(doc.MainPart, Part(square));
+            DesignBody.Create(doc.MainPart, "loose", Models.Tube(40, 40, 3, 6, 3, 1000));
+            AddIn.Run("CreateGravureTransformToMasterNoSelection");
+            Assert.Equal(new[] { "carre", doc.MainPart.Name }, Notes(doc.MainPart).Select(n => n.Text).Distinct().OrderBy(t => t));
+            Assert.Equal("carre", Part(square).Bodies.Single().Name);
+            var loose = doc.MainPart.Bodies.Single();
+            SelectFace(loose, false);
+            SelectArc(loose);
+            AddIn.Run("CreateGravureTransformToMasterNoSelection");
+            Assert.Equal("loose", doc.MainPart.Bodies.Single().Name);
         }
 
         [Theory]
