@@ -78,13 +78,13 @@ namespace Tube_v25r1.Tests
             Command.GetCommand("Tube_v25r1.GravureTextBox").Text = "";
         }
 
-        /// <summary>A round face, then two planar faces, a curved edge as secondary selection: each face of the job's kind is
-        /// engraved once, the others are left.</summary>
+        /// <summary>The round tube's two cylindrical faces, then a side and both ends of the square tube, a curved edge as
+        /// secondary selection: each face of the job's kind is engraved once, the others are left.</summary>
         [Theory]
-        [InlineData("CreateGravureOptionsValidate", 2, 1)]
-        [InlineData("GravureNoteAll", 2, 1)]
-        [InlineData("GravureNotePlane", 2, 0)]
-        [InlineData("GravureNoteRound", 0, 1)]
+        [InlineData("CreateGravureOptionsValidate", 3, 2)]
+        [InlineData("GravureNoteAll", 3, 2)]
+        [InlineData("GravureNotePlane", 3, 0)]
+        [InlineData("GravureNoteRound", 0, 2)]
         public void MixedSelection(string job, int squareNotes, int roundNotes)
         {
             var doc = Models.NewDocument();
@@ -92,8 +92,8 @@ namespace Tube_v25r1.Tests
             var round = Tube(doc, true);
             if (job == "CreateGravureOptionsValidate") AddIn.Run("CreateGravureOptions");
             SelectFace(round, true);
-            SelectFace(square, false);
-            SelectFace(square, false, 1);
+            SelectFace(round, true, 1);
+            foreach (int rank in new[] { 0, 8, 9 }) SelectFace(square, false, rank);
             SelectArc(square);
             AddIn.Run(job);
             Assert.Equal(squareNotes, Notes(Part(square)).Count);
