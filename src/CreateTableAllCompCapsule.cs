@@ -110,7 +110,8 @@ namespace SpaceClaim.Api.V22.Examples
                 ICollection<DatumPlane> datums = mainPart.DatumPlanes;
                 foreach (DatumPlane datt in datums)
                 {
-                    datt.Delete();
+                    if (datt.Name == "Annotation Plane")
+                        datt.Delete();
                 }
                 Plane plane = null;
                 PointUV center = PointUV.Origin;

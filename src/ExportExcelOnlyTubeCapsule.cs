@@ -52,6 +52,8 @@ namespace SpaceClaim.Api.V22.Examples
         protected override void OnExecute(Command command, ExecutionContext context, System.Drawing.Rectangle buttonRect)
         {
             // Declarations and definitions
+            if (Window.ActiveWindow == null)
+                return;
             Document Doc = Window.ActiveWindow.Document;
             Part mainPart = Doc.MainPart;
             string DocPath = Window.ActiveWindow.Document.Path;

@@ -61,6 +61,8 @@ namespace SpaceClaim.Api.V22.Examples
   Rectangle buttonRect)
         {
             // The command interface describes the active window and command properties
+            if (Window.ActiveWindow == null)
+                return;
             Document SpaceClaimDocument = Window.ActiveWindow.Document;
             Part MainDocumentPart = SpaceClaimDocument.MainPart;
             //assign the file name of the current space claim file

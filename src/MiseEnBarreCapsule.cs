@@ -124,7 +124,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             foreach (var num in lst)
             {
-                int n = (int)num;
+                double n = num;
                 if (s + n + cut <= limit)
                 {
                     cut_on.Add(n);

@@ -96,6 +96,8 @@ namespace SpaceClaim.Api.V22.Examples
                     continue;
                 }
 
+                strProfilName = "";
+                strQty = "";
                 if (comp.Content.Master.CustomProperties.ContainsKey("ProfilName") == true)
                 {
                     strProfilName = comp.Content.Master.CustomProperties["ProfilName"].Value.ToString();
@@ -104,10 +106,18 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     strProfilDescription = comp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString();
                 }
+                else
+                {
+                    continue;
+                }
 
                 if (comp.Content.Master.CustomProperties.ContainsKey("Longueur") == true)
                 {
                     strLength = comp.Content.Master.CustomProperties["Longueur"].Value.ToString();
+                }
+                else
+                {
+                    continue;
                 }
 
                 if (comp.Content.Master.CustomProperties.ContainsKey("Qty") == true)
@@ -273,7 +283,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             foreach (var num in lst)
             {
-                int n = (int)num;
+                double n = num;
                 if (s + n + cut <= limit)
                 {
                     cut_on.Add(n);

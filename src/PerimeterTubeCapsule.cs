@@ -71,11 +71,11 @@ namespace SpaceClaim.Api.V22.Examples
         static void Perimeter()
         {
             Window window = Window.ActiveWindow;
+            if (window == null)
+                return;
             Part part = Window.ActiveWindow.Document.MainPart;
             Document doc = Window.ActiveWindow.Document;
             double P = 0.0;
-            if (window == null)
-                return;
 
 
             // We create a collection with all the DesignBody of the scene
@@ -156,7 +156,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 distance += longueur1;
                             }
                             v10 = Math.Round(distance * 1000, 1);
-                            if (component.Content.Master.CustomProperties.ContainsKey("perimeter decoupe"))
+                            if (beam.Master.CustomProperties.ContainsKey("perimeter decoupe"))
                             {
                                 continue;
                             }
@@ -324,7 +324,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                             P = distanceRond + PerimeterLoop;
 
-                            if (component.Content.Master.CustomProperties.ContainsKey("perimeter decoupe"))
+                            if (beam.Master.CustomProperties.ContainsKey("perimeter decoupe"))
                             {
                                 continue;
                             }

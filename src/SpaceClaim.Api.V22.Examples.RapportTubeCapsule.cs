@@ -103,6 +103,7 @@ namespace SpaceClaim.Api.V22.Examples
                     continue;
                 }
 
+                ProfilName = "";
                 if (component.Content.Master.CustomProperties.ContainsKey("ProfilName"))
                 {
                     ProfilName = component.Content.Master.CustomProperties["ProfilName"].Value.ToString();
@@ -111,11 +112,19 @@ namespace SpaceClaim.Api.V22.Examples
                 if (component.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                 {
                     ProfilDescription = component.Content.Master.CustomProperties["ProfilDescription"].Value.ToString();
+                }
+                else
+                {
+                    continue;
                 };
 
                 if (component.Content.Master.CustomProperties.ContainsKey("Longueur"))
                 {
                     Longueur = component.Content.Master.CustomProperties["Longueur"].Value.ToString();
+                }
+                else
+                {
+                    continue;
                 };
 
 
@@ -254,6 +263,8 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, System.Drawing.Rectangle buttonRect)
         {
+            if (Window.ActiveWindow == null)
+                return;
             component = GetComponent();
             profiltype = GetProfilType();
         }

@@ -50,12 +50,14 @@ namespace Tube_v25r1.Tests
         static string Prop(IDesignBody body, string name) { return IdentificationTests.Prop(body, name); }
 
         /// <summary>Runs a job and returns what it wrote into the visible workbook.</summary>
-        static List<string> Excel(string job)
+        static List<string> Excel(string job) { return Excel(() => AddIn.Run(job)); }
+
+        static List<string> Excel(Action run)
         {
             var output = new StringWriter();
             var stdout = Console.Out;
             Console.SetOut(output);
-            try { AddIn.Run(job); }
+            try { run(); }
             finally { Console.SetOut(stdout); }
             return output.ToString().Split(new[] { '\n', '\r' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
@@ -67,6 +69,16 @@ namespace Tube_v25r1.Tests
         }
 
         static string[,] Table(Document doc) { return doc.MainPart.GetDescendants<Table>().Single().Cells; }
+
+        /// <summary>Runs a job with no document window open.</summary>
+        static void NoWindow(string job)
+        {
+            var active = typeof(Window).GetProperty("ActiveWindow");
+            var window = Window.ActiveWindow;
+            active.SetValue(null, null);
+            try { AddIn.Run(job); }
+            finally { active.SetValue(null, window); }
+        }
 
         static string[] Row(string[,] cells, string name)
         {
@@ -80,13 +92,15 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             Assembly(doc);
+            DatumPlane.Create(doc.MainPart, "Plan utilisateur", Plane.PlaneXY);
             AddIn.Run("CreateTableAllComp");
             AddIn.Run("CreateTableAllComp");
             var cells = Table(doc);
             Assert.Equal(new[] { 6, 7 }, new[] { cells.GetLength(0), cells.GetLength(1) });
             Assert.Equal(new[] { T40 + " L1000", T40, "2", "1000", "90", "45", "-" }, Row(cells, T40 + " L1000"));
             Assert.Equal(new[] { "Tôle", "?", "1", "?", "-", "-", "-" }, Row(cells, "Tôle"));
-            Assert.Equal(doc.MainPart.DatumPlanes.Single(), doc.MainPart.GetDescendants<Table>().Single().Parent);
+            Assert.Equal(new[] { "Plan utilisateur", "Annotation Plane" }, doc.MainPart.DatumPlanes.Select(d => d.Name));
+            Assert.Equal(doc.MainPart.DatumPlanes.Last(), doc.MainPart.GetDescendants<Table>().Single().Parent);
             var sheet = DrawingSheet.Create(doc, "Sheet1");
             Window.ActiveWindow.Scene = sheet;
             AddIn.Run("CreateTableAllComp");
@@ -101,9 +115,12 @@ namespace Tube_v25r1.Tests
         {
             var doc = Models.NewDocument();
             Assembly(doc);
+            DatumPlane.Create(doc.MainPart, "Plan utilisateur", Plane.PlaneXY);
+            AddIn.Run("CreateTableOnlyTube");
             AddIn.Run("CreateTableOnlyTube");
             var cells = Table(doc);
             Assert.Equal(5, cells.GetLength(0));
+            Assert.Equal(new[] { "Plan utilisateur", "Annotation Plane" }, doc.MainPart.DatumPlanes.Select(d => d.Name));
             Assert.Equal(new[] { R48 + " L1200", R48, "1", "1200", "90", "45", "-" }, Row(cells, R48 + " L1200"));
             var sheet = DrawingSheet.Create(doc, "Sheet1");
             Window.ActiveWindow.Scene = sheet;
@@ -140,7 +157,8 @@ namespace Tube_v25r1.Tests
         }
 
         /// <summary>Per profile description: occurrences (Occ) not counted again, a part shared by two components (Qty 2)
-        /// counted once, a part with no Qty as one piece, a component with no classification skipped.</summary>
+        /// counted once, a part with no Qty as one piece, a component with no classification skipped, a tube with no
+        /// description or length left out (not counted with the previous tube's); no window: nothing done.</summary>
         [Fact]
         public void RapportTube()
         {
@@ -151,6 +169,10 @@ namespace Tube_v25r1.Tests
             Component.Create(doc.MainPart, c);
             b["r"].GetAncestor<IComponent>().Template.CustomProperties["Qty"].Delete();
             Models.InComponent(doc, "Sous-ensemble", Models.Plate(200, 100, 10), Vector.Create(1.2, 0, 0));
+            Tagged(doc, Models.Tube(50, 50, 3, 6, 3, 700), T50, 700, 1.4, 1).GetAncestor<IComponent>().Template.CustomProperties["ProfilDescription"].Delete();
+            Tagged(doc, Models.Tube(40, 40, 3, 6, 3, 700), T40, 700, 1.6, 1).GetAncestor<IComponent>().Template.CustomProperties["Longueur"].Delete();
+            NoWindow("RapportTube");
+            Assert.Null(Prop(b["a"], "TotalLength"));
             AddIn.Run("RapportTube");
             Assert.Equal("3500", Prop(b["a"], "TotalLength"));
             Assert.Equal("1", Prop(b["a"], "NbBarre"));
@@ -161,17 +183,24 @@ namespace Tube_v25r1.Tests
             Assert.Equal("2", Prop(b["a"], "NbBarre"));
         }
 
-        /// <summary>Both end cuts: outer perimeter of the section twice, in mm, on the tubes the identification tagged.</summary>
+        /// <summary>Both end cuts: outer perimeter of the section twice, in mm, on the tubes the identification tagged, then
+        /// on a tube body of the main part (on its part); no window: nothing done.</summary>
         [Fact]
         public void PerimeterTube()
         {
-            var b = IdentificationTests.Assembly(Models.NewDocument());
+            var doc = Models.NewDocument();
+            var b = IdentificationTests.Assembly(doc);
             AddIn.Run("ClassifyScript");
+            NoWindow("PerimeterTube");
+            Assert.Null(Prop(b["square"], "perimeter decoupe"));
             AddIn.Run("PerimeterTube");
             Assert.Equal("299.4", Prop(b["square"], "perimeter decoupe"));
             Assert.Equal("459.4", Prop(b["rect"], "perimeter decoupe"));
             Assert.Equal("303.5", Prop(b["round"], "perimeter decoupe"));
             Assert.Null(Prop(b["plate"], "perimeter decoupe"));
+            DesignBody.Create(doc.MainPart, "Tube", Models.Tube(40, 40, 3, 6, 3, 1000)).Layer = doc.GetLayer("tube carre");
+            AddIn.Run("PerimeterTube");
+            Assert.Equal("299.4", doc.MainPart.CustomProperties["perimeter decoupe"].Value.ToString());
         }
 
         [Theory]
@@ -180,6 +209,7 @@ namespace Tube_v25r1.Tests
         public void ExportExcelOnlyTube(string job)
         {
             Assembly(Models.NewDocument());
+            Assert.Empty(Excel(() => NoWindow(job)));
             var lines = Excel(job);
             Assert.Contains("Sheet1!B6 = Rep", lines);
             Assert.Equal(new[] { T40 + " L1000", T40 + " L1500", T50 + " L2000", R48 + " L1200" }, Rows(lines, "C"));
@@ -191,6 +221,7 @@ namespace Tube_v25r1.Tests
         {
             Assembly(Models.NewDocument());
             AddIn.Run("PerimeterTube");
+            Assert.Empty(Excel(() => NoWindow("ExportExcelPerimeter")));
             var lines = Excel("ExportExcelPerimeter");
             Assert.Contains("Sheet1!G6 = Périmetre", lines);
             Assert.Equal(new[] { "Tôle", T40 + " L1000", T40 + " L1500", T50 + " L2000", R48 + " L1200" }, Rows(lines, "C"));
@@ -202,6 +233,13 @@ namespace Tube_v25r1.Tests
             foreach (int l in lengths) Tagged(doc, Models.Tube(40, 40, 3, 6, 3, l), description, l, 0, 1);
         }
 
+        /// <summary>Two pieces of 2987.5: with the saw cut (3) they don't fit together in 5980.</summary>
+        static void HalfMillimetre(Document doc, string description)
+        {
+            for (int i = 0; i < 2; i++)
+                Tagged(doc, Models.Tube(40, 40, 3, 6, 3, 2987.5), description, 2987, 0, 1).GetAncestor<IComponent>().Template.CustomProperties["Longueur"].Value = "2987.5";
+        }
+
         [Fact]
         public void MiseEnBarre()
         {
@@ -210,18 +248,28 @@ namespace Tube_v25r1.Tests
             Assert.Equal(2, AddIn.Dialogs.Count);
             Assert.Contains("barre 1: 2500, 2500, 900", AddIn.Dialogs[0]);
             Assert.Contains("barre 2: 1800, 1200", AddIn.Dialogs[1]);
+            HalfMillimetre(Models.NewDocument(), T40);
+            AddIn.Run("MiseEnBarre");
+            Assert.Equal(2, AddIn.Dialogs.Count);
+            Assert.Contains("barre 2: 2987.5", AddIn.Dialogs[1]);
         }
 
+        /// <summary>Bars per profile description; a tube with no length or no description is left out, as MiseEnBarre
+        /// does (not nested with the previous tube's values).</summary>
         [Fact]
         public void MiseEnBarreProfil()
         {
             var doc = Models.NewDocument();
+            Pieces(doc, T40, 700);
+            doc.MainPart.GetDescendants<IComponent>().Single().Template.CustomProperties["Longueur"].Delete();
             Pieces(doc, T40, 2500, 2500, 1800, 1200, 900);
             Pieces(doc, T50, 2990, 2985);
+            HalfMillimetre(doc, R48);
+            Tagged(doc, Models.Tube(50, 50, 3, 6, 3, 500), T50, 500, 0, 1).GetAncestor<IComponent>().Template.CustomProperties["ProfilDescription"].Delete();
             var lines = Excel("MiseEnBarreProfil");
             Assert.Contains("Sheet1!C6 = Barre", lines);
-            Assert.Equal(new[] { T40, T40, T50, T50 }, Rows(lines, "D"));
-            Assert.Equal(new[] { "2500, 2500, 900", "1800, 1200", "2990", "2985" }, Rows(lines, "E"));
+            Assert.Equal(new[] { T40, T40, T50, T50, R48, R48 }, Rows(lines, "D"));
+            Assert.Equal(new[] { "2500, 2500, 900", "1800, 1200", "2990", "2985", "2987.5", "2987.5" }, Rows(lines, "E"));
         }
 
         /// <summary>Bars of 6000 less 10 at each end (textBoxCutStartTube), each piece with its saw cut (textBoxCutTube).</summary>
