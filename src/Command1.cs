@@ -175,7 +175,7 @@ namespace SpaceClaim.Api.V22.Examples
         if (isGenuine == 0 || isTrial == 0)
         {
           var getLicence = "License is activated: " + isGenuine;
-          command.IsEnabled = true;
+          command.IsEnabled = Window.ActiveWindow != null;
         }
         else
         {

@@ -69,6 +69,8 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
             IDesignFace face1 = selection2[0] as IDesignFace;
             IDesignBody bodyPick1 = selection2[0].GetAncestor<IDesignBody>();
+            if (bodyPick1 == null)
+                return;
 
             Color colorFace = (face1 != null ? face1.Master.GetColor((IAppearanceContext)null) : null) ?? bodyPick1.Master.GetColor((IAppearanceContext)null) ?? bodyPick1.Master.Layer.GetColor((IAppearanceContext)null);
 

@@ -232,6 +232,9 @@ namespace Tube_v25r1.Tests
             Select();
             AddIn.Run("GetColorName");
             Assert.Empty(AddIn.Dialogs);
+            Select(Window.ActiveWindow.Document.MainPart.GetDescendants<IDesignCurve>().First());
+            AddIn.Run("GetColorName");
+            Assert.Empty(AddIn.Dialogs);
         }
 
         [Fact]
