@@ -140,7 +140,7 @@ namespace SpaceClaim.Api.V22.Examples
                         
                         targetPlane = face.GetGeometry<Plane>();
                         if (targetPlane == null)
-                            return;
+                            continue;
 
                         GoodPoint? point = activeContext.GetSelectionPoint(designFace);
                         if (point == null)
@@ -172,7 +172,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Enumerable.Count(SpaceClaim.Api.V22.Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
                                 IDesignEdge eafterFace = Enumerable.ToArray<IDocObject>(SpaceClaim.Api.V22.Window.ActiveWindow.ActiveContext.SecondarySelection)[0] as IDesignEdge;
-                                DirXContainer = eafterFace.Master.Shape.GetGeometry<Line>().Direction;
+                                DirXContainer = eafterFace?.Master.Shape.GetGeometry<Line>()?.Direction ?? DirXContainer;
                                 DirYContainer = Direction.Cross(DirXContainer, (-DirZContainer));
                                 frame = Frame.Create(point_transform, (-DirXContainer), (-DirYContainer));
                             }
@@ -196,7 +196,7 @@ namespace SpaceClaim.Api.V22.Examples
                             if (Enumerable.Count(SpaceClaim.Api.V22.Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
                                 IDesignEdge edge = Enumerable.ToArray<IDocObject>(SpaceClaim.Api.V22.Window.ActiveWindow.ActiveContext.SecondarySelection)[0] as IDesignEdge;
-                                DirXContainer = edge.Master.Shape.GetGeometry<Line>().Direction;
+                                DirXContainer = edge?.Master.Shape.GetGeometry<Line>()?.Direction ?? DirXContainer;
                                 DirYContainer = Direction.Cross(DirXContainer, (-DirZContainer));
                                 frame = Frame.Create(point_transform, DirXContainer, DirYContainer);
                             }

@@ -85,6 +85,7 @@ namespace Tube_v25r1.Tests
         [InlineData("GravureNoteAll", 3, 2)]
         [InlineData("GravureNotePlane", 3, 0)]
         [InlineData("GravureNoteRound", 0, 2)]
+        [InlineData("GravureNotePlaneOptions", 3, 0)]
         public void MixedSelection(string job, int squareNotes, int roundNotes)
         {
             var doc = Models.NewDocument();
