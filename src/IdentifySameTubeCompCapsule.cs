@@ -32,10 +32,10 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            test();
+            IdentifySameTubeComp();
         }
 
-        internal static void test()
+        internal static void IdentifySameTubeComp()
         {
             Window window = Window.ActiveWindow;
             string rep = @"C:\ProgramData\SpaceClaim\AddIns\GUICADTools\";
@@ -104,7 +104,7 @@ namespace SpaceClaim.Api.V22.Examples
                 ICollection<IDesignFace> faces = null;
                 ICollection<IDesignEdge> edges = null;
 
-                List<Double> cacptl = new List<Double>();
+                List<Double> characteristics = new List<Double>();
                 double count_edges = 0;
                 double count_faces = 0;
                 double vol = 0;
@@ -147,11 +147,11 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                cacptl.Clear();
-                cacptl.Add((int)count_edges);
-                cacptl.Add((int)count_faces);
-                cacptl.Add(Math.Round(vol, 7));
-                cacptl.Add(Math.Round(maxEdgeLen, 5));
+                characteristics.Clear();
+                characteristics.Add((int)count_edges);
+                characteristics.Add((int)count_faces);
+                characteristics.Add(Math.Round(vol, 7));
+                characteristics.Add(Math.Round(maxEdgeLen, 5));
 
                 Direction dir_face= Direction.Zero;
                 Direction dir_curve = Direction.Zero;
@@ -233,15 +233,15 @@ namespace SpaceClaim.Api.V22.Examples
                         }
                     }
 
-                    List<Double> cacptl2 = new List<Double>();
-                    cacptl2.Clear();
-                    cacptl2.Add((int)count_edges2);
-                    cacptl2.Add((int)count_faces2);
-                    cacptl2.Add(Math.Round(vol2, 7));
-                    cacptl2.Add(Math.Round(maxEdgeLen2, 5));
+                    List<Double> characteristics2 = new List<Double>();
+                    characteristics2.Clear();
+                    characteristics2.Add((int)count_edges2);
+                    characteristics2.Add((int)count_faces2);
+                    characteristics2.Add(Math.Round(vol2, 7));
+                    characteristics2.Add(Math.Round(maxEdgeLen2, 5));
 
-                    var setA = new HashSet<double>(cacptl);
-                    bool results = setA.SetEquals(cacptl2); //equal = True, différent= false
+                    var setA = new HashSet<double>(characteristics);
+                    bool results = setA.SetEquals(characteristics2); //equal = True, différent= false
 
                     if (results == true) // vérification de correspondance
                     {

@@ -22,7 +22,7 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            IdentifySameTubeCompCapsule.test();
+            IdentifySameTubeCompCapsule.IdentifySameTubeComp();
         }
     }
 }
