@@ -148,8 +148,8 @@ namespace SpaceClaim.Api.V22.Examples
                 }
 
                 characteristics.Clear();
-                characteristics.Add((int)count_edges);
-                characteristics.Add((int)count_faces);
+                characteristics.Add(count_edges);
+                characteristics.Add(count_faces);
                 characteristics.Add(Math.Round(vol, 7));
                 characteristics.Add(Math.Round(maxEdgeLen, 5));
 
@@ -172,7 +172,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 Window.ActiveWindow.ActiveContext.Selection = docAll;
 
-                MassProperties masspropFixed = ((IHasMassProperties)body).MassProperties;
+                MassProperties masspropFixed = body.MassProperties;
                 Point fixedOrigin = masspropFixed.PrincipleAxes.Origin;
                 Frame framefix = Frame.Create(fixedOrigin, dir_face, dir_curve);
 
@@ -235,8 +235,8 @@ namespace SpaceClaim.Api.V22.Examples
 
                     List<Double> characteristics2 = new List<Double>();
                     characteristics2.Clear();
-                    characteristics2.Add((int)count_edges2);
-                    characteristics2.Add((int)count_faces2);
+                    characteristics2.Add(count_edges2);
+                    characteristics2.Add(count_faces2);
                     characteristics2.Add(Math.Round(vol2, 7));
                     characteristics2.Add(Math.Round(maxEdgeLen2, 5));
 
@@ -270,7 +270,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         Window.ActiveWindow.ActiveContext.Selection = docAll;
 
-                        MassProperties masspropFixed2 = ((IHasMassProperties)body2).MassProperties;
+                        MassProperties masspropFixed2 = body2.MassProperties;
                         Point fixedOrigin2 = masspropFixed2.PrincipleAxes.Origin;
                         Frame framefix2 = Frame.Create(fixedOrigin2, dir_face2, dir_curve2);
 

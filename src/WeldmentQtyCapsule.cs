@@ -162,8 +162,8 @@ namespace SpaceClaim.Api.V22.Examples
                 }
 
                 comp_I.Clear();
-                comp_I.Add((int)edge_I);
-                comp_I.Add((int)face_I);
+                comp_I.Add(edge_I);
+                comp_I.Add(face_I);
                 comp_I.Add(Math.Round(volume_I, 7));
                 comp_I.Add(Math.Round(maxLength, 5));
 
@@ -235,8 +235,8 @@ namespace SpaceClaim.Api.V22.Examples
                     // Get informations from body J
                     List<double> comp_J = new List<double>();
                     comp_J.Clear();
-                    comp_J.Add((int)edge_j);
-                    comp_J.Add((int)face_j);
+                    comp_J.Add(edge_j);
+                    comp_J.Add(face_j);
                     comp_J.Add(Math.Round(volume_j, 7));
                     comp_J.Add(Math.Round(maxLength_j, 5));
 
