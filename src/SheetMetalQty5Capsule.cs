@@ -88,31 +88,31 @@ namespace SpaceClaim.Api.V22.Examples
                 int qty = 1;
                 bool tube = false;
                 string customDone = "";
-                IComponent betterComp = p.GetAncestor<IComponent>();
-                if (betterComp == null)
+                IComponent bodyComp = p.GetAncestor<IComponent>();
+                if (bodyComp == null)
                 {
                     continue;
                 }
-                if (betterComp.Content.Master.CustomProperties.ContainsKey("done"))
+                if (bodyComp.Content.Master.CustomProperties.ContainsKey("done"))
                 {
-                    if (betterComp.Content.Master.CustomProperties["done"].Value.ToString() == "ok")
+                    if (bodyComp.Content.Master.CustomProperties["done"].Value.ToString() == "ok")
                     {
                         continue;
                     }
                 }
                 else
                 {
-                    CustomPartProperty.Create(betterComp.Content.Master, "done", "ok");
+                    CustomPartProperty.Create(bodyComp.Content.Master, "done", "ok");
                 }
 
                 checkedB.Add(p);
 
                 List<double> volP = new List<double>();
-                double vrunC_mInPart = 0;
-                vrunC_mInPart = p.Shape.Volume;
+                double volume = 0;
+                volume = p.Shape.Volume;
 
                 volP.Clear();
-                volP.Add(Math.Round(vrunC_mInPart, 7));
+                volP.Add(Math.Round(volume, 7));
 
                 IEnumerable<IDesignBody> mulQty = tubeCopy.Except(checkedB);
                 checkedC.Clear();
@@ -131,12 +131,12 @@ namespace SpaceClaim.Api.V22.Examples
                             continue;
                         }
                     }
-                    double vrunC_mInPart2 = 0;
-                    vrunC_mInPart2 = copycat.Shape.Volume;
+                    double volume2 = 0;
+                    volume2 = copycat.Shape.Volume;
 
                     List<double> volcc = new List<double>();
                     volcc.Clear();
-                    volcc.Add(Math.Round(vrunC_mInPart2, 7));
+                    volcc.Add(Math.Round(volume2, 7));
 
 
                     HashSet<double> set1 = new HashSet<double>(volP);
@@ -221,13 +221,13 @@ namespace SpaceClaim.Api.V22.Examples
                             ICollection<IDesignEdge> allEdges = maxFace.Edges;
                             double maxLength = 0.0;
                             IDesignEdge maxEdge = null;
-                            foreach (var face in allEdges)
+                            foreach (var edge in allEdges)
                             {
-                                double currentLength = face.Shape.Length;
+                                double currentLength = edge.Shape.Length;
                                 if (currentLength > maxLength)
                                 {
                                     maxLength = currentLength;
-                                    maxEdge = face;
+                                    maxEdge = edge;
                                 }
                             }
                             if (maxEdge.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Line")
@@ -242,13 +242,13 @@ namespace SpaceClaim.Api.V22.Examples
                             ICollection<IDesignEdge> allEdges2 = maxFace2.Edges;
                             double maxLength2 = 0.0;
                             IDesignEdge maxEdge2 = null;
-                            foreach (var face in allEdges2)
+                            foreach (var edge in allEdges2)
                             {
-                                double currentLength2 = face.Master.Shape.Length;
+                                double currentLength2 = edge.Master.Shape.Length;
                                 if (currentLength2 > maxLength2)
                                 {
                                     maxLength2 = currentLength2;
-                                    maxEdge2 = face;
+                                    maxEdge2 = edge;
                                 }
                             }
                             if (maxEdge2.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Line")
@@ -265,9 +265,9 @@ namespace SpaceClaim.Api.V22.Examples
                             Frame frame1 = Frame.World;
                             Frame frame2 = Frame.World;
                             Matrix identity = Matrix.Identity;
-                            Matrix matrix00 = betterComp.Master.Placement;
-                            Matrix matrix11 = betterComp.Master.Placement.Inverse;
-                            Matrix matrix22 = compCopy.Master.Placement;
+                            Matrix placement1 = bodyComp.Master.Placement;
+                            Matrix placement1Inverse = bodyComp.Master.Placement.Inverse;
+                            Matrix placement2 = compCopy.Master.Placement;
 
                             List<double> comparistion1 = new List<double>();
                             List<double> comparistion2 = new List<double>();
@@ -280,22 +280,22 @@ namespace SpaceClaim.Api.V22.Examples
                             Matrix mat2 = Matrix.CreateMapping(frame2).Inverse;
                             Body CoCoMaster = copycat.Master.Shape.Copy();
 
-                            if (matrix00 == identity)
+                            if (placement1 == identity)
                             {
                                 bodyMaster.Transform(mat1);
                             }
-                            if (matrix00 != identity)
+                            if (placement1 != identity)
                             {
-                                bodyMaster.Transform(matrix00);
+                                bodyMaster.Transform(placement1);
                                 bodyMaster.Transform(mat1);
                             }
-                            if (matrix22 == identity)
+                            if (placement2 == identity)
                             {
                                 CoCoMaster.Transform(mat2);
                             }
-                            if (matrix22 != identity)
+                            if (placement2 != identity)
                             {
-                                CoCoMaster.Transform(matrix22);
+                                CoCoMaster.Transform(placement2);
                                 CoCoMaster.Transform(mat2);
                             }
 
@@ -343,22 +343,22 @@ namespace SpaceClaim.Api.V22.Examples
                                 mat2 = Matrix.CreateMapping(frame2).Inverse;
                                 CoCoMaster = copycat.Master.Shape.Copy();
 
-                                if (matrix00 == identity)
+                                if (placement1 == identity)
                                 {
                                     bodyMaster.Transform(mat1);
                                 }
-                                if (matrix00 != identity)
+                                if (placement1 != identity)
                                 {
-                                    bodyMaster.Transform(matrix00);
+                                    bodyMaster.Transform(placement1);
                                     bodyMaster.Transform(mat1);
                                 }
-                                if (matrix22 == identity)
+                                if (placement2 == identity)
                                 {
                                     CoCoMaster.Transform(mat2);
                                 }
-                                if (matrix22 != identity)
+                                if (placement2 != identity)
                                 {
-                                    CoCoMaster.Transform(matrix22);
+                                    CoCoMaster.Transform(placement2);
                                     CoCoMaster.Transform(mat2);
                                 }
 
@@ -413,22 +413,22 @@ namespace SpaceClaim.Api.V22.Examples
                                     mat2 = Matrix.CreateMapping(frame2).Inverse;
                                     CoCoMaster = copycat.Master.Shape.Copy();
 
-                                    if (matrix00 == identity)
+                                    if (placement1 == identity)
                                     {
                                         bodyMaster.Transform(mat1);
                                     }
-                                    if (matrix00 != identity)
+                                    if (placement1 != identity)
                                     {
-                                        bodyMaster.Transform(matrix00);
+                                        bodyMaster.Transform(placement1);
                                         bodyMaster.Transform(mat1);
                                     }
-                                    if (matrix22 == identity)
+                                    if (placement2 == identity)
                                     {
                                         CoCoMaster.Transform(mat2);
                                     }
-                                    if (matrix22 != identity)
+                                    if (placement2 != identity)
                                     {
-                                        CoCoMaster.Transform(matrix22);
+                                        CoCoMaster.Transform(placement2);
                                         CoCoMaster.Transform(mat2);
                                     }
 
@@ -480,22 +480,22 @@ namespace SpaceClaim.Api.V22.Examples
                                         mat2 = Matrix.CreateMapping(frame2).Inverse;
                                         CoCoMaster = copycat.Master.Shape.Copy();
 
-                                        if (matrix00 == identity)
+                                        if (placement1 == identity)
                                         {
                                             bodyMaster.Transform(mat1);
                                         }
-                                        if (matrix00 != identity)
+                                        if (placement1 != identity)
                                         {
-                                            bodyMaster.Transform(matrix00);
+                                            bodyMaster.Transform(placement1);
                                             bodyMaster.Transform(mat1);
                                         }
-                                        if (matrix22 == identity)
+                                        if (placement2 == identity)
                                         {
                                             CoCoMaster.Transform(mat2);
                                         }
-                                        if (matrix22 != identity)
+                                        if (placement2 != identity)
                                         {
-                                            CoCoMaster.Transform(matrix22);
+                                            CoCoMaster.Transform(placement2);
                                             CoCoMaster.Transform(mat2);
                                         }
 
@@ -559,9 +559,9 @@ namespace SpaceClaim.Api.V22.Examples
                                 }
 
 
-                                if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                                if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                                 {
-                                    betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                    bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                                 }
 
 
@@ -569,36 +569,36 @@ namespace SpaceClaim.Api.V22.Examples
                             }
                         }
 
-                        if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                        if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                         {
-                            if (betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                            if (bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                             {
 
-                                betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + betterComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
+                                bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + bodyComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
 
 
                             }
-                            if (!betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                            if (!bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                             {
-                                betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                             }
                         }
-                        if (betterComp.Content.Master.CustomProperties.ContainsKey("Qty"))
+                        if (bodyComp.Content.Master.CustomProperties.ContainsKey("Qty"))
                         {
-                            betterComp.Content.Master.CustomProperties["Qty"].Value = qty;
+                            bodyComp.Content.Master.CustomProperties["Qty"].Value = qty;
 
                             {
-                                if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                                if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                                 {
-                                    if (betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                    if (bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                     {
 
-                                        betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + betterComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
+                                        bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + bodyComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
 
                                     }
-                                    if (!betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                    if (!bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                     {
-                                        betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                        bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                                     }
                                 }
 
@@ -607,21 +607,21 @@ namespace SpaceClaim.Api.V22.Examples
                         }
                         else
                         {
-                            CustomPartProperty.Create(betterComp.Content.Master, "Qty", qty);
+                            CustomPartProperty.Create(bodyComp.Content.Master, "Qty", qty);
 
                             {
-                                if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                                if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                                 {
-                                    if (betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                    if (bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                     {
 
-                                        betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + betterComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
+                                        bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + bodyComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
 
 
                                     }
-                                    if (!betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                    if (!bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                     {
-                                        betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                        bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                                     }
                                 }
 
@@ -629,26 +629,26 @@ namespace SpaceClaim.Api.V22.Examples
 
                         }
 
-                        foreach (IComponent SheetMetaled in checkedC)
+                        foreach (IComponent checkedComp in checkedC)
                         {
 
 
-                            if (SheetMetaled.Content.Master.CustomProperties.ContainsKey("Qty"))
+                            if (checkedComp.Content.Master.CustomProperties.ContainsKey("Qty"))
                             {
-                                SheetMetaled.Content.Master.CustomProperties["Qty"].Value = qty;
+                                checkedComp.Content.Master.CustomProperties["Qty"].Value = qty;
                                 {
-                                    if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                                    if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                                     {
-                                        if (betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                        if (bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                         {
 
-                                            betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + betterComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
+                                            bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + bodyComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
 
 
                                         }
-                                        if (!betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                        if (!bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                         {
-                                            betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                            bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                                         }
                                     }
 
@@ -656,20 +656,20 @@ namespace SpaceClaim.Api.V22.Examples
                             }
                             else
                             {
-                                CustomPartProperty.Create(SheetMetaled.Content.Master, "Qty", qty);
+                                CustomPartProperty.Create(checkedComp.Content.Master, "Qty", qty);
                                 {
-                                    if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                                    if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                                     {
-                                        if (betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                        if (bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                         {
 
-                                            betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + betterComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
+                                            bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + bodyComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
 
 
                                         }
-                                        if (!betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                        if (!bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                         {
-                                            betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                            bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                                         }
                                     }
                                 }
@@ -681,22 +681,22 @@ namespace SpaceClaim.Api.V22.Examples
                 }
                 if (tube != true)
                 {
-                    if (betterComp.Content.Master.CustomProperties.ContainsKey("Qty"))
+                    if (bodyComp.Content.Master.CustomProperties.ContainsKey("Qty"))
                     {
-                        betterComp.Content.Master.CustomProperties["Qty"].Value = qty;
+                        bodyComp.Content.Master.CustomProperties["Qty"].Value = qty;
                         {
-                            if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                            if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                             {
-                                if (betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                if (bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                 {
 
-                                    betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + betterComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
+                                    bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + bodyComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
 
 
                                 }
-                                if (!betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                if (!bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                 {
-                                    betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                    bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                                 }
                             }
                         }
@@ -704,20 +704,20 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                     else
                     {
-                        CustomPartProperty.Create(betterComp.Content.Master, "Qty", qty);
+                        CustomPartProperty.Create(bodyComp.Content.Master, "Qty", qty);
                         {
-                            if (betterComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
+                            if (bodyComp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
                             {
-                                if (betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                if (bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                 {
 
-                                    betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + betterComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
+                                    bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value.ToString() + "-L" + bodyComp.Content.Master.CustomProperties["Longueur"].Value?.ToString() + " - qty" + qty.ToString();
 
 
                                 }
-                                if (!betterComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
+                                if (!bodyComp.Content.Master.CustomProperties.ContainsKey("Longueur"))
                                 {
-                                    betterComp.Master.Name = betterComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
+                                    bodyComp.Master.Name = bodyComp.Content.Master.CustomProperties["ProfilDescription"].Value?.ToString() + " - qty" + qty.ToString();
                                 }
                             }
                         }
