@@ -62,10 +62,10 @@ namespace SpaceClaim.Api.V22.Examples
             Part partMaster = doc.MainPart;
             IPart partReference = Window.ActiveWindow.ActiveContext.ActivePart;
 
-            ICollection<IComponent> boss = partMaster.GetDescendants<IComponent>();
-            ICollection<IComponent> comboss = partReference.GetDescendants<IComponent>();
+            ICollection<IComponent> components = partMaster.GetDescendants<IComponent>();
+            ICollection<IComponent> activeComponents = partReference.GetDescendants<IComponent>();
 
-            if (comboss.Count == 0 & partReference.Master.DisplayName == partMaster.DisplayName)
+            if (activeComponents.Count == 0 & partReference.Master.DisplayName == partMaster.DisplayName)
             {
                 System.Windows.Forms.MessageBox.Show("Cet outil ne fonctionne pas sur des pièces");
 
@@ -99,22 +99,22 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                foreach (IComponent boss0 in boss)
+                foreach (IComponent comp in components)
                 {
-                    if (boss0.Content.Master.CustomProperties.ContainsKey("Qty") == false) continue;
-                    if (boss0.Content.Master.CustomProperties.ContainsKey("ProfilDescription") == true)
+                    if (comp.Content.Master.CustomProperties.ContainsKey("Qty") == false) continue;
+                    if (comp.Content.Master.CustomProperties.ContainsKey("ProfilDescription") == true)
                     {
                         if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))
                         {
-                            boss0.Master.Name = boss0.Content.Master.CustomProperties["ProfilDescription"].Value + "-L" + boss0.Content.Master.CustomProperties["Longueur"].Value + " - qty" + boss0.Content.Master.CustomProperties["Qty"].Value;
+                            comp.Master.Name = comp.Content.Master.CustomProperties["ProfilDescription"].Value + "-L" + comp.Content.Master.CustomProperties["Longueur"].Value + " - qty" + comp.Content.Master.CustomProperties["Qty"].Value;
                         }
 
                         if((Properties.Settings.Default.cbLongueurNomIdentification.Equals(false)))
-                            boss0.Master.Name = boss0.Content.Master.CustomProperties["ProfilDescription"].Value + " - qty" + boss0.Content.Master.CustomProperties["Qty"].Value;
+                            comp.Master.Name = comp.Content.Master.CustomProperties["ProfilDescription"].Value + " - qty" + comp.Content.Master.CustomProperties["Qty"].Value;
                     }
-                    if (boss0.Content.Master.CustomProperties.ContainsKey("ProfilDescription") == false)
+                    if (comp.Content.Master.CustomProperties.ContainsKey("ProfilDescription") == false)
                     {
-                        boss0.Master.Name = "qty" + boss0.Content.Master.CustomProperties["Qty"].Value;
+                        comp.Master.Name = "qty" + comp.Content.Master.CustomProperties["Qty"].Value;
                     }
 
                 }
