@@ -95,7 +95,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                     if (master.CustomProperties.ContainsKey("Qty") == false)
                     {
-                        CustomPartProperty myQty = CustomPartProperty.Create(master, "Qty", (double)dict[master]);
+                        CustomPartProperty.Create(master, "Qty", (double)dict[master]);
                     }
                 }
 
