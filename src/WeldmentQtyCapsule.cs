@@ -128,11 +128,11 @@ namespace SpaceClaim.Api.V22.Examples
                 // La plus grande edge et la plus grande surface (faces)
 
                 // longest edge
-                ICollection<IDesignEdge> IDesign = body.Edges;
+                ICollection<IDesignEdge> bodyEdges = body.Edges;
                 ICollection<IDocObject> docObjects = new List<IDocObject>();
                 double maxLength = 0;
                 IDesignEdge longestEdge = null;
-                foreach (IDesignEdge designEdge in IDesign)
+                foreach (IDesignEdge designEdge in bodyEdges)
                 {
 
                     double length = designEdge.Shape.Length;
@@ -146,11 +146,11 @@ namespace SpaceClaim.Api.V22.Examples
 
                 // Selection de la plus grande surface du body
 
-                ICollection<IDesignFace> IDesignface = body.Faces;
+                ICollection<IDesignFace> bodyFaces = body.Faces;
                 double maxArea = 0;
                 IDesignFace largestFace = null;
 
-                foreach (IDesignFace designFace in IDesignface)
+                foreach (IDesignFace designFace in bodyFaces)
                 {
                     double area = designFace.Shape.Area;
                     if (area > maxArea)
@@ -195,14 +195,14 @@ namespace SpaceClaim.Api.V22.Examples
                     volume_j = body_j.Shape.Volume;
 
                     // longest edge
-                    ICollection<IDesignEdge> IDesign_j = body_j.Edges;
+                    ICollection<IDesignEdge> bodyEdges_j = body_j.Edges;
                     ICollection<IDocObject> docObjects_j = new List<IDocObject>();
                     double maxLength_j = 0;
                     IDesignEdge longestEdge_j = null;
 
 
 
-                    foreach (IDesignEdge designEdge_j in IDesign_j)
+                    foreach (IDesignEdge designEdge_j in bodyEdges_j)
                     {
 
                         double length_j = designEdge_j.Master.Shape.Length;
@@ -216,11 +216,11 @@ namespace SpaceClaim.Api.V22.Examples
 
                     // Selection de la plus grande surface du body
 
-                    ICollection<IDesignFace> IDesignface_j = body_j.Faces;
+                    ICollection<IDesignFace> bodyFaces_j = body_j.Faces;
                     double maxArea_j = 0;
                     IDesignFace largestFace_j = null;
 
-                    foreach (IDesignFace designFace_j in IDesignface_j)
+                    foreach (IDesignFace designFace_j in bodyFaces_j)
                     {
                         double area_j = designFace_j.Shape.Area;
                         if (area_j > maxArea_j)
