@@ -78,24 +78,24 @@ namespace SpaceClaim.Api.V22.Examples
             var tube = doc.GetLayer("tube");
             var sheet = doc.GetLayer("sheet");
             var divers = doc.GetLayer("divers");
-            string tmpColor = Properties.Settings.Default.CB_colorText.Name;
+            string tubeColorName = Properties.Settings.Default.CB_colorText.Name;
 
             if (tube == null)  //creates tube layer if there's none
             {
 
-                if (tmpColor == "Rouge" || tmpColor == "Red")
+                if (tubeColorName == "Rouge" || tubeColorName == "Red")
                     {
                         var tubeColor = Color.FromArgb(255, 255, 128, 128);
                         tube = Layer.Create(doc, "tube", tubeColor);
                     
                     }
-                if (tmpColor == "LightSalmon" || tmpColor == "LightSalmon")
+                if (tubeColorName == "LightSalmon" || tubeColorName == "LightSalmon")
                 {
                     var tubeColor = Color.LightSalmon;
                     tube = Layer.Create(doc, "tube", tubeColor);
                 }
 
-                if (tmpColor == "LightSeaGreen" || tmpColor == "LightSeaGreen")
+                if (tubeColorName == "LightSeaGreen" || tubeColorName == "LightSeaGreen")
                 {
                     var tubeColor = Color.LightSeaGreen;
                     tube = Layer.Create(doc, "tube", tubeColor);
@@ -103,7 +103,7 @@ namespace SpaceClaim.Api.V22.Examples
                 }
 
                     
-                if (tmpColor == "LightBlue" || tmpColor == "LightBlue")
+                if (tubeColorName == "LightBlue" || tubeColorName == "LightBlue")
                 {
                     var tubeColor = Color.LightBlue;
                     tube = Layer.Create(doc, "tube", tubeColor);
@@ -134,9 +134,9 @@ namespace SpaceClaim.Api.V22.Examples
             {
             foreach (IDesignBody body in bodies)
             {
-                Part pasteVizMesh = Part.Create(doc, body.Name);
-                Component comp1 = Component.Create(root, pasteVizMesh);
-                DesignBody desBody = DesignBody.Create(pasteVizMesh, body.Name, body.Master.Shape.Copy());
+                Part newPart = Part.Create(doc, body.Name);
+                Component comp1 = Component.Create(root, newPart);
+                DesignBody desBody = DesignBody.Create(newPart, body.Name, body.Master.Shape.Copy());
 
                         if(Settings.Default.checkBoxKeepColorbody.Equals(true))
                       {  Color? tmpFC = body.Master.GetColor(null);
@@ -151,7 +151,7 @@ namespace SpaceClaim.Api.V22.Examples
             
 
             var desBodies = root.GetDescendants<IDesignBody>();
-            var pareatas = root.Components;
+            var oldComponents = root.Components;
 
             foreach (var body in desBodies)
             {
@@ -162,9 +162,9 @@ namespace SpaceClaim.Api.V22.Examples
             //paste
             foreach (var body in desBodies)
             {
-                Part pasteVizMesh = Part.Create(doc, body.Name);
-                Component comp1 = Component.Create(root, pasteVizMesh);
-                DesignBody desBody = DesignBody.Create(pasteVizMesh, body.Name, body.Master.Shape.Copy());
+                Part newPart = Part.Create(doc, body.Name);
+                Component comp1 = Component.Create(root, newPart);
+                DesignBody desBody = DesignBody.Create(newPart, body.Name, body.Master.Shape.Copy());
 
                         if(Settings.Default.checkBoxKeepColorbody.Equals(true))
                       {  Color? tmpFC = body.Master.GetColor(null);
@@ -175,9 +175,9 @@ namespace SpaceClaim.Api.V22.Examples
                 comp1.Transform(body.GetAncestor<IComponent>().Master.Placement);
 
             }
-            foreach (var pareata in pareatas)
+            foreach (var oldComponent in oldComponents)
             {
-                pareata.Delete();
+                oldComponent.Delete();
 
             }
 
