@@ -37,9 +37,9 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            string pathkey = @"C:\ProgramData\SpaceClaim\AddIns\QuasaTro\";
-            string pathkey2CN = pathkey + "Tube_v25r1" + "\\zh-Hans\\";
-            PythonRunner.RunPythonFile(System.IO.Path.Combine(pathkey2CN, "CreateStructure.scscript"));
+            string addinPath = @"C:\ProgramData\SpaceClaim\AddIns\QuasaTro\";
+            string languagePath = addinPath + "Tube_v25r1" + "\\zh-Hans\\";
+            PythonRunner.RunPythonFile(System.IO.Path.Combine(languagePath, "CreateStructure.scscript"));
         }
     }
 }
