@@ -56,12 +56,12 @@ namespace SpaceClaim.Api.V22.Examples
         
         protected override void OnExecute(Command command, ExecutionContext context, System.Drawing.Rectangle buttonRect)
         {
-            DeleteCustomProperties();
+            DeleteQtySuffix();
         }
         #endregion
 
 
-        static void DeleteCustomProperties()
+        static void DeleteQtySuffix()
         {
             Window window = Window.ActiveWindow;
             if (window == null) return;
@@ -71,9 +71,9 @@ namespace SpaceClaim.Api.V22.Examples
             int nbMainComp = mainComps.Count;
 
             int counter = 0;
-            foreach (IComponent main in mainComps)
+            foreach (IComponent comp in mainComps)
             {
-                main.Master.Name = System.Text.RegularExpressions.Regex.Replace(main.Master.Name, @" - qty\d+$", "");
+                comp.Master.Name = System.Text.RegularExpressions.Regex.Replace(comp.Master.Name, @" - qty\d+$", "");
 
             }
         }
