@@ -42,9 +42,9 @@ namespace SpaceClaim.Api.V22.Examples
 
         private static void SheetMetalQty5()
         {
-            string absRep = @"C:\ProgramData\SpaceClaim\AddIns\SpaceClaimTools\";
-            string absRep1 = "Tube_v25r1";
-            string absRep2 = absRep + absRep1 + @"\" + "zh-Hans" + @"\";
+            string addinPath = @"C:\ProgramData\SpaceClaim\AddIns\SpaceClaimTools\";
+            string folderName = "Tube_v25r1";
+            string languagePath = addinPath + folderName + @"\" + "zh-Hans" + @"\";
             Document doc = Window.ActiveWindow.Document;
             Part part = doc.MainPart;
 
@@ -71,7 +71,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 if (comps.Count == 0)
                 {
-                    PythonRunner.RunPythonFile(System.IO.Path.Combine(absRep2, "CreateStructure.scscript"));
+                    PythonRunner.RunPythonFile(System.IO.Path.Combine(languagePath, "CreateStructure.scscript"));
                 }
             }
 
