@@ -182,11 +182,11 @@ namespace SpaceClaim.Api.V22.Examples
                         foreach (var face in allFaces1)
                         {
                             PointUV faceUVCenter = face.Shape.BoxUV.Center;
-                            SurfaceEvaluation ffx = face.Shape.Geometry.Evaluate(faceUVCenter);
-                            Point mmm = ffx.Point;
-                            double dx = mmm[0] - pointOrigin1[0];
-                            double dy = mmm[1] - pointOrigin1[1];
-                            double dz = mmm[2] - pointOrigin1[2];
+                            SurfaceEvaluation centerEval = face.Shape.Geometry.Evaluate(faceUVCenter);
+                            Point center = centerEval.Point;
+                            double dx = center[0] - pointOrigin1[0];
+                            double dy = center[1] - pointOrigin1[1];
+                            double dz = center[2] - pointOrigin1[2];
                             double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
 
                             distancesOrigin1.Add(Math.Round(dist, 4));
@@ -197,11 +197,11 @@ namespace SpaceClaim.Api.V22.Examples
                         foreach (var face in allFaces2)
                         {
                             PointUV faceUVCenter = face.Shape.BoxUV.Center;
-                            SurfaceEvaluation ffx = face.Shape.Geometry.Evaluate(faceUVCenter);
-                            Point mmm = ffx.Point;
-                            double dx = mmm[0] - pointOrigin2[0];
-                            double dy = mmm[1] - pointOrigin2[1];
-                            double dz = mmm[2] - pointOrigin2[2];
+                            SurfaceEvaluation centerEval = face.Shape.Geometry.Evaluate(faceUVCenter);
+                            Point center = centerEval.Point;
+                            double dx = center[0] - pointOrigin2[0];
+                            double dy = center[1] - pointOrigin2[1];
+                            double dz = center[2] - pointOrigin2[2];
                             double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
 
 
@@ -303,11 +303,11 @@ namespace SpaceClaim.Api.V22.Examples
                             foreach (Face faceP in plateMFaces)
                             {
                                 PointUV faceUVCenter = faceP.BoxUV.Center;
-                                SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                Point mmm = ffx.Point;
-                                double dx = mmm[0] - pointOrigin2[0];
-                                double dy = mmm[1] - pointOrigin2[1];
-                                double dz = mmm[2] - pointOrigin2[2];
+                                SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                Point center = centerEval.Point;
+                                double dx = center[0] - pointOrigin2[0];
+                                double dy = center[1] - pointOrigin2[1];
+                                double dz = center[2] - pointOrigin2[2];
                                 double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                 comparistion1.Add(Math.Round(dist, 4));
                             }
@@ -315,11 +315,11 @@ namespace SpaceClaim.Api.V22.Examples
                             foreach (Face faceP in plateMFaces2)
                             {
                                 PointUV faceUVCenter = faceP.BoxUV.Center;
-                                SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                Point mmm = ffx.Point;
-                                double dx = mmm[0] - pointOrigin2[0];
-                                double dy = mmm[1] - pointOrigin2[1];
-                                double dz = mmm[2] - pointOrigin2[2];
+                                SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                Point center = centerEval.Point;
+                                double dx = center[0] - pointOrigin2[0];
+                                double dy = center[1] - pointOrigin2[1];
+                                double dz = center[2] - pointOrigin2[2];
                                 double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                 comparistion2.Add(Math.Round(dist, 4));
                             }
@@ -368,11 +368,11 @@ namespace SpaceClaim.Api.V22.Examples
                                 foreach (Face faceP in mplateFaces)
                                 {
                                     PointUV faceUVCenter = faceP.BoxUV.Center;
-                                    SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                    Point mmm = ffx.Point;
-                                    double dx = mmm[0] - pointOrigin2[0];
-                                    double dy = mmm[1] - pointOrigin2[1];
-                                    double dz = mmm[2] - pointOrigin2[2];
+                                    SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                    Point center = centerEval.Point;
+                                    double dx = center[0] - pointOrigin2[0];
+                                    double dy = center[1] - pointOrigin2[1];
+                                    double dz = center[2] - pointOrigin2[2];
                                     double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                     comparistion1.Add(Math.Round(dist, 4));
                                 }
@@ -380,11 +380,11 @@ namespace SpaceClaim.Api.V22.Examples
                                 foreach (Face faceP in mplateFaces2)
                                 {
                                     PointUV faceUVCenter = faceP.BoxUV.Center;
-                                    SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                    Point mmm = ffx.Point;
-                                    double dx = mmm[0] - pointOrigin2[0];
-                                    double dy = mmm[1] - pointOrigin2[1];
-                                    double dz = mmm[2] - pointOrigin2[2];
+                                    SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                    Point center = centerEval.Point;
+                                    double dx = center[0] - pointOrigin2[0];
+                                    double dy = center[1] - pointOrigin2[1];
+                                    double dz = center[2] - pointOrigin2[2];
                                     double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                     comparistion2.Add(Math.Round(dist, 4));
                                 }
@@ -436,11 +436,11 @@ namespace SpaceClaim.Api.V22.Examples
                                     foreach (Face faceP in mplateFaces3)
                                     {
                                         PointUV faceUVCenter = faceP.BoxUV.Center;
-                                        SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                        Point mmm = ffx.Point;
-                                        double dx = mmm[0] - pointOrigin2[0];
-                                        double dy = mmm[1] - pointOrigin2[1];
-                                        double dz = mmm[2] - pointOrigin2[2];
+                                        SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                        Point center = centerEval.Point;
+                                        double dx = center[0] - pointOrigin2[0];
+                                        double dy = center[1] - pointOrigin2[1];
+                                        double dz = center[2] - pointOrigin2[2];
                                         double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                         comparistion1.Add(Math.Round(dist, 4));
                                     }
@@ -448,11 +448,11 @@ namespace SpaceClaim.Api.V22.Examples
                                     foreach (Face faceP in mplateFaces4)
                                     {
                                         PointUV faceUVCenter = faceP.BoxUV.Center;
-                                        SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                        Point mmm = ffx.Point;
-                                        double dx = mmm[0] - pointOrigin2[0];
-                                        double dy = mmm[1] - pointOrigin2[1];
-                                        double dz = mmm[2] - pointOrigin2[2];
+                                        SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                        Point center = centerEval.Point;
+                                        double dx = center[0] - pointOrigin2[0];
+                                        double dy = center[1] - pointOrigin2[1];
+                                        double dz = center[2] - pointOrigin2[2];
                                         double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                         comparistion2.Add(Math.Round(dist, 4));
                                     }
@@ -503,11 +503,11 @@ namespace SpaceClaim.Api.V22.Examples
                                         foreach (Face faceP in mplateFaces5)
                                         {
                                             PointUV faceUVCenter = faceP.BoxUV.Center;
-                                            SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                            Point mmm = ffx.Point;
-                                            double dx = mmm[0] - pointOrigin2[0];
-                                            double dy = mmm[1] - pointOrigin2[1];
-                                            double dz = mmm[2] - pointOrigin2[2];
+                                            SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                            Point center = centerEval.Point;
+                                            double dx = center[0] - pointOrigin2[0];
+                                            double dy = center[1] - pointOrigin2[1];
+                                            double dz = center[2] - pointOrigin2[2];
                                             double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                             comparistion1.Add(Math.Round(dist, 4));
                                         }
@@ -515,11 +515,11 @@ namespace SpaceClaim.Api.V22.Examples
                                         foreach (Face faceP in mplateFaces6)
                                         {
                                             PointUV faceUVCenter = faceP.BoxUV.Center;
-                                            SurfaceEvaluation ffx = faceP.Geometry.Evaluate(faceUVCenter);
-                                            Point mmm = ffx.Point;
-                                            double dx = mmm[0] - pointOrigin2[0];
-                                            double dy = mmm[1] - pointOrigin2[1];
-                                            double dz = mmm[2] - pointOrigin2[2];
+                                            SurfaceEvaluation centerEval = faceP.Geometry.Evaluate(faceUVCenter);
+                                            Point center = centerEval.Point;
+                                            double dx = center[0] - pointOrigin2[0];
+                                            double dy = center[1] - pointOrigin2[1];
+                                            double dz = center[2] - pointOrigin2[2];
                                             double dist = Math.Sqrt(dx * dx + dy * dy + dz * dz);
                                             comparistion2.Add(Math.Round(dist, 4));
                                         }
