@@ -30,7 +30,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 20      
             if (Math.Round(Double.Parse(bb0)) == 20 && Math.Round(Double.Parse(bb1)) == 20 && Math.Round(Double.Parse(d0), 1) == 3 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // The label text is read through the project's generated resource accessor on each
                 // match, and that one value is handed to all three helpers below, so they all work
                 // with the same text.
@@ -50,7 +49,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 25      
             if (Math.Round(Double.Parse(bb0)) == 25 && Math.Round(Double.Parse(bb1)) == 25 && Math.Round(Double.Parse(d0), 1) == 3 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // Every entry repeats the same three calls with the same arguments, and only the
                 // test above each block differs, so a new size needs only a new test with its own
                 // leg, thickness and face-count bounds.
@@ -68,7 +66,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 25      
             if (Math.Round(Double.Parse(bb0)) == 25 && Math.Round(Double.Parse(bb1)) == 25 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // This entry has the same legs as 25 x 3 above and differs only in thickness, so
                 // one part can match at most one of the two: a d0 of 3.04 rounds to 3.0 and goes
                 // above, while 3.96 rounds to 4.0 and comes here.
@@ -80,7 +77,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 30      
             if (Math.Round(Double.Parse(bb0)) == 30 && Math.Round(Double.Parse(bb1)) == 30 && Math.Round(Double.Parse(d0), 1) == 3 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 5)
             {
-                string nompiece = "profil";
                 // 30 x 3 accepts an inner tangent-face count of 5 or 6 as well as 7 and up, while
                 // 30 x 4 below needs at least 7; both still need nbtangFace to be exactly 1.
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
@@ -91,7 +87,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 30      
             if (Math.Round(Double.Parse(bb0)) == 30 && Math.Round(Double.Parse(bb1)) == 30 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // Because && stops at the first false test, d0 is parsed only when both legs
                 // already match, and the face counts only when the thickness matches too, so a bad
                 // face-count string throws only for parts whose size and thickness are in this
@@ -107,7 +102,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 35     
             if (Math.Round(Double.Parse(bb0)) == 35 && Math.Round(Double.Parse(bb1)) == 35 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // 35 x 4 and 35 x 5 differ only in thickness, so a measured 4.46 rounds to 4.5,
                 // falls between the two and matches neither, and the part stays unchanged.
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
@@ -119,7 +113,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 35      
             if (Math.Round(Double.Parse(bb0)) == 35 && Math.Round(Double.Parse(bb1)) == 35 && Math.Round(Double.Parse(d0), 1) == 5 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // Both leg strings are held to the same size, so only equal legs can match; a 35
                 // by 30 body rounds to two different values and passes no entry in the table.
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
@@ -130,7 +123,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 40      
             if (Math.Round(Double.Parse(bb0)) == 40 && Math.Round(Double.Parse(bb1)) == 40 && Math.Round(Double.Parse(d0), 1) == 3 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 5)
             {
-                string nompiece = "profil";
                 // 40 x 3 also takes the looser bound of 5 inner tangent faces, while the heavier
                 // 40 sections below need 7.
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
@@ -142,7 +134,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 40      
             if (Math.Round(Double.Parse(bb0)) == 40 && Math.Round(Double.Parse(bb1)) == 40 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // nbfaceTanInt is a lower bound and nbtangFace an exact count: an inner count of
                 // 7, 8 or 20 passes here, but a tangent count of 0 or 2 rejects the part for every
                 // size.
@@ -156,7 +147,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 40      
             if (Math.Round(Double.Parse(bb0)) == 40 && Math.Round(Double.Parse(bb1)) == 40 && Math.Round(Double.Parse(d0), 1) == 5 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // Three thicknesses are listed for 40, and the rounded d0 selects at most one:
                 // 5.04 gives 5.0 and matches here, while 4.94 gives 4.9 and matches nothing.
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
@@ -167,7 +157,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 45      
             if (Math.Round(Double.Parse(bb0)) == 45 && Math.Round(Double.Parse(bb1)) == 45 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 5)
             {
-                string nompiece = "profil";
                 // 45 x 4 takes 5 or more inner tangent faces, but 45 x 5 below takes 7 or more, so
                 // a 45 x 5 part with 6 such faces is not recognised, while a 45 x 4 part with 6
                 // is.
@@ -180,7 +169,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 45      
             if (Math.Round(Double.Parse(bb0)) == 45 && Math.Round(Double.Parse(bb1)) == 45 && Math.Round(Double.Parse(d0), 1) == 5 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 // Thickness keeps one decimal after rounding, so it matches only when d0 lies
                 // within about 0.05 of the whole value: 4.96 and 5.04 both give 5.0 here.
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
@@ -191,7 +179,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 50      
             if (Math.Round(Double.Parse(bb0)) == 50 && Math.Round(Double.Parse(bb1)) == 50 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 5)
             {
-                string nompiece = "profil";
                 // 50 x 4 keeps the looser bound of 5 inner tangent faces, like the other thin
                 // sections above.
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
@@ -204,7 +191,6 @@ namespace SpaceClaim.Api.V22.Examples
             // inner tangent faces.
             if (Math.Round(Double.Parse(bb0)) == 50 && Math.Round(Double.Parse(bb1)) == 50 && Math.Round(Double.Parse(d0), 1) == 5 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 5)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -215,7 +201,6 @@ namespace SpaceClaim.Api.V22.Examples
             // rounding of d0.
             if (Math.Round(Double.Parse(bb0)) == 50 && Math.Round(Double.Parse(bb1)) == 50 && Math.Round(Double.Parse(d0), 1) == 6 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -224,7 +209,6 @@ namespace SpaceClaim.Api.V22.Examples
             }
             if (Math.Round(Double.Parse(bb0)) == 50 && Math.Round(Double.Parse(bb1)) == 50 && Math.Round(Double.Parse(d0), 1) == 7 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -236,7 +220,6 @@ namespace SpaceClaim.Api.V22.Examples
             // fails both this test and the 50 x 9 test below.
             if (Math.Round(Double.Parse(bb0)) == 50 && Math.Round(Double.Parse(bb1)) == 50 && Math.Round(Double.Parse(d0), 1) == 8 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -246,7 +229,6 @@ namespace SpaceClaim.Api.V22.Examples
             // match no block.
             if (Math.Round(Double.Parse(bb0)) == 50 && Math.Round(Double.Parse(bb1)) == 50 && Math.Round(Double.Parse(d0), 1) == 9 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -255,7 +237,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 55      
             if (Math.Round(Double.Parse(bb0)) == 55 && Math.Round(Double.Parse(bb1)) == 55 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -266,7 +247,6 @@ namespace SpaceClaim.Api.V22.Examples
             // 7.0 match nothing, and the call returns with no change.
             if (Math.Round(Double.Parse(bb0)) == 55 && Math.Round(Double.Parse(bb1)) == 55 && Math.Round(Double.Parse(d0), 1) == 5 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -276,7 +256,6 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (Math.Round(Double.Parse(bb0)) == 55 && Math.Round(Double.Parse(bb1)) == 55 && Math.Round(Double.Parse(d0), 1) == 6 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -287,7 +266,6 @@ namespace SpaceClaim.Api.V22.Examples
             // exactly one tangent face and at least 7 inner ones.
             if (Math.Round(Double.Parse(bb0)) == 55 && Math.Round(Double.Parse(bb1)) == 55 && Math.Round(Double.Parse(d0), 1) == 8 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -297,7 +275,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 60      
             if (Math.Round(Double.Parse(bb0)) == 60 && Math.Round(Double.Parse(bb1)) == 60 && Math.Round(Double.Parse(d0), 1) == 4 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -308,7 +285,6 @@ namespace SpaceClaim.Api.V22.Examples
             // recognised.
             if (Math.Round(Double.Parse(bb0)) == 60 && Math.Round(Double.Parse(bb1)) == 60 && Math.Round(Double.Parse(d0), 1) == 5 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -316,7 +292,6 @@ namespace SpaceClaim.Api.V22.Examples
             }
             if (Math.Round(Double.Parse(bb0)) == 60 && Math.Round(Double.Parse(bb1)) == 60 && Math.Round(Double.Parse(d0), 1) == 6 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -325,7 +300,6 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (Math.Round(Double.Parse(bb0)) == 60 && Math.Round(Double.Parse(bb1)) == 60 && Math.Round(Double.Parse(d0), 1) == 7 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -335,7 +309,6 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (Math.Round(Double.Parse(bb0)) == 60 && Math.Round(Double.Parse(bb1)) == 60 && Math.Round(Double.Parse(d0), 1) == 8 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -345,7 +318,6 @@ namespace SpaceClaim.Api.V22.Examples
             // to 10.0 and match this entry.
             if (Math.Round(Double.Parse(bb0)) == 60 && Math.Round(Double.Parse(bb1)) == 60 && Math.Round(Double.Parse(d0), 1) == 10 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -354,7 +326,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 65      
             if (Math.Round(Double.Parse(bb0)) == 65 && Math.Round(Double.Parse(bb1)) == 65 && Math.Round(Double.Parse(d0), 1) == 6 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -365,7 +336,6 @@ namespace SpaceClaim.Api.V22.Examples
             // name and properties.
             if (Math.Round(Double.Parse(bb0)) == 65 && Math.Round(Double.Parse(bb1)) == 65 && Math.Round(Double.Parse(d0), 1) == 8 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -374,7 +344,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 70      
             if (Math.Round(Double.Parse(bb0)) == 70 && Math.Round(Double.Parse(bb1)) == 70 && Math.Round(Double.Parse(d0), 1) == 6 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -385,7 +354,6 @@ namespace SpaceClaim.Api.V22.Examples
             // tangent faces.
             if (Math.Round(Double.Parse(bb0)) == 70 && Math.Round(Double.Parse(bb1)) == 70 && Math.Round(Double.Parse(d0), 1) == 7 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -394,7 +362,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 80      
             if (Math.Round(Double.Parse(bb0)) == 80 && Math.Round(Double.Parse(bb1)) == 80 && Math.Round(Double.Parse(d0), 1) == 6 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -405,7 +372,6 @@ namespace SpaceClaim.Api.V22.Examples
             // them.
             if (Math.Round(Double.Parse(bb0)) == 80 && Math.Round(Double.Parse(bb1)) == 80 && Math.Round(Double.Parse(d0), 1) == 8 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -413,7 +379,6 @@ namespace SpaceClaim.Api.V22.Examples
             }
             if (Math.Round(Double.Parse(bb0)) == 80 && Math.Round(Double.Parse(bb1)) == 80 && Math.Round(Double.Parse(d0), 1) == 10 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -423,7 +388,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 90      
             if (Math.Round(Double.Parse(bb0)) == 90 && Math.Round(Double.Parse(bb1)) == 90 && Math.Round(Double.Parse(d0), 1) == 7 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -433,7 +397,6 @@ namespace SpaceClaim.Api.V22.Examples
             // Size 90 lists four consecutive thicknesses, 7 to 10, each as its own test.
             if (Math.Round(Double.Parse(bb0)) == 90 && Math.Round(Double.Parse(bb1)) == 90 && Math.Round(Double.Parse(d0), 1) == 8 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -442,7 +405,6 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (Math.Round(Double.Parse(bb0)) == 90 && Math.Round(Double.Parse(bb1)) == 90 && Math.Round(Double.Parse(d0), 1) == 9 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -453,7 +415,6 @@ namespace SpaceClaim.Api.V22.Examples
             // matches no block.
             if (Math.Round(Double.Parse(bb0)) == 90 && Math.Round(Double.Parse(bb1)) == 90 && Math.Round(Double.Parse(d0), 1) == 10 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -462,7 +423,6 @@ namespace SpaceClaim.Api.V22.Examples
             /// corniere 100      
             if (Math.Round(Double.Parse(bb0)) == 100 && Math.Round(Double.Parse(bb1)) == 100 && Math.Round(Double.Parse(d0), 1) == 8 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -473,7 +433,6 @@ namespace SpaceClaim.Api.V22.Examples
             // left unrecognised.
             if (Math.Round(Double.Parse(bb0)) == 100 && Math.Round(Double.Parse(bb1)) == 100 && Math.Round(Double.Parse(d0), 1) == 10 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
@@ -483,7 +442,6 @@ namespace SpaceClaim.Api.V22.Examples
             // can't tell from the call alone whether any block ran.
             if (Math.Round(Double.Parse(bb0)) == 100 && Math.Round(Double.Parse(bb1)) == 100 && Math.Round(Double.Parse(d0), 1) == 12 && int.Parse(nbtangFace) == 1 && int.Parse(nbfaceTanInt) >= 7)
             {
-                string nompiece = "profil";
                 string RenameCorniereCarreText = Properties.Resources.RenameCorniereCarreText;
                 AddPropertyCorniereCarre(mybody, RenameCorniereCarreText, layerProfilCorniere);
                 RenameCorniere(mycomp, RenameCorniereCarreText, bb0, bb1, d0, lg, mybody);
