@@ -90,8 +90,6 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
 
             List<IDesignFace> myexternalorthogonalfaces = new List<IDesignFace>();
-            List<IDesignFace> faceslist = new List<IDesignFace>();
-            List<double> myexternalorthogonalarearounded = new List<double>();
             List<double> myinternalorthogonalarearounded = new List<double>();
             double myangle1_radian = 0;
             double myangle2_radian = 0;
@@ -102,16 +100,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges_ = face.Edges.Count;
                     if (_myface_nbr_edges_ == 16 & face.Shape.Area < 0.03)
@@ -184,8 +178,6 @@ namespace SpaceClaim.Api.V22.Examples
 
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
@@ -193,7 +185,6 @@ namespace SpaceClaim.Api.V22.Examples
                         continue;
                     }
 
-                    _faceArea.Add(face, face.Shape.Area);
 
 
                     double _myface_nbr_edges_ = face.Edges.Count;
@@ -414,16 +405,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges = face.Edges.Count;
                     if (_myface_nbr_edges == 20)
@@ -495,16 +482,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges_ = face.Edges.Count;
                     if (_myface_nbr_edges_ == 7 | _myface_nbr_edges_ == 9)
@@ -579,16 +562,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges_ = face.Edges.Count;
                     if (_myface_nbr_edges_ == 7 | _myface_nbr_edges_ == 9)
@@ -684,18 +663,12 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             List<IDesignFace> myexternalorthogonalfaces = new List<IDesignFace>();
-            List<IDesignFace> faceslist = new List<IDesignFace>();
-            List<double> myexternalorthogonalarearounded = new List<double>();
-            List<double> myinternalorthogonalarearounded = new List<double>();
             double myangle1_radian = 0;
             double myangle2_radian = 0;
             string myangle1_degre = "";
             string myangle2_degre = "";
 
-            Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-            List<IDesignFace> facesList = new List<IDesignFace>();
 
-            SpaceClaim.Api.V22.Geometry.Direction mydir1X = madir1X;
 
             foreach (IDesignFace face in mybody.Faces)
             {
@@ -703,7 +676,6 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     continue;
                 }
-                _faceArea.Add(face, face.Shape.Area);
 
                 double _myface_nbr_edges_ = face.Edges.Count;
                 if (_myface_nbr_edges_ == 2 & face.Shape.Area < 0.03)
@@ -721,7 +693,7 @@ namespace SpaceClaim.Api.V22.Examples
                 SpaceClaim.Api.V22.Geometry.SurfaceEvaluation myBase1 = myexternalorthogonalfaces[1].Shape.Geometry.Evaluate(SpaceClaim.Api.V22.Geometry.PointUV.Create(0, 0));
                 SpaceClaim.Api.V22.Geometry.Direction mybase1_DirX = myBase1.Normal.UnitVector.Direction;
 
-                myangle1_radian = AddInHelper.AngleBetween(mydir1X, mybase0_DirX);
+                myangle1_radian = AddInHelper.AngleBetween(madir1X, mybase0_DirX);
 
                 if (double.IsNaN(myangle1_radian))
                 {
@@ -732,7 +704,7 @@ namespace SpaceClaim.Api.V22.Examples
                     myangle1_degre = Math.Round(Math.Abs(180 * myangle1_radian / Math.PI - 90), 0).ToString();
                 }
 
-                myangle2_radian = AddInHelper.AngleBetween(mydir1X, mybase1_DirX);
+                myangle2_radian = AddInHelper.AngleBetween(madir1X, mybase1_DirX);
 
                 if (double.IsNaN(myangle2_radian))
                 {
