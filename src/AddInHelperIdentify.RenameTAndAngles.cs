@@ -90,7 +90,6 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
 
             List<IDesignFace> myexternalorthogonalfaces = new List<IDesignFace>();
-            List<double> myinternalorthogonalarearounded = new List<double>();
             double myangle1_radian = 0;
             double myangle2_radian = 0;
             string myangle1_degre = "";
@@ -166,7 +165,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -242,7 +241,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -322,7 +321,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -395,7 +394,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -469,7 +468,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -547,7 +546,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -626,7 +625,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
