@@ -21,18 +21,18 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            IdentifyBodyComp();
+            IdentifyBody();
         }
 
-        private static void IdentifyBodyComp()
+        private static void IdentifyBody()
         {
             Window win = Window.ActiveWindow;
             if (win == null)
                 return;
-            string pathkey = @"C:\ProgramData\SpaceClaim\AddIns\QuasaTro\";
-            string zhCNKey = "Tube_v25r1";
-            string pathkey2CN = pathkey + zhCNKey + "\\zh-Hans\\";
-            PythonRunner.RunPythonFile(Path.Combine(pathkey2CN, "IdentifyBody.scscript"));
+            string addInsFolder = @"C:\ProgramData\SpaceClaim\AddIns\QuasaTro\";
+            string projectName = "Tube_v25r1";
+            string scriptFolder = addInsFolder + projectName + "\\zh-Hans\\";
+            PythonRunner.RunPythonFile(Path.Combine(scriptFolder, "IdentifyBody.scscript"));
         }
     }
 }
