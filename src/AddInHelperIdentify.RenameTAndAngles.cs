@@ -16,8 +16,8 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
 
             string myseparateur = Properties.Settings.Default.comboBoxSeparateur;
-            string bb1_ex = Math.Round(Double.Parse(bb0)).ToString();
-            string bb2_ex = Math.Round(Double.Parse(bb1)).ToString();
+            string bb0_ex = Math.Round(Double.Parse(bb0)).ToString();
+            string bb1_ex = Math.Round(Double.Parse(bb1)).ToString();
             string epaisseur_tole_ex = Math.Round(Double.Parse(d0)).ToString();
             string longueur_tube_ex = Math.Round(Double.Parse(lg)).ToString();
 
@@ -25,12 +25,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))
                 {
-                    mycomp.Master.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
+                    mycomp.Master.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
                 }
 
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(false))
                 {
-                    mycomp.Master.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex;
+                    mycomp.Master.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex;
                 }
             }
 
@@ -39,12 +39,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))
                 {
-                    mycomp.Master.Template.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
+                    mycomp.Master.Template.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
                 }
 
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(false))
                 {
-                    mycomp.Master.Template.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex;
+                    mycomp.Master.Template.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex;
                 }
             }
 
@@ -72,11 +72,11 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (mycomp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
             {
-                mycomp.Content.Master.CustomProperties["ProfilDescription"].Value = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex;
+                mycomp.Content.Master.CustomProperties["ProfilDescription"].Value = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex;
             }
             else
             {
-                CustomPartProperty.Create(mycomp.Content.Master, "ProfilDescription", profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex);
+                CustomPartProperty.Create(mycomp.Content.Master, "ProfilDescription", profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex);
             }
         }
 
