@@ -32,132 +32,132 @@ namespace SpaceClaim.Api.V22.Examples
             if (Math.Round(double.Parse(bb0)) == 20 & Math.Round(double.Parse(bb1)) == 20 & Math.Round(double.Parse(d0), 1) == 3)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 25 & Math.Round(double.Parse(bb1)) == 25 & Math.Round(double.Parse(d0), 1) == 3.5)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 30 & Math.Round(double.Parse(bb1)) == 30 & Math.Round(double.Parse(d0), 1) == 4)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 35 & Math.Round(double.Parse(bb1)) == 35 & Math.Round(double.Parse(d0), 1) == 4.5)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 40 & Math.Round(double.Parse(bb1)) == 40 & Math.Round(double.Parse(d0), 1) == 5)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 45 & Math.Round(double.Parse(bb1)) == 45 & Math.Round(double.Parse(d0), 1) == 5.5)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 50 & Math.Round(double.Parse(bb1)) == 50 & Math.Round(double.Parse(d0), 1) == 6)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 60 & Math.Round(double.Parse(bb1)) == 60 & Math.Round(double.Parse(d0), 1) == 7)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 70 & Math.Round(double.Parse(bb1)) == 70 & Math.Round(double.Parse(d0), 1) == 8)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 80 & Math.Round(double.Parse(bb1)) == 80 & Math.Round(double.Parse(d0), 1) == 9)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
             //t
             if (Math.Round(double.Parse(bb0)) == 100 & Math.Round(double.Parse(bb1)) == 100 & Math.Round(double.Parse(d0), 1) == 11)
             {
 
-                string profilNameDivers = "T";
+                string profilName = "T";
 
-                AddPropertyT(mybody, profilNameDivers, layerProfilT);
-                RenameT(mycomp, profilNameDivers, bb0, bb1, d0, lg, mybody);
+                AddPropertyT(mybody, profilName, layerProfilT);
+                RenameT(mycomp, profilName, bb0, bb1, d0, lg, mybody);
 
-                Angle(mycomp, profilNameDivers, nballfaces, mybody, maframe);
+                Angle(mycomp, profilName, nballfaces, mybody, maframe);
             }
 
 
