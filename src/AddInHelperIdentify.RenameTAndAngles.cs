@@ -16,8 +16,8 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
 
             string myseparateur = Properties.Settings.Default.comboBoxSeparateur;
-            string bb1_ex = Math.Round(Double.Parse(bb0)).ToString();
-            string bb2_ex = Math.Round(Double.Parse(bb1)).ToString();
+            string bb0_ex = Math.Round(Double.Parse(bb0)).ToString();
+            string bb1_ex = Math.Round(Double.Parse(bb1)).ToString();
             string epaisseur_tole_ex = Math.Round(Double.Parse(d0)).ToString();
             string longueur_tube_ex = Math.Round(Double.Parse(lg)).ToString();
 
@@ -25,12 +25,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))
                 {
-                    mycomp.Master.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
+                    mycomp.Master.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
                 }
 
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(false))
                 {
-                    mycomp.Master.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex;
+                    mycomp.Master.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex;
                 }
             }
 
@@ -39,12 +39,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))
                 {
-                    mycomp.Master.Template.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
+                    mycomp.Master.Template.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex + "-L" + longueur_tube_ex;
                 }
 
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(false))
                 {
-                    mycomp.Master.Template.Name = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex;
+                    mycomp.Master.Template.Name = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex;
                 }
             }
 
@@ -72,11 +72,11 @@ namespace SpaceClaim.Api.V22.Examples
 
             if (mycomp.Content.Master.CustomProperties.ContainsKey("ProfilDescription"))
             {
-                mycomp.Content.Master.CustomProperties["ProfilDescription"].Value = profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex;
+                mycomp.Content.Master.CustomProperties["ProfilDescription"].Value = profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex;
             }
             else
             {
-                CustomPartProperty.Create(mycomp.Content.Master, "ProfilDescription", profilName + myseparateur + bb1_ex + "x" + bb2_ex + "x" + epaisseur_tole_ex);
+                CustomPartProperty.Create(mycomp.Content.Master, "ProfilDescription", profilName + myseparateur + bb0_ex + "x" + bb1_ex + "x" + epaisseur_tole_ex);
             }
         }
 
@@ -90,9 +90,6 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
 
             List<IDesignFace> myexternalorthogonalfaces = new List<IDesignFace>();
-            List<IDesignFace> faceslist = new List<IDesignFace>();
-            List<double> myexternalorthogonalarearounded = new List<double>();
-            List<double> myinternalorthogonalarearounded = new List<double>();
             double myangle1_radian = 0;
             double myangle2_radian = 0;
             string myangle1_degre = "";
@@ -102,16 +99,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges_ = face.Edges.Count;
                     if (_myface_nbr_edges_ == 16 & face.Shape.Area < 0.03)
@@ -172,7 +165,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -184,8 +177,6 @@ namespace SpaceClaim.Api.V22.Examples
 
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
@@ -193,7 +184,6 @@ namespace SpaceClaim.Api.V22.Examples
                         continue;
                     }
 
-                    _faceArea.Add(face, face.Shape.Area);
 
 
                     double _myface_nbr_edges_ = face.Edges.Count;
@@ -251,7 +241,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -331,7 +321,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -404,7 +394,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -414,16 +404,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges = face.Edges.Count;
                     if (_myface_nbr_edges == 20)
@@ -482,7 +468,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -495,16 +481,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges_ = face.Edges.Count;
                     if (_myface_nbr_edges_ == 7 | _myface_nbr_edges_ == 9)
@@ -564,7 +546,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -579,16 +561,12 @@ namespace SpaceClaim.Api.V22.Examples
             {
 
 
-                Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-                List<IDesignFace> facesList = new List<IDesignFace>();
                 foreach (IDesignFace face in mybody.Faces)
                 {
                     if (face.Shape.Geometry.GetType().Name != "Plane")
                     {
                         continue;
                     }
-                    _faceArea.Add(face, face.Shape.Area);
-                    faceslist.Add(face);
 
                     double _myface_nbr_edges_ = face.Edges.Count;
                     if (_myface_nbr_edges_ == 7 | _myface_nbr_edges_ == 9)
@@ -647,7 +625,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
 
-                if (myexternalorthogonalfaces.Count == 0 | myinternalorthogonalarearounded.Count > 2)
+                if (myexternalorthogonalfaces.Count == 0)
                 {
                     myangle1_degre = "??";
                     myangle2_degre = "??";
@@ -684,18 +662,12 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             List<IDesignFace> myexternalorthogonalfaces = new List<IDesignFace>();
-            List<IDesignFace> faceslist = new List<IDesignFace>();
-            List<double> myexternalorthogonalarearounded = new List<double>();
-            List<double> myinternalorthogonalarearounded = new List<double>();
             double myangle1_radian = 0;
             double myangle2_radian = 0;
             string myangle1_degre = "";
             string myangle2_degre = "";
 
-            Dictionary<IDesignFace, double> _faceArea = new Dictionary<IDesignFace, double>();
-            List<IDesignFace> facesList = new List<IDesignFace>();
 
-            SpaceClaim.Api.V22.Geometry.Direction mydir1X = madir1X;
 
             foreach (IDesignFace face in mybody.Faces)
             {
@@ -703,7 +675,6 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     continue;
                 }
-                _faceArea.Add(face, face.Shape.Area);
 
                 double _myface_nbr_edges_ = face.Edges.Count;
                 if (_myface_nbr_edges_ == 2 & face.Shape.Area < 0.03)
@@ -721,7 +692,7 @@ namespace SpaceClaim.Api.V22.Examples
                 SpaceClaim.Api.V22.Geometry.SurfaceEvaluation myBase1 = myexternalorthogonalfaces[1].Shape.Geometry.Evaluate(SpaceClaim.Api.V22.Geometry.PointUV.Create(0, 0));
                 SpaceClaim.Api.V22.Geometry.Direction mybase1_DirX = myBase1.Normal.UnitVector.Direction;
 
-                myangle1_radian = AddInHelper.AngleBetween(mydir1X, mybase0_DirX);
+                myangle1_radian = AddInHelper.AngleBetween(madir1X, mybase0_DirX);
 
                 if (double.IsNaN(myangle1_radian))
                 {
@@ -732,7 +703,7 @@ namespace SpaceClaim.Api.V22.Examples
                     myangle1_degre = Math.Round(Math.Abs(180 * myangle1_radian / Math.PI - 90), 0).ToString();
                 }
 
-                myangle2_radian = AddInHelper.AngleBetween(mydir1X, mybase1_DirX);
+                myangle2_radian = AddInHelper.AngleBetween(madir1X, mybase1_DirX);
 
                 if (double.IsNaN(myangle2_radian))
                 {
