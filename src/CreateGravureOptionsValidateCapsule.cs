@@ -167,7 +167,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         if (strOptionName == "")
                         {
-                            strValue = ((IDocObject)designFace).GetAncestor<IPart>().Master.Name;
+                            strValue = designFace.GetAncestor<IPart>().Master.Name;
                         }
                         if (strOptionName != "")
                         {
@@ -275,7 +275,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                     if (strOptionName == "")
                     {
-                        strValue = ((IDocObject)designFace).GetAncestor<IPart>().Master.Name;
+                        strValue = designFace.GetAncestor<IPart>().Master.Name;
                     }
                     if (strOptionName != "")
                     {

@@ -167,7 +167,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             var v1 = dirface.UnitVector;
             var v = Vector.Create(-0.01 * v1.X, -0.01 * v1.Y, -0.01 * v1.Z);
-            bool reversed = ((IDesignFace)face).Shape.IsReversed;
+            bool reversed = face.Shape.IsReversed;
             if (reversed)
             {
                 v = -v;

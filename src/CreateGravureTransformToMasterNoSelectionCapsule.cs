@@ -134,7 +134,7 @@ namespace SpaceClaim.Api.V22.Examples
                             ITrimmedSurface trimmable = designFace.Shape;
                             plane = trimmable.GetGeometry<Plane>();
 
-                            SurfaceEvaluation evaluation = ((ISurfaceShape)designFace.Shape).Geometry
+                            SurfaceEvaluation evaluation = designFace.Shape.Geometry
                                 .Evaluate(PointUV.Create(0, 0));
                             direction = evaluation.Normal.UnitVector.Direction;
 
@@ -188,13 +188,13 @@ namespace SpaceClaim.Api.V22.Examples
 
                         if (plane == null)
                         {
-                            if (((IShape)designFace.Shape).GetGeometry<Cylinder>() == null)
+                            if (designFace.Shape.GetGeometry<Cylinder>() == null)
                                 continue;
-                            Direction vcylaxis = ((IShape)designFace.Shape).GetGeometry<Cylinder>().Axis.Direction;
+                            Direction vcylaxis = designFace.Shape.GetGeometry<Cylinder>().Axis.Direction;
                             Direction vcylaxisaxe = vcylaxis.ArbitraryPerpendicular;
 
-                            Line vcylaxiscoord = ((IShape)designFace.Shape).GetGeometry<Cylinder>().Axis;
-                            Point Origineaxis = ((IShape)designFace.Shape).GetGeometry<Cylinder>().Axis.Origin;
+                            Line vcylaxiscoord = designFace.Shape.GetGeometry<Cylinder>().Axis;
+                            Point Origineaxis = designFace.Shape.GetGeometry<Cylinder>().Axis.Origin;
 
                             // return pointUV on reel drum which indicates the position of seed point 
                             InteractionContext context = Window.ActiveWindow.ActiveContext;
@@ -261,7 +261,7 @@ namespace SpaceClaim.Api.V22.Examples
                         ITrimmedSurface trimmable = maxAreaFace.Shape;
                         plane = trimmable.GetGeometry<Plane>();
 
-                        SurfaceEvaluation evaluation = ((ISurfaceShape)maxAreaFace.Shape).Geometry
+                        SurfaceEvaluation evaluation = maxAreaFace.Shape.Geometry
                             .Evaluate(PointUV.Create(0, 0));
                         direction = evaluation.Normal.UnitVector.Direction;
                         var selectionPointModel = evaluation.Point;
@@ -290,13 +290,13 @@ namespace SpaceClaim.Api.V22.Examples
 
                         if (plane == null)
                         {
-                            if (((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>() == null)
+                            if (maxAreaFace.Shape.GetGeometry<Cylinder>() == null)
                                 continue;
-                            Direction vcylaxis = ((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>().Axis.Direction;
+                            Direction vcylaxis = maxAreaFace.Shape.GetGeometry<Cylinder>().Axis.Direction;
                             Direction vcylaxisaxe = vcylaxis.ArbitraryPerpendicular;
 
-                            Line vcylaxiscoord = ((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>().Axis;
-                            Point Oaxis = ((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>().Axis.Origin;
+                            Line vcylaxiscoord = maxAreaFace.Shape.GetGeometry<Cylinder>().Axis;
+                            Point Oaxis = maxAreaFace.Shape.GetGeometry<Cylinder>().Axis.Origin;
 
                             Frame mycylframe = Frame.Create(Oaxis, vcylaxis, vcylaxisaxe);
 

@@ -88,12 +88,12 @@ namespace SpaceClaim.Api.V22.Examples
                         plan = master.GetGeometry<Plane>();
                         if (plan == null)
                             continue;
-                        Point? selectionPoint = activeContext.GetSelectionPoint((IDocObject)designFace);
+                        Point? selectionPoint = activeContext.GetSelectionPoint(designFace);
                         if (!selectionPoint.HasValue)
                             return;
 
                         Frame faceFrame = plan.Frame;
-                        Point point = ((IDocObject)designFace).TransformToMaster * selectionPoint.Value;
+                        Point point = designFace.TransformToMaster * selectionPoint.Value;
 
                         DesignBody designBody = designFace.Master.Parent;
                         Frame frame = plan.Frame;
@@ -161,7 +161,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         plan = Plane.Create(worldFrame);
 
-                        string nomPièce = ((IDocObject)designFace).GetAncestor<IPart>().Master.Name;
+                        string nomPièce = designFace.GetAncestor<IPart>().Master.Name;
                         double TailleLettre = double.Parse(Settings.Default.TaillePolice) / 1000;
                         string Police = Settings.Default.PoliceMarquage;
                         PointUV location = PointUV.Create(0, 0);
@@ -189,7 +189,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         designBody.Shape.Subtract(BodiesToCut);
 
-                        ((DocObject)planTravail).Delete();
+                        planTravail.Delete();
                     }
                 }
             }

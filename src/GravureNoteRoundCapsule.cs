@@ -82,20 +82,20 @@ namespace SpaceClaim.Api.V22.Examples
                 Face shape = master.Shape;
                 if (shape.GetGeometry<Cylinder>() == null)
                     continue;
-                Point? selectionPoint = activeContext.GetSelectionPoint((IDocObject)designFace);
+                Point? selectionPoint = activeContext.GetSelectionPoint(designFace);
                 if (!selectionPoint.HasValue)
                     return;
-                Point point = ((IDocObject)designFace).TransformToMaster * selectionPoint.Value;
+                Point point = designFace.TransformToMaster * selectionPoint.Value;
                 Direction direction = shape.GetGeometry<Cylinder>().Axis.Direction;
                 Direction direction2 = direction.ArbitraryPerpendicular;
                 Line t = shape.GetGeometry<Cylinder>().Axis;
-                CurveEvaluation curveEvaluation = ((Curve)t).ProjectPoint(point);
+                CurveEvaluation curveEvaluation = t.ProjectPoint(point);
                 Direction direction3 = (point - curveEvaluation.Point).Direction;
                 Frame frame = Frame.Create(point, direction3);
                 Plane plane = Plane.Create(frame);
                 DesignBody designBody = master.Parent;
                 Line line = Line.Create(point, direction3);
-                string nomPièce = ((IDocObject)designFace).GetAncestor<IPart>().Master.Name;
+                string nomPièce = designFace.GetAncestor<IPart>().Master.Name;
 
 
 
@@ -151,7 +151,7 @@ namespace SpaceClaim.Api.V22.Examples
                 designBody.Shape.Subtract(BodiesToCut);
 
 
-                ((DocObject)planTravail).Delete();
+                planTravail.Delete();
             }
         }
 
