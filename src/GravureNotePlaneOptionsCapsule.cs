@@ -11,7 +11,7 @@ using SpaceClaim.Api.V22.Geometry;
 using SpaceClaim.Api.V22.Modeler;
 using Path = System.IO.Path;
 using Cryptlex;
-using GoodPoint = SpaceClaim.Api.V22.Geometry.Point;
+using Point = SpaceClaim.Api.V22.Geometry.Point;
 
 namespace SpaceClaim.Api.V22.Examples
 {
@@ -142,13 +142,13 @@ namespace SpaceClaim.Api.V22.Examples
                         if (targetPlane == null)
                             continue;
 
-                        GoodPoint? point = activeContext.GetSelectionPoint(designFace);
+                        Point? point = activeContext.GetSelectionPoint(designFace);
                         if (point == null)
                             return;
 
 
                         Frame FrameTarget= targetPlane.Frame;
-                        GoodPoint point_transform = designFace.TransformToMaster * point.Value;
+                        Point point_transform = designFace.TransformToMaster * point.Value;
 
 
                         DesignBody body = master.Parent;
