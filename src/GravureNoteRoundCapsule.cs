@@ -60,10 +60,10 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            CreateHole();
+            EngraveCylindricalFaces();
         }
         
-        private static void CreateHole()
+        private static void EngraveCylindricalFaces()
         {
             Window window = Window.ActiveWindow;
             if (window == null)
