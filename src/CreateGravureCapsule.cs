@@ -63,7 +63,6 @@ namespace SpaceClaim.Api.V22.Examples
             if (part != null)
             {
                 Plane plane = null;
-                PointUV uv = PointUV.Origin;
 
                 var list = Window.ActiveWindow.ActiveContext.Selection;
                 if (Window.ActiveWindow.ActiveContext.Selection.Count() != 0)

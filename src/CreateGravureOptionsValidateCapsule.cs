@@ -25,7 +25,6 @@ namespace SpaceClaim.Api.V22.Examples
             if (!(part is null))
             {
                 Plane plane = null;
-                PointUV selPoint = PointUV.Origin;
                 ICollection<IDocObject> selection = Window.ActiveWindow.ActiveContext.Selection;
 
                 if (Window.ActiveWindow.ActiveContext.Selection.Count() != 0)
@@ -67,11 +66,9 @@ namespace SpaceClaim.Api.V22.Examples
             if (!(part is null))
             {
                 Plane plane = null;
-                PointUV selPoint = PointUV.Origin;
                 ICollection<IDocObject> selection = new[] { selected };
 
                 string strOptionName = GravureTextBox.Command.Text;
-                string strOptionPolice = FontComboBox.Command.Text;
                 string strOptionCharSize = PoliceValueComboBox.Command.Text;
                 double PDecoupeSizeOptionS = double.Parse(ProfondeurDecoupeTextBox.Command.Text) / 1000 * 2;
 
@@ -107,12 +104,9 @@ namespace SpaceClaim.Api.V22.Examples
                         bool reversePlaneZDirection = trimmedSheet.IsReversed;
 
 
-                        double reversePlaneZDirectionValue = trimmedSheet.IsReversed ? PDecoupeSizeOptionS : -PDecoupeSizeOptionS;
 
                         Vector translationZ = Vector.Zero;
 
-                        Direction cylinderAxeDirection = Direction.Zero;
-                        Direction selPointOnCylinder = Direction.Zero;
 
                         if (reversePlaneZDirection == true)
                         {
@@ -202,7 +196,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                         var collBody = tempBody.SeparatePieces();
                         ICollection<Body> tempBodytoDelete = new System.Collections.ObjectModel.Collection<Body>();
-                        ICollection<DesignBody> myDesBodies = new System.Collections.ObjectModel.Collection<DesignBody>();
 
                         foreach (Body body in collBody)
                         {
@@ -234,10 +227,8 @@ namespace SpaceClaim.Api.V22.Examples
             if (!(part is null))
             {
                 Plane plane = null;
-                PointUV selPoint = PointUV.Origin;
 
                 string strOptionName = GravureTextBox.Command.Text;
-                string strOptionPolice = FontComboBox.Command.Text;
                 string strOptionCharSize = PoliceValueComboBox.Command.Text;
                 double PDecoupeSizeOptionS = double.Parse(ProfondeurDecoupeTextBox.Command.Text) / 1000;
 
@@ -259,8 +250,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                     Point selPoints = designFace.TransformToMaster * (Point)point;
 
-                    Direction cylinderAxeDirection = trimmedSheet.GetGeometry<Cylinder>().Axis.Direction;
-                    Direction zPlaneDirection = cylinderAxeDirection.ArbitraryPerpendicular;
                     Line cylinderCurve = trimmedSheet.GetGeometry<Cylinder>().Axis;
                     CurveEvaluation cylinderCurveEvaluation = cylinderCurve.ProjectPoint(selPoints);
                     Direction normale = (selPoints - cylinderCurveEvaluation.Point).Direction;
@@ -308,9 +297,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                     //Create new body of text outline
 
-                    Document doc = Window.ActiveWindow.Document;
-                    Window win = Window.ActiveWindow;
-                    Part main = win.Document.MainPart;
 
                     Vector translationZ = tempFrame.DirZ.UnitVector;
                     Vector translationZFinal = Vector.Create(-PDecoupeSizeOptionS * translationZ.X, -PDecoupeSizeOptionS * translationZ.Y, -PDecoupeSizeOptionS * translationZ.Z);
@@ -328,7 +314,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                     var collBody = tempBody.SeparatePieces();
                     ICollection<Body> tempBodytoDelete = new System.Collections.ObjectModel.Collection<Body>();
-                    ICollection<DesignBody> myDesBodies = new System.Collections.ObjectModel.Collection<DesignBody>();
 
                     foreach (Body body in collBody)
                     {

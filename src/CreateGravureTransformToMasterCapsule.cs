@@ -89,7 +89,6 @@ namespace SpaceClaim.Api.V22.Examples
                         if (plane != null)
                         {
                             Frame f = plane.Frame;
-                            Frame w = Frame.World;
                             Direction _dirx = f.DirX;
                             Direction _diry = f.DirY;
                             InteractionContext context = Window.ActiveWindow.ActiveContext;
@@ -123,10 +122,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         if (plane == null)
                         {
-                            var axe = face.Shape.GetGeometry<Cylinder>().Axis.Direction;
-                            var perpendicular = axe.ArbitraryPerpendicular;
                             Line line = face.Shape.GetGeometry<Cylinder>().Axis;
-                            Point P = face.Shape.GetGeometry<Cylinder>().Axis.Origin;
                             InteractionContext context = Window.ActiveWindow.ActiveContext;
                             Point? p_select = context.GetSelectionPoint(my_select);
                             if (p_select == null) return;
@@ -136,7 +132,6 @@ namespace SpaceClaim.Api.V22.Examples
                             dirface = pt;
 
                             var frame = Frame.Create(p, pt);
-                            var pl = Plane.Create(frame);
 
                             pointUV = PointUV.Create(0, 0);
                             plane = Plane.Create(frame);
@@ -161,9 +156,6 @@ namespace SpaceClaim.Api.V22.Examples
             note.SetFontName(policemarquage);
             note.SetCharacterSpacing(0.006);
             ICollection<ITrimmedCurve> caractere = note.TextOutline;
-            Document doc = Window.ActiveWindow.Document;
-            Window w = Window.ActiveWindow;
-            Part pa = w.Document.MainPart;
 
             var v1 = dirface.UnitVector;
             var v = Vector.Create(-0.01 * v1.X, -0.01 * v1.Y, -0.01 * v1.Z);
@@ -183,14 +175,11 @@ namespace SpaceClaim.Api.V22.Examples
 
             var bodyclone = mydesbody.Master.Shape.Copy();
             var nmebody = mydesbody.Name;
-            var cmpbody = mydesbody.GetAncestor<IComponent>();
 
             bodyclone.Subtract(gravbodies);
             ICollection<Body> resultbodies = bodyclone.SeparatePieces();
 
             var color = mydesbody.Master.GetColor(null);
-            var fac = face.Master;
-            var partfac = fac.Parent;
 
             foreach (var bodies in resultbodies)
             {

@@ -184,17 +184,13 @@ namespace SpaceClaim.Api.V22.Examples
                             }
 
                         }
-                        IComponent objcomponent = designFace.GetAncestor<IComponent>();
 
                         if (plane == null)
                         {
                             if (designFace.Shape.GetGeometry<Cylinder>() == null)
                                 continue;
-                            Direction vcylaxis = designFace.Shape.GetGeometry<Cylinder>().Axis.Direction;
-                            Direction vcylaxisaxe = vcylaxis.ArbitraryPerpendicular;
 
                             Line vcylaxiscoord = designFace.Shape.GetGeometry<Cylinder>().Axis;
-                            Point Origineaxis = designFace.Shape.GetGeometry<Cylinder>().Axis.Origin;
 
                             // return pointUV on reel drum which indicates the position of seed point 
                             InteractionContext context = Window.ActiveWindow.ActiveContext;
@@ -213,7 +209,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                             Frame mycylframe = Frame.Create(Mpoint, direct);
 
-                            Plane modelholeplane = Plane.Create(mycylframe);
 
                             center = PointUV.Create(0, 0);
                             plane = Plane.Create(mycylframe);
@@ -240,7 +235,6 @@ namespace SpaceClaim.Api.V22.Examples
                     {
                         if (mydesbody.IsDeleted)
                             continue;
-                        IComponent component = mydesbody.GetAncestor<IComponent>();
                         ICollection<IDesignFace> facecoll = mydesbody.Faces;
 
                         double maxArea = 0;
@@ -300,7 +294,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                             Frame mycylframe = Frame.Create(Oaxis, vcylaxis, vcylaxisaxe);
 
-                            Plane modelholeplane = Plane.Create(mycylframe);
 
                             center = maxAreaFace.Shape.BoxUV.Center;
 
@@ -343,9 +336,6 @@ namespace SpaceClaim.Api.V22.Examples
             ICollection<ITrimmedCurve> letterglif = note.TextOutline;
 
             // create a mask below note for substract with drum for create gravure line
-            Document doc1 = Window.ActiveWindow.Document;
-            Window window = Window.ActiveWindow;
-            Part part = window.Document.MainPart;
 
             Vector normale = dirface.UnitVector;
             Vector normaleinside = Vector.Create(-0.010 * (normale.X), -0.010 * (normale.Y), -0.010 * (normale.Z));
@@ -370,7 +360,6 @@ namespace SpaceClaim.Api.V22.Examples
 
             Body bodyMaster = mydesbody.Master.Shape.Copy();
             string namebody = mydesbody.Name;
-            IComponent component = mydesbody.GetAncestor<IComponent>();
 
             bodyMaster.Subtract(exTude);
 

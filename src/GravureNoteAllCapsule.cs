@@ -83,7 +83,6 @@ namespace SpaceClaim.Api.V22.Examples
             if (p != null)
             {
                 Plane plane;
-                PointUV uv;
                 ICollection<IDocObject> selection = Window.ActiveWindow.ActiveContext.Selection;
                 if (Enumerable.Count(Window.ActiveWindow.ActiveContext.Selection) != 0)
                 {
@@ -117,7 +116,6 @@ namespace SpaceClaim.Api.V22.Examples
             if (p != null)
             {
                 Plane plane;
-                PointUV uv;
                 ICollection<IDocObject> selection = new[] { selected };
                 if (Enumerable.Count(Window.ActiveWindow.ActiveContext.Selection) != 0)
                 {
@@ -144,11 +142,7 @@ namespace SpaceClaim.Api.V22.Examples
                         Direction dirZ = frame2.DirZ;
                         bool flag = shape.IsReversed;
                         double num = 0.025;
-                        double num2 = 0.005;
-                        double num3 = shape.IsReversed ? num : -num; 
                         Vector vector = SpaceClaim.Api.V22.Geometry.Vector.Zero;
-                        Direction direction = Direction.Zero;
-                        Direction direction2 = Direction.Zero;
                         string partName;
                         double textSize;
                         string fontName;
@@ -158,9 +152,7 @@ namespace SpaceClaim.Api.V22.Examples
                         ICollection<ITrimmedCurve> trimmedCurves;
                         SpaceClaim.Api.V22.Geometry.Profile profile;
                         SpaceClaim.Api.V22.Modeler.Body body;
-                        ICollection<SpaceClaim.Api.V22.Modeler.Body> bodies;
                         ICollection<SpaceClaim.Api.V22.Modeler.Body> collection3;
-                        ICollection<DesignBody> collection4;
                         
                         if (flag)
                         {
@@ -212,7 +204,6 @@ namespace SpaceClaim.Api.V22.Examples
                         body = SpaceClaim.Api.V22.Modeler.Body.ExtrudeProfile(profile, num);
                         ICollection<SpaceClaim.Api.V22.Modeler.Body> list2 = body.SeparatePieces();
                         collection3 = new List<SpaceClaim.Api.V22.Modeler.Body>();
-                        collection4 = new List<DesignBody>();
                         
                         foreach (SpaceClaim.Api.V22.Modeler.Body body2 in list2)
                         {
@@ -242,8 +233,6 @@ namespace SpaceClaim.Api.V22.Examples
                 Point? selectionPoint = context.GetSelectionPoint(face);
                 if (!selectionPoint.HasValue) return;
                 Point point = face.TransformToMaster * selectionPoint.Value;
-                Direction direction = shape.GetGeometry<Cylinder>().Axis.Direction;
-                Direction direction2 = direction.ArbitraryPerpendicular;
                 Line axis = shape.GetGeometry<Cylinder>().Axis;
                 
                 CurveEvaluation curveEvaluation = axis.ProjectPoint(point);
@@ -260,9 +249,6 @@ namespace SpaceClaim.Api.V22.Examples
                 note.SetFontName(fontName);
                 note.SetCharacterSpacing(textSize * 2);
                 ICollection<SpaceClaim.Api.V22.Geometry.ITrimmedCurve> trimmedCurves = note.TextOutline;
-                Document document = Window.ActiveWindow.Document;
-                Window activeWindow = Window.ActiveWindow;
-                Part mainPart = activeWindow.Document.MainPart;
 
                 SpaceClaim.Api.V22.Geometry.Vector vector = frame.DirZ.UnitVector;
 

@@ -67,7 +67,6 @@ namespace SpaceClaim.Api.V22.Examples
             if (containingComponent != null)
             {
                 Plane plan = null;
-                PointUV Selectedpoint = PointUV.Origin;
                 ICollection<IDocObject> AllSelectedFaces = Window.ActiveWindow.ActiveContext.Selection;
 
                 if (Window.ActiveWindow.ActiveContext.Selection.Count() != 0)
@@ -116,7 +115,6 @@ namespace SpaceClaim.Api.V22.Examples
                             Profondeur = 0.025;
                         }
 
-                        double epaisseur = ( isReversed == true) ? Profondeur : -Profondeur;
                         Vector offsetVector = Vector.Zero;
                         Direction vectorX = Direction.Zero;
                         Direction vectorY = Direction.Zero;
@@ -178,7 +176,6 @@ namespace SpaceClaim.Api.V22.Examples
                         Body design3 = Body.ExtrudeProfile(texteEnProfile, Profondeur);
                         ICollection<Body> pieces = design3.SeparatePieces();
                         ICollection<Body> BodiesToCut = new Collection<Body>();
-                        ICollection<DesignBody> myPart = new Collection<DesignBody>();
 
                         foreach (Body body in pieces)
                         {

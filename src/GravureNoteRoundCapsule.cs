@@ -86,8 +86,6 @@ namespace SpaceClaim.Api.V22.Examples
                 if (!selectionPoint.HasValue)
                     return;
                 Point point = designFace.TransformToMaster * selectionPoint.Value;
-                Direction direction = shape.GetGeometry<Cylinder>().Axis.Direction;
-                Direction direction2 = direction.ArbitraryPerpendicular;
                 Line t = shape.GetGeometry<Cylinder>().Axis;
                 CurveEvaluation curveEvaluation = t.ProjectPoint(point);
                 Direction direction3 = (point - curveEvaluation.Point).Direction;
@@ -122,9 +120,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                 ICollection<ITrimmedCurve> test = texteAGraver.TextOutline;
 
-                Document document = Window.ActiveWindow.Document;
-                Window window2 = Window.ActiveWindow;
-                Part MainPart = (window2.Document).MainPart;
 
                 Vector vector = frame.DirZ.UnitVector;
                 Vector offset = Vector.Create(-Profondeur * vector.X, -Profondeur * vector.Y, -Profondeur * vector.Z);
