@@ -57,9 +57,9 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            DocObject dah = Window.ActiveWindow.Scene;
+            DocObject scene = Window.ActiveWindow.Scene;
 
-            Part part = dah as Part;
+            Part part = scene as Part;
             if (part != null)
             {
                 Plane plane = null;
@@ -73,8 +73,8 @@ namespace SpaceClaim.Api.V22.Examples
                         if (face != null)
                         {
 
-                            ITrimmedSurface trimedCurve2 = face.Shape;
-                            plane = trimedCurve2.GetGeometry<Plane>();
+                            ITrimmedSurface surface = face.Shape;
+                            plane = surface.GetGeometry<Plane>();
 
                             if (plane != null)
                             {

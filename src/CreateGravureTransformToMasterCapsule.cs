@@ -100,8 +100,8 @@ namespace SpaceClaim.Api.V22.Examples
                             {
                                 _dirx = f.DirZ;
                                 var sec_select = Window.ActiveWindow.ActiveContext.SecondarySelection.ToArray()[0];
-                                var Line_x = sec_select as IDesignEdge;
-                                Line l = Line.Create(p, Line_x?.Master.Shape.GetGeometry<Line>()?.Direction ?? _diry);
+                                var edge = sec_select as IDesignEdge;
+                                Line l = Line.Create(p, edge?.Master.Shape.GetGeometry<Line>()?.Direction ?? _diry);
                                 Matrix rot1 = Matrix.CreateRotation(l, Math.PI / 2);
                                 f = rot1 * Frame.Create(p, _dirx, l.Direction);
                             }
@@ -174,7 +174,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
 
             var bodyclone = mydesbody.Master.Shape.Copy();
-            var nmebody = mydesbody.Name;
+            var bodyName = mydesbody.Name;
 
             bodyclone.Subtract(gravbodies);
             ICollection<Body> resultbodies = bodyclone.SeparatePieces();
@@ -183,7 +183,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             foreach (var bodies in resultbodies)
             {
-                DesignBody dbody1 = DesignBody.Create(mydesbody.Master.Parent, nmebody, bodies);
+                DesignBody dbody1 = DesignBody.Create(mydesbody.Master.Parent, bodyName, bodies);
                 //Displayname <- Body name.
                 dbody1.SetColor(null, color);
             }

@@ -350,9 +350,9 @@ namespace SpaceClaim.Api.V22.Examples
             Profile profileletter = new Profile(plane, letterglif.ToList());
             Body bodyExtrude = Body.ExtrudeProfile(profileletter, 0.500 * 0.100);
 
-            ICollection<Body> exTude = bodyExtrude.SeparatePieces();
+            ICollection<Body> letterBodies = bodyExtrude.SeparatePieces();
 
-            foreach (Body lettext in exTude)
+            foreach (Body lettext in letterBodies)
             {
                 lettext.Transform(Matrix.CreateTranslation(normaleinside));
             }
@@ -361,15 +361,15 @@ namespace SpaceClaim.Api.V22.Examples
             Body bodyMaster = mydesbody.Master.Shape.Copy();
             string namebody = mydesbody.Name;
 
-            bodyMaster.Subtract(exTude);
+            bodyMaster.Subtract(letterBodies);
 
             ICollection<Body> bodies = bodyMaster.SeparatePieces();
             System.Drawing.Color? color = mydesbody.Master.GetColor(null);
 
             foreach (Body body in bodies)
             {
-                DesignBody myfacetest = DesignBody.Create(mydesbody.Master.Parent, namebody, body);
-                myfacetest.SetColor(null, color);
+                DesignBody designBody = DesignBody.Create(mydesbody.Master.Parent, namebody, body);
+                designBody.SetColor(null, color);
                 
             }
 

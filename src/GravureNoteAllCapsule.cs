@@ -140,21 +140,21 @@ namespace SpaceClaim.Api.V22.Examples
                         Direction dirX = frame2.DirX;
                         Direction dirY = frame2.DirY;
                         Direction dirZ = frame2.DirZ;
-                        bool flag = shape.IsReversed;
-                        double num = 0.025;
+                        bool isReversed = shape.IsReversed;
+                        double depth = 0.025;
                         Vector vector = SpaceClaim.Api.V22.Geometry.Vector.Zero;
                         string partName;
                         double textSize;
                         string fontName;
                         PointUV pUV;
-                        DatumPlane plane3;
+                        DatumPlane datumPlane;
                         Note note;
                         ICollection<ITrimmedCurve> trimmedCurves;
                         SpaceClaim.Api.V22.Geometry.Profile profile;
                         SpaceClaim.Api.V22.Modeler.Body body;
                         ICollection<SpaceClaim.Api.V22.Modeler.Body> collection3;
                         
-                        if (flag)
+                        if (isReversed)
                         {
                             if (Enumerable.Count(Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
@@ -168,9 +168,9 @@ namespace SpaceClaim.Api.V22.Examples
                                 world = Frame.Create(point, -dirX, -dirY);
                             }
                             Vector unitVector = world.DirZ.UnitVector;
-                            vector = Vector.Create(((-num / 2) * unitVector.X), ((-num / 2) * unitVector.Y), ((-num / 2) * unitVector.Z));
+                            vector = Vector.Create(((-depth / 2) * unitVector.X), ((-depth / 2) * unitVector.Y), ((-depth / 2) * unitVector.Z));
                         }
-                        if (!flag)
+                        if (!isReversed)
                         {
                             if (Enumerable.Count(Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
@@ -184,24 +184,24 @@ namespace SpaceClaim.Api.V22.Examples
                                 world = Frame.Create(point, dirX, dirY);
                             }
                             Vector unitVector = frame.DirZ.UnitVector;
-                            vector = Vector.Create(((-num / 2) * unitVector.X), ((-num / 2) * unitVector.Y), ((-num / 2) * unitVector.Z));
+                            vector = Vector.Create(((-depth / 2) * unitVector.X), ((-depth / 2) * unitVector.Y), ((-depth / 2) * unitVector.Z));
                         }
                         plane = SpaceClaim.Api.V22.Geometry.Plane.Create(world);
                         partName = face.GetAncestor<IPart>().Master.Name;
                         textSize = double.Parse(Settings.Default.TaillePolice) / 1000;
                         fontName = Settings.Default.PoliceMarquage;
                         pUV = PointUV.Create(0, 0);
-                        plane3 = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
-                        if (flag)
+                        datumPlane = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
+                        if (isReversed)
                         {
-                             plane3.Transform(Matrix.CreateRotation(world.AxisX, Math.PI));
+                             datumPlane.Transform(Matrix.CreateRotation(world.AxisX, Math.PI));
                         }
-                        note = Note.Create(plane3, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
+                        note = Note.Create(datumPlane, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
                         note.SetFontName(fontName);
                         note.SetCharacterSpacing(textSize * 2);
                         trimmedCurves = note.TextOutline;
                         profile = new SpaceClaim.Api.V22.Geometry.Profile(plane, trimmedCurves.ToList());
-                        body = SpaceClaim.Api.V22.Modeler.Body.ExtrudeProfile(profile, num);
+                        body = SpaceClaim.Api.V22.Modeler.Body.ExtrudeProfile(profile, depth);
                         ICollection<SpaceClaim.Api.V22.Modeler.Body> list2 = body.SeparatePieces();
                         collection3 = new List<SpaceClaim.Api.V22.Modeler.Body>();
                         
@@ -212,7 +212,7 @@ namespace SpaceClaim.Api.V22.Examples
                             collection3.Add(body2); 
                         }
                         parent.Shape.Subtract(collection3);
-                        plane3.Delete();   
+                        datumPlane.Delete();   
                     }
                 }
             }
@@ -236,16 +236,16 @@ namespace SpaceClaim.Api.V22.Examples
                 Line axis = shape.GetGeometry<Cylinder>().Axis;
                 
                 CurveEvaluation curveEvaluation = axis.ProjectPoint(point);
-                Direction direction3 = (point - curveEvaluation.Point).Direction;
-                Frame frame = Frame.Create(point, direction3);
+                Direction normal = (point - curveEvaluation.Point).Direction;
+                Frame frame = Frame.Create(point, normal);
                 Plane plane = SpaceClaim.Api.V22.Geometry.Plane.Create(frame);
                 DesignBody parent = master.Parent;
                 string partName = face.GetAncestor<IPart>().Master.Name;
                 double textSize = double.Parse(Settings.Default.TaillePolice) / 1000;
                 string fontName = Settings.Default.PoliceMarquage;
                 PointUV pUV = PointUV.Create(0, 0);
-                DatumPlane plane3 = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
-                Note note = Note.Create(plane3, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
+                DatumPlane datumPlane = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
+                Note note = Note.Create(datumPlane, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
                 note.SetFontName(fontName);
                 note.SetCharacterSpacing(textSize * 2);
                 ICollection<SpaceClaim.Api.V22.Geometry.ITrimmedCurve> trimmedCurves = note.TextOutline;
@@ -277,7 +277,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
                 parent.Shape.Subtract(collection3);
-                plane3.Delete();
+                datumPlane.Delete();
             }
 
         }

@@ -61,8 +61,8 @@ namespace SpaceClaim.Api.V22.Examples
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
 
-            DocObject DocObject = Window.ActiveWindow.Scene;
-            Part containingComponent = DocObject as Part;
+            DocObject scene = Window.ActiveWindow.Scene;
+            Part containingComponent = scene as Part;
 
             if (containingComponent != null)
             {
@@ -170,11 +170,11 @@ namespace SpaceClaim.Api.V22.Examples
                         texteAGraver.SetFontName(Police);
                         texteAGraver.SetCharacterSpacing(TailleLettre * 2);
 
-                        ICollection<ITrimmedCurve> test = texteAGraver.TextOutline;
-                        Profile texteEnProfile = new Profile(plan, test.ToList());
+                        ICollection<ITrimmedCurve> outline = texteAGraver.TextOutline;
+                        Profile texteEnProfile = new Profile(plan, outline.ToList());
 
-                        Body design3 = Body.ExtrudeProfile(texteEnProfile, Profondeur);
-                        ICollection<Body> pieces = design3.SeparatePieces();
+                        Body extrudedText = Body.ExtrudeProfile(texteEnProfile, Profondeur);
+                        ICollection<Body> pieces = extrudedText.SeparatePieces();
                         ICollection<Body> BodiesToCut = new Collection<Body>();
 
                         foreach (Body body in pieces)

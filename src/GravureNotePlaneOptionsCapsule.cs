@@ -171,8 +171,8 @@ namespace SpaceClaim.Api.V22.Examples
 
                             if (Enumerable.Count(SpaceClaim.Api.V22.Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
-                                IDesignEdge eafterFace = Enumerable.ToArray<IDocObject>(SpaceClaim.Api.V22.Window.ActiveWindow.ActiveContext.SecondarySelection)[0] as IDesignEdge;
-                                DirXContainer = eafterFace?.Master.Shape.GetGeometry<Line>()?.Direction ?? DirXContainer;
+                                IDesignEdge edge = Enumerable.ToArray<IDocObject>(SpaceClaim.Api.V22.Window.ActiveWindow.ActiveContext.SecondarySelection)[0] as IDesignEdge;
+                                DirXContainer = edge?.Master.Shape.GetGeometry<Line>()?.Direction ?? DirXContainer;
                                 DirYContainer = Direction.Cross(DirXContainer, (-DirZContainer));
                                 frame = Frame.Create(point_transform, (-DirXContainer), (-DirYContainer));
                             }

@@ -86,8 +86,8 @@ namespace SpaceClaim.Api.V22.Examples
                 if (!selectionPoint.HasValue)
                     return;
                 Point point = designFace.TransformToMaster * selectionPoint.Value;
-                Line t = shape.GetGeometry<Cylinder>().Axis;
-                CurveEvaluation curveEvaluation = t.ProjectPoint(point);
+                Line axis = shape.GetGeometry<Cylinder>().Axis;
+                CurveEvaluation curveEvaluation = axis.ProjectPoint(point);
                 Direction direction3 = (point - curveEvaluation.Point).Direction;
                 Frame frame = Frame.Create(point, direction3);
                 Plane plane = Plane.Create(frame);
@@ -118,7 +118,7 @@ namespace SpaceClaim.Api.V22.Examples
                 texteAGraver.SetFontName(Police);
                 texteAGraver.SetCharacterSpacing(TailleLettre*2);
 
-                ICollection<ITrimmedCurve> test = texteAGraver.TextOutline;
+                ICollection<ITrimmedCurve> outline = texteAGraver.TextOutline;
 
 
                 Vector vector = frame.DirZ.UnitVector;
@@ -130,10 +130,10 @@ namespace SpaceClaim.Api.V22.Examples
                     offset = -offset;
                 }
 
-                Profile texteEnProfile = new Profile(plane, test.ToList());
+                Profile texteEnProfile = new Profile(plane, outline.ToList());
 
-                Body design3 = Body.ExtrudeProfile(texteEnProfile, Profondeur);
-                ICollection<Body> pieces = design3.SeparatePieces();
+                Body extrudedText = Body.ExtrudeProfile(texteEnProfile, Profondeur);
+                ICollection<Body> pieces = extrudedText.SeparatePieces();
                 ICollection<Body> BodiesToCut = new Collection<Body>();
 
                 foreach (Body body in pieces)
