@@ -134,7 +134,7 @@ namespace SpaceClaim.Api.V22.Examples
                             ITrimmedSurface trimmable = designFace.Shape;
                             plane = trimmable.GetGeometry<Plane>();
 
-                            SurfaceEvaluation evaluation = ((ISurfaceShape)designFace.Shape).Geometry
+                            SurfaceEvaluation evaluation = designFace.Shape.Geometry
                                 .Evaluate(PointUV.Create(0, 0));
                             direction = evaluation.Normal.UnitVector.Direction;
 
@@ -184,17 +184,13 @@ namespace SpaceClaim.Api.V22.Examples
                             }
 
                         }
-                        IComponent objcomponent = designFace.GetAncestor<IComponent>();
 
                         if (plane == null)
                         {
-                            if (((IShape)designFace.Shape).GetGeometry<Cylinder>() == null)
+                            if (designFace.Shape.GetGeometry<Cylinder>() == null)
                                 continue;
-                            Direction vcylaxis = ((IShape)designFace.Shape).GetGeometry<Cylinder>().Axis.Direction;
-                            Direction vcylaxisaxe = vcylaxis.ArbitraryPerpendicular;
 
-                            Line vcylaxiscoord = ((IShape)designFace.Shape).GetGeometry<Cylinder>().Axis;
-                            Point Origineaxis = ((IShape)designFace.Shape).GetGeometry<Cylinder>().Axis.Origin;
+                            Line vcylaxiscoord = designFace.Shape.GetGeometry<Cylinder>().Axis;
 
                             // return pointUV on reel drum which indicates the position of seed point 
                             InteractionContext context = Window.ActiveWindow.ActiveContext;
@@ -213,7 +209,6 @@ namespace SpaceClaim.Api.V22.Examples
 
                             Frame mycylframe = Frame.Create(Mpoint, direct);
 
-                            Plane modelholeplane = Plane.Create(mycylframe);
 
                             center = PointUV.Create(0, 0);
                             plane = Plane.Create(mycylframe);
@@ -240,7 +235,6 @@ namespace SpaceClaim.Api.V22.Examples
                     {
                         if (mydesbody.IsDeleted)
                             continue;
-                        IComponent component = mydesbody.GetAncestor<IComponent>();
                         ICollection<IDesignFace> facecoll = mydesbody.Faces;
 
                         double maxArea = 0;
@@ -261,7 +255,7 @@ namespace SpaceClaim.Api.V22.Examples
                         ITrimmedSurface trimmable = maxAreaFace.Shape;
                         plane = trimmable.GetGeometry<Plane>();
 
-                        SurfaceEvaluation evaluation = ((ISurfaceShape)maxAreaFace.Shape).Geometry
+                        SurfaceEvaluation evaluation = maxAreaFace.Shape.Geometry
                             .Evaluate(PointUV.Create(0, 0));
                         direction = evaluation.Normal.UnitVector.Direction;
                         var selectionPointModel = evaluation.Point;
@@ -290,17 +284,16 @@ namespace SpaceClaim.Api.V22.Examples
 
                         if (plane == null)
                         {
-                            if (((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>() == null)
+                            if (maxAreaFace.Shape.GetGeometry<Cylinder>() == null)
                                 continue;
-                            Direction vcylaxis = ((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>().Axis.Direction;
+                            Direction vcylaxis = maxAreaFace.Shape.GetGeometry<Cylinder>().Axis.Direction;
                             Direction vcylaxisaxe = vcylaxis.ArbitraryPerpendicular;
 
-                            Line vcylaxiscoord = ((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>().Axis;
-                            Point Oaxis = ((IShape)maxAreaFace.Shape).GetGeometry<Cylinder>().Axis.Origin;
+                            Line vcylaxiscoord = maxAreaFace.Shape.GetGeometry<Cylinder>().Axis;
+                            Point Oaxis = maxAreaFace.Shape.GetGeometry<Cylinder>().Axis.Origin;
 
                             Frame mycylframe = Frame.Create(Oaxis, vcylaxis, vcylaxisaxe);
 
-                            Plane modelholeplane = Plane.Create(mycylframe);
 
                             center = maxAreaFace.Shape.BoxUV.Center;
 
@@ -343,9 +336,6 @@ namespace SpaceClaim.Api.V22.Examples
             ICollection<ITrimmedCurve> letterglif = note.TextOutline;
 
             // create a mask below note for substract with drum for create gravure line
-            Document doc1 = Window.ActiveWindow.Document;
-            Window window = Window.ActiveWindow;
-            Part part = window.Document.MainPart;
 
             Vector normale = dirface.UnitVector;
             Vector normaleinside = Vector.Create(-0.010 * (normale.X), -0.010 * (normale.Y), -0.010 * (normale.Z));
@@ -360,9 +350,9 @@ namespace SpaceClaim.Api.V22.Examples
             Profile profileletter = new Profile(plane, letterglif.ToList());
             Body bodyExtrude = Body.ExtrudeProfile(profileletter, 0.500 * 0.100);
 
-            ICollection<Body> exTude = bodyExtrude.SeparatePieces();
+            ICollection<Body> letterBodies = bodyExtrude.SeparatePieces();
 
-            foreach (Body lettext in exTude)
+            foreach (Body lettext in letterBodies)
             {
                 lettext.Transform(Matrix.CreateTranslation(normaleinside));
             }
@@ -370,17 +360,16 @@ namespace SpaceClaim.Api.V22.Examples
 
             Body bodyMaster = mydesbody.Master.Shape.Copy();
             string namebody = mydesbody.Name;
-            IComponent component = mydesbody.GetAncestor<IComponent>();
 
-            bodyMaster.Subtract(exTude);
+            bodyMaster.Subtract(letterBodies);
 
             ICollection<Body> bodies = bodyMaster.SeparatePieces();
             System.Drawing.Color? color = mydesbody.Master.GetColor(null);
 
             foreach (Body body in bodies)
             {
-                DesignBody myfacetest = DesignBody.Create(mydesbody.Master.Parent, namebody, body);
-                myfacetest.SetColor(null, color);
+                DesignBody designBody = DesignBody.Create(mydesbody.Master.Parent, namebody, body);
+                designBody.SetColor(null, color);
                 
             }
 

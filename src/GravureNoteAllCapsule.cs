@@ -83,7 +83,6 @@ namespace SpaceClaim.Api.V22.Examples
             if (p != null)
             {
                 Plane plane;
-                PointUV uv;
                 ICollection<IDocObject> selection = Window.ActiveWindow.ActiveContext.Selection;
                 if (Enumerable.Count(Window.ActiveWindow.ActiveContext.Selection) != 0)
                 {
@@ -117,7 +116,6 @@ namespace SpaceClaim.Api.V22.Examples
             if (p != null)
             {
                 Plane plane;
-                PointUV uv;
                 ICollection<IDocObject> selection = new[] { selected };
                 if (Enumerable.Count(Window.ActiveWindow.ActiveContext.Selection) != 0)
                 {
@@ -142,27 +140,21 @@ namespace SpaceClaim.Api.V22.Examples
                         Direction dirX = frame2.DirX;
                         Direction dirY = frame2.DirY;
                         Direction dirZ = frame2.DirZ;
-                        bool flag = shape.IsReversed;
-                        double num = 0.025;
-                        double num2 = 0.005;
-                        double num3 = shape.IsReversed ? num : -num; 
+                        bool isReversed = shape.IsReversed;
+                        double depth = 0.025;
                         Vector vector = SpaceClaim.Api.V22.Geometry.Vector.Zero;
-                        Direction direction = Direction.Zero;
-                        Direction direction2 = Direction.Zero;
                         string partName;
                         double textSize;
                         string fontName;
                         PointUV pUV;
-                        DatumPlane plane3;
+                        DatumPlane datumPlane;
                         Note note;
                         ICollection<ITrimmedCurve> trimmedCurves;
                         SpaceClaim.Api.V22.Geometry.Profile profile;
                         SpaceClaim.Api.V22.Modeler.Body body;
-                        ICollection<SpaceClaim.Api.V22.Modeler.Body> bodies;
                         ICollection<SpaceClaim.Api.V22.Modeler.Body> collection3;
-                        ICollection<DesignBody> collection4;
                         
-                        if (flag)
+                        if (isReversed)
                         {
                             if (Enumerable.Count(Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
@@ -176,9 +168,9 @@ namespace SpaceClaim.Api.V22.Examples
                                 world = Frame.Create(point, -dirX, -dirY);
                             }
                             Vector unitVector = world.DirZ.UnitVector;
-                            vector = Vector.Create(((-num / 2) * unitVector.X), ((-num / 2) * unitVector.Y), ((-num / 2) * unitVector.Z));
+                            vector = Vector.Create(((-depth / 2) * unitVector.X), ((-depth / 2) * unitVector.Y), ((-depth / 2) * unitVector.Z));
                         }
-                        if (!flag)
+                        if (!isReversed)
                         {
                             if (Enumerable.Count(Window.ActiveWindow.ActiveContext.SecondarySelection) != 0)
                             {
@@ -192,27 +184,26 @@ namespace SpaceClaim.Api.V22.Examples
                                 world = Frame.Create(point, dirX, dirY);
                             }
                             Vector unitVector = frame.DirZ.UnitVector;
-                            vector = Vector.Create(((-num / 2) * unitVector.X), ((-num / 2) * unitVector.Y), ((-num / 2) * unitVector.Z));
+                            vector = Vector.Create(((-depth / 2) * unitVector.X), ((-depth / 2) * unitVector.Y), ((-depth / 2) * unitVector.Z));
                         }
                         plane = SpaceClaim.Api.V22.Geometry.Plane.Create(world);
                         partName = face.GetAncestor<IPart>().Master.Name;
                         textSize = double.Parse(Settings.Default.TaillePolice) / 1000;
                         fontName = Settings.Default.PoliceMarquage;
                         pUV = PointUV.Create(0, 0);
-                        plane3 = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
-                        if (flag)
+                        datumPlane = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
+                        if (isReversed)
                         {
-                             plane3.Transform(Matrix.CreateRotation(world.AxisX, Math.PI));
+                             datumPlane.Transform(Matrix.CreateRotation(world.AxisX, Math.PI));
                         }
-                        note = Note.Create(plane3, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
+                        note = Note.Create(datumPlane, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
                         note.SetFontName(fontName);
                         note.SetCharacterSpacing(textSize * 2);
                         trimmedCurves = note.TextOutline;
                         profile = new SpaceClaim.Api.V22.Geometry.Profile(plane, trimmedCurves.ToList());
-                        body = SpaceClaim.Api.V22.Modeler.Body.ExtrudeProfile(profile, num);
+                        body = SpaceClaim.Api.V22.Modeler.Body.ExtrudeProfile(profile, depth);
                         ICollection<SpaceClaim.Api.V22.Modeler.Body> list2 = body.SeparatePieces();
                         collection3 = new List<SpaceClaim.Api.V22.Modeler.Body>();
-                        collection4 = new List<DesignBody>();
                         
                         foreach (SpaceClaim.Api.V22.Modeler.Body body2 in list2)
                         {
@@ -221,7 +212,7 @@ namespace SpaceClaim.Api.V22.Examples
                             collection3.Add(body2); 
                         }
                         parent.Shape.Subtract(collection3);
-                        plane3.Delete();   
+                        datumPlane.Delete();   
                     }
                 }
             }
@@ -242,27 +233,22 @@ namespace SpaceClaim.Api.V22.Examples
                 Point? selectionPoint = context.GetSelectionPoint(face);
                 if (!selectionPoint.HasValue) return;
                 Point point = face.TransformToMaster * selectionPoint.Value;
-                Direction direction = shape.GetGeometry<Cylinder>().Axis.Direction;
-                Direction direction2 = direction.ArbitraryPerpendicular;
                 Line axis = shape.GetGeometry<Cylinder>().Axis;
                 
                 CurveEvaluation curveEvaluation = axis.ProjectPoint(point);
-                Direction direction3 = (point - curveEvaluation.Point).Direction;
-                Frame frame = Frame.Create(point, direction3);
+                Direction normal = (point - curveEvaluation.Point).Direction;
+                Frame frame = Frame.Create(point, normal);
                 Plane plane = SpaceClaim.Api.V22.Geometry.Plane.Create(frame);
                 DesignBody parent = master.Parent;
                 string partName = face.GetAncestor<IPart>().Master.Name;
                 double textSize = double.Parse(Settings.Default.TaillePolice) / 1000;
                 string fontName = Settings.Default.PoliceMarquage;
                 PointUV pUV = PointUV.Create(0, 0);
-                DatumPlane plane3 = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
-                Note note = Note.Create(plane3, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
+                DatumPlane datumPlane = DatumPlane.Create(parent.Parent, "Annotation Plane", plane);
+                Note note = Note.Create(datumPlane, pUV, SpaceClaim.Api.V22.Geometry.LocationPoint.BottomCenter, textSize, partName);
                 note.SetFontName(fontName);
                 note.SetCharacterSpacing(textSize * 2);
                 ICollection<SpaceClaim.Api.V22.Geometry.ITrimmedCurve> trimmedCurves = note.TextOutline;
-                Document document = Window.ActiveWindow.Document;
-                Window activeWindow = Window.ActiveWindow;
-                Part mainPart = activeWindow.Document.MainPart;
 
                 SpaceClaim.Api.V22.Geometry.Vector vector = frame.DirZ.UnitVector;
 
@@ -291,7 +277,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 }
                 parent.Shape.Subtract(collection3);
-                plane3.Delete();
+                datumPlane.Delete();
             }
 
         }

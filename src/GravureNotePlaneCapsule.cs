@@ -61,13 +61,12 @@ namespace SpaceClaim.Api.V22.Examples
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
 
-            DocObject DocObject = Window.ActiveWindow.Scene;
-            Part containingComponent = DocObject as Part;
+            DocObject scene = Window.ActiveWindow.Scene;
+            Part containingComponent = scene as Part;
 
             if (containingComponent != null)
             {
                 Plane plan = null;
-                PointUV Selectedpoint = PointUV.Origin;
                 ICollection<IDocObject> AllSelectedFaces = Window.ActiveWindow.ActiveContext.Selection;
 
                 if (Window.ActiveWindow.ActiveContext.Selection.Count() != 0)
@@ -88,12 +87,12 @@ namespace SpaceClaim.Api.V22.Examples
                         plan = master.GetGeometry<Plane>();
                         if (plan == null)
                             continue;
-                        Point? selectionPoint = activeContext.GetSelectionPoint((IDocObject)designFace);
+                        Point? selectionPoint = activeContext.GetSelectionPoint(designFace);
                         if (!selectionPoint.HasValue)
                             return;
 
                         Frame faceFrame = plan.Frame;
-                        Point point = ((IDocObject)designFace).TransformToMaster * selectionPoint.Value;
+                        Point point = designFace.TransformToMaster * selectionPoint.Value;
 
                         DesignBody designBody = designFace.Master.Parent;
                         Frame frame = plan.Frame;
@@ -116,7 +115,6 @@ namespace SpaceClaim.Api.V22.Examples
                             Profondeur = 0.025;
                         }
 
-                        double epaisseur = ( isReversed == true) ? Profondeur : -Profondeur;
                         Vector offsetVector = Vector.Zero;
                         Direction vectorX = Direction.Zero;
                         Direction vectorY = Direction.Zero;
@@ -161,7 +159,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         plan = Plane.Create(worldFrame);
 
-                        string nomPièce = ((IDocObject)designFace).GetAncestor<IPart>().Master.Name;
+                        string nomPièce = designFace.GetAncestor<IPart>().Master.Name;
                         double TailleLettre = double.Parse(Settings.Default.TaillePolice) / 1000;
                         string Police = Settings.Default.PoliceMarquage;
                         PointUV location = PointUV.Create(0, 0);
@@ -172,13 +170,12 @@ namespace SpaceClaim.Api.V22.Examples
                         texteAGraver.SetFontName(Police);
                         texteAGraver.SetCharacterSpacing(TailleLettre * 2);
 
-                        ICollection<ITrimmedCurve> test = texteAGraver.TextOutline;
-                        Profile texteEnProfile = new Profile(plan, test.ToList());
+                        ICollection<ITrimmedCurve> outline = texteAGraver.TextOutline;
+                        Profile texteEnProfile = new Profile(plan, outline.ToList());
 
-                        Body design3 = Body.ExtrudeProfile(texteEnProfile, Profondeur);
-                        ICollection<Body> pieces = design3.SeparatePieces();
+                        Body extrudedText = Body.ExtrudeProfile(texteEnProfile, Profondeur);
+                        ICollection<Body> pieces = extrudedText.SeparatePieces();
                         ICollection<Body> BodiesToCut = new Collection<Body>();
-                        ICollection<DesignBody> myPart = new Collection<DesignBody>();
 
                         foreach (Body body in pieces)
                         {
@@ -189,7 +186,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         designBody.Shape.Subtract(BodiesToCut);
 
-                        ((DocObject)planTravail).Delete();
+                        planTravail.Delete();
                     }
                 }
             }

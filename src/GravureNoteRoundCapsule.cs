@@ -60,10 +60,10 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            CreateHole();
+            EngraveCylindricalFaces();
         }
         
-        private static void CreateHole()
+        private static void EngraveCylindricalFaces()
         {
             Window window = Window.ActiveWindow;
             if (window == null)
@@ -82,20 +82,18 @@ namespace SpaceClaim.Api.V22.Examples
                 Face shape = master.Shape;
                 if (shape.GetGeometry<Cylinder>() == null)
                     continue;
-                Point? selectionPoint = activeContext.GetSelectionPoint((IDocObject)designFace);
+                Point? selectionPoint = activeContext.GetSelectionPoint(designFace);
                 if (!selectionPoint.HasValue)
                     return;
-                Point point = ((IDocObject)designFace).TransformToMaster * selectionPoint.Value;
-                Direction direction = shape.GetGeometry<Cylinder>().Axis.Direction;
-                Direction direction2 = direction.ArbitraryPerpendicular;
-                Line t = shape.GetGeometry<Cylinder>().Axis;
-                CurveEvaluation curveEvaluation = ((Curve)t).ProjectPoint(point);
+                Point point = designFace.TransformToMaster * selectionPoint.Value;
+                Line axis = shape.GetGeometry<Cylinder>().Axis;
+                CurveEvaluation curveEvaluation = axis.ProjectPoint(point);
                 Direction direction3 = (point - curveEvaluation.Point).Direction;
                 Frame frame = Frame.Create(point, direction3);
                 Plane plane = Plane.Create(frame);
                 DesignBody designBody = master.Parent;
                 Line line = Line.Create(point, direction3);
-                string nomPièce = ((IDocObject)designFace).GetAncestor<IPart>().Master.Name;
+                string nomPièce = designFace.GetAncestor<IPart>().Master.Name;
 
 
 
@@ -120,11 +118,8 @@ namespace SpaceClaim.Api.V22.Examples
                 texteAGraver.SetFontName(Police);
                 texteAGraver.SetCharacterSpacing(TailleLettre*2);
 
-                ICollection<ITrimmedCurve> test = texteAGraver.TextOutline;
+                ICollection<ITrimmedCurve> outline = texteAGraver.TextOutline;
 
-                Document document = Window.ActiveWindow.Document;
-                Window window2 = Window.ActiveWindow;
-                Part MainPart = (window2.Document).MainPart;
 
                 Vector vector = frame.DirZ.UnitVector;
                 Vector offset = Vector.Create(-Profondeur * vector.X, -Profondeur * vector.Y, -Profondeur * vector.Z);
@@ -135,10 +130,10 @@ namespace SpaceClaim.Api.V22.Examples
                     offset = -offset;
                 }
 
-                Profile texteEnProfile = new Profile(plane, test.ToList());
+                Profile texteEnProfile = new Profile(plane, outline.ToList());
 
-                Body design3 = Body.ExtrudeProfile(texteEnProfile, Profondeur);
-                ICollection<Body> pieces = design3.SeparatePieces();
+                Body extrudedText = Body.ExtrudeProfile(texteEnProfile, Profondeur);
+                ICollection<Body> pieces = extrudedText.SeparatePieces();
                 ICollection<Body> BodiesToCut = new Collection<Body>();
 
                 foreach (Body body in pieces)
@@ -151,7 +146,7 @@ namespace SpaceClaim.Api.V22.Examples
                 designBody.Shape.Subtract(BodiesToCut);
 
 
-                ((DocObject)planTravail).Delete();
+                planTravail.Delete();
             }
         }
 
