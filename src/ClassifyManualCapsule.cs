@@ -85,16 +85,16 @@ namespace SpaceClaim.Api.V22.Examples
         {
             // The code may be too complex to fit in either the Update or Execute method.  In these scenarios
             // it is useful to keep the Update and Execute methods simple and call your own methods that build
-            // off of the helper methods built into the Update and Execute methods.  In this example CopyEdges
+            // off of the helper methods built into the Update and Execute methods.  In this example ClassifySelectedFaces
             // is a private method
 
-            CopyEdges();
+            ClassifySelectedFaces();
 
         }
 
-        // The OnExecute method in this example calls the CopyEdges method, so the two methods are related
+        // The OnExecute method in this example calls the ClassifySelectedFaces method, so the two methods are related
 
-        private static void CopyEdges()
+        private static void ClassifySelectedFaces()
         {
             Window window = Window.ActiveWindow;
             if (window == null)

@@ -71,10 +71,10 @@ namespace SpaceClaim.Api.V22.Examples
 
         protected override void OnExecute(Command command, ExecutionContext context, Rectangle buttonRect)
         {
-            CopyEdges();
+            ClassifySelectedEdges();
         }
 
-        private static void CopyEdges()
+        private static void ClassifySelectedEdges()
         {
             Window window = Window.ActiveWindow;
             if (window == null) return;
