@@ -276,7 +276,7 @@ namespace SpaceClaim.Api.V22.Examples
                         double distance = double.PositiveInfinity;
                         List<double> listAllDistance = new List<double>();
 
-                        List<IDocObject> even = new List<IDocObject>();
+                        List<IDocObject> otherFaces = new List<IDocObject>();
 
                         IDesignFace otherFace = null;
                         foreach (var face in bodyFaces)
@@ -305,7 +305,7 @@ namespace SpaceClaim.Api.V22.Examples
                             }
 
                         }
-                        even.Add(otherFace);
+                        otherFaces.Add(otherFace);
 
 
                         if (listAllDistance.Count == 0)
@@ -326,7 +326,7 @@ namespace SpaceClaim.Api.V22.Examples
                         bool goa = scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         double countInconnues = ((Window.ActiveWindow.ActiveContext.Selection)).Count();
 
-                        Window.ActiveWindow.ActiveContext.SingleSelection = even[0];
+                        Window.ActiveWindow.ActiveContext.SingleSelection = otherFaces[0];
                         bool goaDebug = scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         double countConnues = ((Window.ActiveWindow.ActiveContext.Selection)).Count();
                         double countEpaisseur = 0;
@@ -340,13 +340,13 @@ namespace SpaceClaim.Api.V22.Examples
                         }
 
 
-                        string sdwq = listAllDistance[0].ToString();
+                        string minDistanceInMM = listAllDistance[0].ToString();
 
 
                         modelTubeCarreTubeRectangleLongueur = countInconnues.ToString();
                         modelTubeCarreTubeRectangleEpaisseur = countEpaisseur.ToString();
 
-                        IdentifyTubeCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerTubeCarre, nombreDeFaces, localFrame, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
+                        IdentifyTubeCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerTubeCarre, nombreDeFaces, localFrame, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -355,7 +355,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyTubeRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerTubeRectangle, nombreDeFaces, localFrame,modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
+                        IdentifyTubeRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerTubeRectangle, nombreDeFaces, localFrame,modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -364,7 +364,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyHEA(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilHEA, nombreDeFaces, localFrame);
+                        IdentifyHEA(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilHEA, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -373,7 +373,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyHEB(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilHEB, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyHEB(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilHEB, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -382,7 +382,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyUPE(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilUPE, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyUPE(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilUPE, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -391,7 +391,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyUPN(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilUPN, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyUPN(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilUPN, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -400,7 +400,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyIPN(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilIPN, nombreDeFaces, localFrame);
+                        IdentifyIPN(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilIPN, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -409,7 +409,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyIPE(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilIPE, nombreDeFaces, localFrame);
+                        IdentifyIPE(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilIPE, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -418,7 +418,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyCorniereCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyCorniereCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -427,7 +427,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyCorniereRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyCorniereRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
@@ -436,7 +436,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 continue;
                             }
                         }
-                        IdentifyT(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilT, nombreDeFaces, localFrame);
+                        IdentifyT(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilT, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
                             string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();

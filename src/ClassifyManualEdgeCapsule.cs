@@ -195,7 +195,7 @@ namespace SpaceClaim.Api.V22.Examples
                     //recuperation de l'élement parent
                     {
                         //creation d'une liste vides d'IdocObject
-                        List<IDocObject> IdocO = new List<IDocObject>();
+                        List<IDocObject> selectedBodies = new List<IDocObject>();
 
                         //cast id docobject en edge
                         IDesignEdge edgeSelec = selectedObject as IDesignEdge;
@@ -203,31 +203,31 @@ namespace SpaceClaim.Api.V22.Examples
                         ICollection<IDesignFace> listFace = edgeSelec.Faces;
 
                         //recherche de la face la plus grande pour identifier le tube
-                        IDesignFace faceMin = null;
-                        double areaMin = 0;
+                        IDesignFace faceMax = null;
+                        double areaMax = 0;
 
                         foreach (IDesignFace f in listFace)
                         {
                             double areaComp = f.Shape.Area;
-                            if (areaComp > areaMin)
+                            if (areaComp > areaMax)
                             {
-                                areaMin = areaComp;
-                                faceMin = f;
+                                areaMax = areaComp;
+                                faceMax = f;
                             }
                         }
 
-                        IDesignBody designB = faceMin.GetAncestor<IDesignBody>();
+                        IDesignBody designB = faceMax.GetAncestor<IDesignBody>();
 
-                        ICollection<IDesignFace> listFaceMin = designB.Faces;
-                        IdocO.Add(designB);
-                        window.ActiveContext.Selection = IdocO;
+                        ICollection<IDesignFace> listFaceBody = designB.Faces;
+                        selectedBodies.Add(designB);
+                        window.ActiveContext.Selection = selectedBodies;
 
                         //Affectation des valeur à add nom
-                        if (faceMin.Shape.Geometry as Plane != null)
+                        if (faceMax.Shape.Geometry as Plane != null)
                         {
-                            SpaceClaim.Api.V22.Geometry.Plane planeLocal = faceMin.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Plane>();
+                            SpaceClaim.Api.V22.Geometry.Plane planeLocal = faceMax.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Plane>();
 
-                            int intNbFaceInBody = listFaceMin.Count;
+                            int intNbFaceInBody = listFaceBody.Count;
 
                             //récupération du master du body
                             IComponent compSelected = designB.GetAncestor<IComponent>();
@@ -259,10 +259,10 @@ namespace SpaceClaim.Api.V22.Examples
                             Direction directionFaceSelect = Direction.DirX;
                             Direction directionFaceReferenceInSelect = Direction.DirY;
 
-                            if (faceMin.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Plane")
+                            if (faceMax.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Plane")
                             {
                                 //récuperation point de start + normal
-                                SurfaceEvaluation evResult = faceMin.Shape.Geometry.Evaluate(PointUV.Create(0, 0));                              
+                                SurfaceEvaluation evResult = faceMax.Shape.Geometry.Evaluate(PointUV.Create(0, 0));                              
                                 SpaceClaim.Api.V22.Geometry.Point startPoint = evResult.Point;
                                 directionFaceSelect = evResult.Normal.UnitVector.Direction;
                             }
@@ -273,7 +273,7 @@ namespace SpaceClaim.Api.V22.Examples
                             List<IDocObject> listFaceInDesignCorrect = new List<IDocObject>();
                             IDesignFace listFaceInDesign1Correct = null;
 
-                            foreach (IDesignFace face in listFaceMin)
+                            foreach (IDesignFace face in listFaceBody)
                             {
                                 if (face.Shape.Geometry.GetType().Name != "Plane")
                                 {
@@ -284,7 +284,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 if (evResult.Normal.UnitVector.Direction.IsParallel(directionFaceSelect))
                                 {
 
-                                    double distComp = face.Shape.GetClosestSeparation(faceMin.Shape).Distance;
+                                    double distComp = face.Shape.GetClosestSeparation(faceMax.Shape).Distance;
                                     if (distComp > 0)
                                     {
                                         if (distComp < distRef)
@@ -309,12 +309,12 @@ namespace SpaceClaim.Api.V22.Examples
                             distFaces.Sort();
                             double distFace = distFaces[0];
 
-                            Window.ActiveWindow.ActiveContext.SingleSelection = IdocO[0];
+                            Window.ActiveWindow.ActiveContext.SingleSelection = selectedBodies[0];
                             SpaceClaim.Api.V22.Unsupported.ScriptEnvironment env = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
 
                             bool NbFaceTangent = env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
                             double NbFaceTangentInt = Window.ActiveWindow.ActiveContext.Selection.Count();
-                            Window.ActiveWindow.ActiveContext.SingleSelection = faceMin;
+                            Window.ActiveWindow.ActiveContext.SingleSelection = faceMax;
                             bool NbFaceTangentInDesign = env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                             double NbFaceTangentInDesignInt = Window.ActiveWindow.ActiveContext.Selection.Count();
                             Window.ActiveWindow.ActiveContext.SingleSelection = listFaceInDesignCorrect[0];
