@@ -323,7 +323,7 @@ namespace SpaceClaim.Api.V22.Examples
                 var nameAddin = Settings.Default.nameAddin;
                     var path = memoryscriptPath + nameAddin + @"\zh-Hans\";
                     var longeurfirstface = "";
-                    var profilName = "";
+                    var nbMaxAreaFaces = "";
                     var L1 = "";
                     var L2 = "";
                     var L3 = "";
@@ -335,7 +335,7 @@ namespace SpaceClaim.Api.V22.Examples
                 
                     if (maxareaFace.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Cylinder")
                     {
-                        List<double> fRadiusCylindre = new List<double> { };
+                        List<double> fDiameterCylindre = new List<double> { };
                         foreach (var face in allDesignFaces)
                         {
                             if (face.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Cylinder")
@@ -344,22 +344,22 @@ namespace SpaceClaim.Api.V22.Examples
                                 var myLine2 = maxareaFace.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Cylinder>().Axis;
                                 if (myLine1.Direction.IsParallel(myLine2.Direction))
                                 {
-                                    fRadiusCylindre.Add(face.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Cylinder>().Radius * 2 * 1000);
+                                    fDiameterCylindre.Add(face.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Cylinder>().Radius * 2 * 1000);
 
                                 }
                             }
                         }
-                        fRadiusCylindre.Sort();
-                        fRadiusCylindre.Reverse();
+                        fDiameterCylindre.Sort();
+                        fDiameterCylindre.Reverse();
 
-                        if (fRadiusCylindre.Count >= 2)
+                        if (fDiameterCylindre.Count >= 2)
                         {
-                            L1i = fRadiusCylindre[0];
-                            L2i = fRadiusCylindre[1];
+                            L1i = fDiameterCylindre[0];
+                            L2i = fDiameterCylindre[1];
                             epais = (L1i - L2i) / 2;
                         }
 
-                        if (fRadiusCylindre.Count < 2)
+                        if (fDiameterCylindre.Count < 2)
                         {
                             myDesignBody.Master.Layer = layerdivers;
                         }
@@ -500,7 +500,7 @@ namespace SpaceClaim.Api.V22.Examples
                         L3 = mylistDim[2].ToString();
                         ep = countFacefirst.ToString();
                         L4 = epaisSubAssyto3touching.ToString();
-                        profilName = countFirstface.ToString();
+                        nbMaxAreaFaces = countFirstface.ToString();
                         bool windowidentification = false;
 
                     AddInHelperIdentify.IdentifyTubeCarre(myComponent, longeurfirstface, L1, L2, L3, myDesignBody, layerTubeCarre, nbfaces, Frame, ep, L4);
@@ -596,13 +596,13 @@ namespace SpaceClaim.Api.V22.Examples
                         //--------------------End of Identify Plane profil---------------------
 
                         ///-------------------------identify Sheet metal---------------------
-                        if (Math.Round(double.Parse(L1), 1) == Math.Round(double.Parse(L2), 1) & int.Parse(profilName) == 2 & Math.Round(double.Parse(L2), 1) <= 20)
+                        if (Math.Round(double.Parse(L1), 1) == Math.Round(double.Parse(L2), 1) & int.Parse(nbMaxAreaFaces) == 2 & Math.Round(double.Parse(L2), 1) <= 20)
                         {
                             string namesheetformerlayer = "sheet";
                             string namesheetnewlayer = "platine";
                         RenameSheet(myDesignBody, namesheetnewlayer, layerSheet);
                         }
-                        else if (ep == L4 & int.Parse(L4) >= 2 & Math.Round(double.Parse(L2), 1) <= 10 & int.Parse(profilName) >= 2)
+                        else if (ep == L4 & int.Parse(L4) >= 2 & Math.Round(double.Parse(L2), 1) <= 10 & int.Parse(nbMaxAreaFaces) >= 2)
                         {
                             string namesheetformerlayer = "sheet";
                             string namesheetnewlayer = "bend";
