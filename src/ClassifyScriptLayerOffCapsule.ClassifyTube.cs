@@ -195,12 +195,12 @@ namespace SpaceClaim.Api.V22.Examples
                             BoxUV bb = designFace.Master.Shape.BoxUV;
 
                             //Récuperation en chaine de caractère des dimenssions de la shape
-                            List<double> test = new List<double>();
-                            test.Add(bb.RangeU.Span * 1000);
-                            test.Add(bb.RangeV.Span * 1000);
-                            test.Sort();
-                            string strlongueurTubePlaque = test[1].ToString();
-                            string strlargeurTubePlaque = test[0].ToString();
+                            List<double> sizesFace = new List<double>();
+                            sizesFace.Add(bb.RangeU.Span * 1000);
+                            sizesFace.Add(bb.RangeV.Span * 1000);
+                            sizesFace.Sort();
+                            string strlongueurTubePlaque = sizesFace[1].ToString();
+                            string strlargeurTubePlaque = sizesFace[0].ToString();
 
                             Plane facePlane = designFace.Shape.GetGeometry<Plane>();
 
@@ -218,14 +218,14 @@ namespace SpaceClaim.Api.V22.Examples
                             MessageBox.Show((box.Size.Y * 1000).ToString());
                             MessageBox.Show((box.Size.Z * 1000).ToString());
 
-                            List<double> testName = new List<double>();
-                            testName.Add(box.Size.X * 1000);
-                            testName.Add(box.Size.Y * 1000);
-                            testName.Add(box.Size.Z * 1000);
-                            testName.Sort();
-                            string strNumber1Tube = (testName[0]).ToString();
-                            string strNumber2Tube = (testName[1]).ToString();
-                            string strNumber3Tube = (testName[2]).ToString();
+                            List<double> sizesBody = new List<double>();
+                            sizesBody.Add(box.Size.X * 1000);
+                            sizesBody.Add(box.Size.Y * 1000);
+                            sizesBody.Add(box.Size.Z * 1000);
+                            sizesBody.Sort();
+                            string strNumber1Tube = (sizesBody[0]).ToString();
+                            string strNumber2Tube = (sizesBody[1]).ToString();
+                            string strNumber3Tube = (sizesBody[2]).ToString();
                         }
                     }
                 }
@@ -398,8 +398,8 @@ namespace SpaceClaim.Api.V22.Examples
                     string strBossNumberPoints = "";
                     double diameterTubeOut = 0.0;
                     double diameterTubeIn = 0.0;
-                    double diameterTube = 0.0;
-                    string diameterTubeLength = "";
+                    double epaisseurTubeRond = 0.0;
+                    string tubeLength = "";
 
                     if ((designFaceMaxAera.Shape.Geometry).ToString() == "SpaceClaim.Api.V22.Geometry.Cylinder")
                     {
@@ -427,7 +427,7 @@ namespace SpaceClaim.Api.V22.Examples
                         {
                             diameterTubeOut = listDiameterTube[0];
                             diameterTubeIn = listDiameterTube[1];
-                            diameterTube = (diameterTubeOut - diameterTubeIn) / 2;
+                            epaisseurTubeRond = (diameterTubeOut - diameterTubeIn) / 2;
                         }
 
                         if (listDiameterTube.Count < 2)
@@ -447,25 +447,25 @@ namespace SpaceClaim.Api.V22.Examples
                         listSizeTubeRond.Add(boxTubeRond.Size.Y * 1000);
                         listSizeTubeRond.Add(boxTubeRond.Size.Z * 1000);
                         listSizeTubeRond.Sort();
-                        diameterTubeLength = Math.Round(listSizeTubeRond[2]).ToString();
+                        tubeLength = Math.Round(listSizeTubeRond[2]).ToString();
 
-                        if (Math.Round(diameterTubeOut, 1) == 20 && Math.Round(diameterTube, 1) == 2)
+                        if (Math.Round(diameterTubeOut, 1) == 20 && Math.Round(epaisseurTubeRond, 1) == 2)
                         {
                             string strTubeMaterialRond = Resources.RenameTubeRondText;
 
                             AddPropertyTubeRond(bodyCurrent_Loop, strTubeMaterialRond, layerTubeRond);
-                            RenameRond(component1, strTubeMaterialRond, diameterTubeOut, diameterTube, diameterTubeLength, bodyCurrent_Loop);
+                            RenameRond(component1, strTubeMaterialRond, diameterTubeOut, epaisseurTubeRond, tubeLength, bodyCurrent_Loop);
 
                             Angle(component1, strTubeMaterialRond, nblistSceneFace, bodyCurrent_Loop, frameTubeRond);
                         }
-                        else if (IsTubeRondSize(diameterTubeOut, diameterTube))
+                        else if (IsTubeRondSize(diameterTubeOut, epaisseurTubeRond))
                         {
                             string strTubeMaterialRond = "Tube rond";
 
                             bodyCurrent_Loop.Master.Layer = layerTubeRond;
 
                             AddPropertyTubeRond(bodyCurrent_Loop, strTubeMaterialRond, layerTubeRond);
-                            RenameRond(component1, strTubeMaterialRond, diameterTubeOut, diameterTube, diameterTubeLength, bodyCurrent_Loop);
+                            RenameRond(component1, strTubeMaterialRond, diameterTubeOut, epaisseurTubeRond, tubeLength, bodyCurrent_Loop);
 
                             Angle(component1, strTubeMaterialRond, nblistSceneFace, bodyCurrent_Loop, frameTubeRond);
                         }
@@ -593,7 +593,7 @@ namespace SpaceClaim.Api.V22.Examples
                             strLongueur = listSizeTube[1].ToString();
                             strLargeur = listSizeTube[0].ToString(); //largeur interne
                             strEpaisseurTube = distance.ToString();
-                            diameterTubeLength = listSizeTube[2].ToString();
+                            tubeLength = listSizeTube[2].ToString();
                             strNumberPoints = idThicknessOtherSurface.ToString();
                             strSelectPointsMax = condition_ThicknessOtherSurfaceNULL.ToString();
                             strBossNumberPoints = selectSurfaceStart.ToString();
@@ -611,13 +611,13 @@ namespace SpaceClaim.Api.V22.Examples
                                         }
 
                                         AddPropertyTubeCarre(bodyCurrent_Loop, profileSize.Name, layerTube);
-                                        Rename(component1, profileSize.Name, strLongueur, strLargeur, strEpaisseurTube, diameterTubeLength, bodyCurrent_Loop);
+                                        Rename(component1, profileSize.Name, strLongueur, strLargeur, strEpaisseurTube, tubeLength, bodyCurrent_Loop);
                                         Angle(component1, profileSize.Name, nblistSceneFace, bodyCurrent_Loop, frameTube);
                                         break;
 
                                     case ProfileKind.TubeRectangle:
                                         AddPropertyTubeRectangle(bodyCurrent_Loop, profileSize.Name, layerTubeRectangle);
-                                        Rename(component1, profileSize.Name, strLongueur, strLargeur, strEpaisseurTube, diameterTubeLength, bodyCurrent_Loop);
+                                        Rename(component1, profileSize.Name, strLongueur, strLargeur, strEpaisseurTube, tubeLength, bodyCurrent_Loop);
                                         Angle(component1, profileSize.Name, nblistSceneFace, bodyCurrent_Loop, frameTube);
                                         break;
 
@@ -659,11 +659,11 @@ namespace SpaceClaim.Api.V22.Examples
             }
         }
 
-        private static bool IsTubeRondSize(double diameterTubeOut, double diameterTube)
+        private static bool IsTubeRondSize(double diameterTubeOut, double epaisseurTubeRond)
         {
             for (int i = 0; i < tubeRondSizes.GetLength(0); i++)
             {
-                if (Math.Round(diameterTubeOut, 1) == tubeRondSizes[i, 0] && Math.Round(diameterTube, 1) == tubeRondSizes[i, 1])
+                if (Math.Round(diameterTubeOut, 1) == tubeRondSizes[i, 0] && Math.Round(epaisseurTubeRond, 1) == tubeRondSizes[i, 1])
                 {
                     return true;
                 }
