@@ -63,7 +63,7 @@ namespace SpaceClaim.Api.V22.Examples
             if (w == null) return;
             
             var myColorLayer = doc.GetLayer("tube");
-            var mysFacesLayer = doc.GetLayer("sheet");
+            var mySheetLayer = doc.GetLayer("sheet");
             var mydiversLayer = doc.GetLayer("divers");
             string colorTubes =Properties.Settings.Default.CB_colorText.Name;
             
@@ -95,10 +95,10 @@ namespace SpaceClaim.Api.V22.Examples
                 if (myColorLayer == null) myColorLayer = Layer.Create(doc, "tube", Properties.Settings.Default.CB_colorText);
             }
 
-            if (mysFacesLayer == null)
+            if (mySheetLayer == null)
             {
                 var colorMasterGris = Color.FromArgb(255, 128, 128, 128);
-                mysFacesLayer = Layer.Create(doc, "sheet", colorMasterGris);
+                mySheetLayer = Layer.Create(doc, "sheet", colorMasterGris);
             }
 
             if (mydiversLayer == null)

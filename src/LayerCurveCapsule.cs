@@ -101,14 +101,14 @@ namespace SpaceClaim.Api.V22.Examples
             ICollection<IDesignCurve> allCurves = mainPart.GetDescendants<IDesignCurve>();
 
             // Layer traitement
-            Layer targetLayer1 = doc.GetLayer("Courbes");
+            Layer layerCourbes = doc.GetLayer("Courbes");
 
-            if (targetLayer1 == null)
-                targetLayer1 = Layer.Create(doc, "Courbes", Color.Blue);
+            if (layerCourbes == null)
+                layerCourbes = Layer.Create(doc, "Courbes", Color.Blue);
             foreach (IDesignCurve curve in allCurves)
             {
                 DesignCurve designCurve = curve.Master;
-                designCurve.Layer = targetLayer1;
+                designCurve.Layer = layerCourbes;
             }
         }
     }

@@ -61,13 +61,13 @@ namespace SpaceClaim.Api.V22.Examples
             Document doc = window.Document;
             Part mainPart = Window.ActiveWindow.Document.MainPart;
 
-            Layer l = null;
+            Layer layer0 = null;
             // Layer traitement
             Layer targetLayer1 = doc.GetLayer("Calque0");
             Layer targetLayer2 = doc.GetLayer("Layer0");
 
-            if (targetLayer1 == null){l = targetLayer2;}
-            if (targetLayer2 == null){ l = targetLayer1;}
+            if (targetLayer1 == null){layer0 = targetLayer2;}
+            if (targetLayer2 == null){ layer0 = targetLayer1;}
 
             ICollection<IDesignBody> allBodies = mainPart.GetDescendants<IDesignBody>();
 
@@ -77,7 +77,7 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     body.GetAncestor<IPart>().Master.CustomProperties["classification"].Delete();
                 }
-                    body.Master.Layer = l;
+                    body.Master.Layer = layer0;
                 IPart myPart = body.GetAncestor<IPart>();
             }
             Command.Execute("Tube_v25r1.RemoveEmptyLayer");
