@@ -210,7 +210,7 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     List<IDocObject> etatSelectionSaved = new List<IDocObject>();
                     IDesignFace myFace = s as IDesignFace;
-                    IDesignBody myBody = (s as IDesignFace).GetAncestor<IDesignBody>();
+                    IDesignBody myBody = myFace.GetAncestor<IDesignBody>();
                     ICollection<IDesignFace> bodyFaces = myBody.Faces;
                     etatSelectionSaved.Add(myBody);
                     Window.ActiveWindow.ActiveContext.Selection = etatSelectionSaved;
@@ -233,7 +233,7 @@ namespace SpaceClaim.Api.V22.Examples
                     {
                         BoxUV rect = myFace.Master.Shape.BoxUV;
                         Plane plane = myFace.Shape.GetGeometry<Plane>();
-                        IDesignBody myModel = (s as IDesignFace).GetAncestor<IDesignBody>();
+                        IDesignBody myModel = myFace.GetAncestor<IDesignBody>();
                         int nombreDeFaces = bodyFaces.Count;
 
                         IComponent compMyModel = myBody.GetAncestor<IComponent>();
@@ -349,7 +349,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyTubeCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerTubeCarre, nombreDeFaces, localFrame, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -358,7 +358,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyTubeRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerTubeRectangle, nombreDeFaces, localFrame,modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -367,7 +367,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyHEA(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilHEA, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -376,7 +376,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyHEB(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilHEB, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -385,7 +385,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyUPE(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilUPE, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -394,7 +394,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyUPN(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilUPN, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -403,7 +403,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyIPN(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilIPN, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -412,7 +412,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyIPE(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilIPE, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -421,7 +421,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyCorniereCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -430,7 +430,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyCorniereRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -439,7 +439,7 @@ namespace SpaceClaim.Api.V22.Examples
                         IdentifyT(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilT, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;

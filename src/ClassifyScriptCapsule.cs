@@ -19,7 +19,7 @@ namespace SpaceClaim.Api.V22.Examples
     {
         public const string CommandName = "Tube_v25r1.ClassifyScript";
 
-        public ClassifyScriptCapsule() : base(CommandName, Resources.ClassifyText, (System.Drawing.Image)Resources.ClassifyTube, Resources.ClassifyHint) { }
+        public ClassifyScriptCapsule() : base(CommandName, Resources.ClassifyText, Resources.ClassifyTube, Resources.ClassifyHint) { }
 
         protected override void OnUpdate(Command command)
         {

@@ -179,7 +179,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         foreach (IDesignFace faces in listFace)
                         {
-                            double area = (faces.Shape as IHasArea).Area;
+                            double area = faces.Shape.Area;
 
                             if (area > areaMax)
                             {
@@ -314,7 +314,7 @@ namespace SpaceClaim.Api.V22.Examples
                     IDesignFace designFaceMaxAera = null;
                     foreach (IDesignFace loop in listSceneFace)
                     {
-                        double loopArea = (loop.Shape as IHasArea).Area;
+                        double loopArea = loop.Shape.Area;
 
                         if (loopArea > faceArea)
                         {

@@ -114,7 +114,7 @@ namespace SpaceClaim.Api.V22.Examples
             foreach (var my_body in all_bodies)
             {
                 var color = Color.FromArgb(255, 128, 128, 128);
-                ((DesignBody)my_body.Master).SetColor(null, color);
+                my_body.Master.SetColor(null, color);
             }
         }
     }

@@ -72,7 +72,7 @@ namespace SpaceClaim.Api.V22.Examples
             if (bodyPick1 == null)
                 return;
 
-            Color colorFace = face1?.Master.GetColor((IAppearanceContext)null) ?? bodyPick1.Master.GetColor((IAppearanceContext)null) ?? bodyPick1.Master.Layer.GetColor((IAppearanceContext)null);
+            Color colorFace = face1?.Master.GetColor(null) ?? bodyPick1.Master.GetColor(null) ?? bodyPick1.Master.Layer.GetColor(null);
 
             System.Windows.Forms.MessageBox.Show(colorFace.Name);
 
