@@ -323,11 +323,11 @@ namespace SpaceClaim.Api.V22.Examples
                         double countRectangle = (Window.ActiveWindow.ActiveContext.Selection).Count();
 
                         Window.ActiveWindow.ActiveContext.SingleSelection = maxAreaFace;
-                        bool goa = scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         double countInconnues = ((Window.ActiveWindow.ActiveContext.Selection)).Count();
 
                         Window.ActiveWindow.ActiveContext.SingleSelection = otherFaces[0];
-                        bool goaDebug = scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         double countConnues = ((Window.ActiveWindow.ActiveContext.Selection)).Count();
                         double countEpaisseur = 0;
                         if (otherFace != null)
@@ -475,7 +475,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
             else
             {
-                var PartProperty = CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "classification", "profil divers");
+                CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "classification", "profil divers");
 
             }
             if (((mybody.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("ProfilName")))
@@ -485,7 +485,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
             else
             {
-                var truc1 = CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "ProfilName", profilNameDivers);
+                CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "ProfilName", profilNameDivers);
 
             }
         }

@@ -501,7 +501,6 @@ namespace SpaceClaim.Api.V22.Examples
                         ep = countFacefirst.ToString();
                         L4 = epaisSubAssyto3touching.ToString();
                         nbMaxAreaFaces = countFirstface.ToString();
-                        bool windowidentification = false;
 
                     AddInHelperIdentify.IdentifyTubeCarre(myComponent, longeurfirstface, L1, L2, L3, myDesignBody, layerTubeCarre, nbfaces, Frame, ep, L4);
                         if (myDesignBody.GetAncestor<IComponent>().Content.Master.CustomProperties.ContainsKey("classification"))
@@ -598,13 +597,11 @@ namespace SpaceClaim.Api.V22.Examples
                         ///-------------------------identify Sheet metal---------------------
                         if (Math.Round(double.Parse(L1), 1) == Math.Round(double.Parse(L2), 1) & int.Parse(nbMaxAreaFaces) == 2 & Math.Round(double.Parse(L2), 1) <= 20)
                         {
-                            string namesheetformerlayer = "sheet";
                             string namesheetnewlayer = "platine";
                         RenameSheet(myDesignBody, namesheetnewlayer, layerSheet);
                         }
                         else if (ep == L4 & int.Parse(L4) >= 2 & Math.Round(double.Parse(L2), 1) <= 10 & int.Parse(nbMaxAreaFaces) >= 2)
                         {
-                            string namesheetformerlayer = "sheet";
                             string namesheetnewlayer = "bend";
                         RenameSheet(myDesignBody, namesheetnewlayer, layerSheet);
                         }

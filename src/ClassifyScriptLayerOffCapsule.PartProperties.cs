@@ -153,13 +153,12 @@ namespace SpaceClaim.Api.V22.Examples
 
             dia1 = Math.Round(dia1, 1);
             ep = Math.Round(ep, 1);
-            string longseur = lg;
 
             if (Properties.Settings.Default.comboBoxRenameText == "Suffixe")
             {
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))
                 {
-                    mycomp.Master.Name = profilName + "_" + dia1.ToString() + "x" + ep.ToString() + "-L" + longseur;
+                    mycomp.Master.Name = profilName + "_" + dia1.ToString() + "x" + ep.ToString() + "-L" + lg;
                 }
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(false))
                 {
@@ -171,7 +170,7 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(true))
                 {
-                    mycomp.Master.Template.Name = profilName + "_" + dia1.ToString() + "x" + ep.ToString() + "-L" + longseur;
+                    mycomp.Master.Template.Name = profilName + "_" + dia1.ToString() + "x" + ep.ToString() + "-L" + lg;
                 }
                 if (Properties.Settings.Default.cbLongueurNomIdentification.Equals(false))
                 {
@@ -184,11 +183,11 @@ namespace SpaceClaim.Api.V22.Examples
             if (mycomp.Content.Master.CustomProperties
                .ContainsKey("Longueur"))
             {
-                mycomp.Content.Master.CustomProperties["Longueur"].Value = longseur;
+                mycomp.Content.Master.CustomProperties["Longueur"].Value = lg;
             }
             else
             {
-                CustomPartProperty.Create(mycomp.Content.Master, "Longueur", longseur);
+                CustomPartProperty.Create(mycomp.Content.Master, "Longueur", lg);
             }
             if (mycomp.Content.Master.CustomProperties
                 .ContainsKey("ProfilDescription"))

@@ -78,7 +78,6 @@ namespace SpaceClaim.Api.V22.Examples
                     body.GetAncestor<IPart>().Master.CustomProperties["classification"].Delete();
                 }
                     body.Master.Layer = layer0;
-                IPart myPart = body.GetAncestor<IPart>();
             }
             Command.Execute("Tube_v25r1.RemoveEmptyLayer");
         }
