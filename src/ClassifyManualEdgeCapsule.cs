@@ -82,7 +82,7 @@ namespace SpaceClaim.Api.V22.Examples
             Part partActive = Window.ActiveWindow.Document.MainPart;
             Document doc = Window.ActiveWindow.Document;
 
-            Layer layerActiveGab = doc.GetLayer("profil");
+            Layer layerProfil = doc.GetLayer("profil");
             Layer layerCarre = doc.GetLayer("tube carre");
             Layer layerRond = doc.GetLayer("tube rond");
             Layer layerRect = doc.GetLayer("tube rectangle");
@@ -99,18 +99,18 @@ namespace SpaceClaim.Api.V22.Examples
             Layer layerCorniere = doc.GetLayer("profil corniere");
 
             //COLOR LAYER
-            System.Drawing.Color color1 = Examples.Properties.Settings.Default.CB_colorText; //tube carré
-            System.Drawing.Color color2 = Examples.Properties.Settings.Default.CB_colorTubeRondText; //tube rond
-            System.Drawing.Color color3 = Examples.Properties.Settings.Default.CB_colorTubeRectangleText; //tube rectangle
-            System.Drawing.Color color4 = Examples.Properties.Settings.Default.CB_colorProfilText; //profil
-            System.Drawing.Color color5 = Examples.Properties.Settings.Default.CB_colorProfilDiversText; //profil divers
-            System.Drawing.Color color6 = Examples.Properties.Settings.Default.CB_colorProfilHEAText; //profil HEA
-            System.Drawing.Color color7 = Examples.Properties.Settings.Default.CB_colorProfilHEBText; //profil HEB
-            System.Drawing.Color color8 = Examples.Properties.Settings.Default.CB_colorProfilUPNText; //profil UPN
-            System.Drawing.Color color9 = Examples.Properties.Settings.Default.CB_colorProfilUPEText; //profil UPE
-            System.Drawing.Color color10 = Examples.Properties.Settings.Default.CB_colorProfilIPNText; //profil IPN
-            System.Drawing.Color color11 = Examples.Properties.Settings.Default.CB_colorProfilIPEText; //profil IPE
-            System.Drawing.Color color12 = Examples.Properties.Settings.Default.CB_colorProfilCorniereText; //profil corniere
+            System.Drawing.Color colorTubeCarre = Examples.Properties.Settings.Default.CB_colorText; //tube carré
+            System.Drawing.Color colorTubeRond = Examples.Properties.Settings.Default.CB_colorTubeRondText; //tube rond
+            System.Drawing.Color colorTubeRectangle = Examples.Properties.Settings.Default.CB_colorTubeRectangleText; //tube rectangle
+            System.Drawing.Color colorProfil = Examples.Properties.Settings.Default.CB_colorProfilText; //profil
+            System.Drawing.Color colorProfilDivers = Examples.Properties.Settings.Default.CB_colorProfilDiversText; //profil divers
+            System.Drawing.Color colorProfilHEA = Examples.Properties.Settings.Default.CB_colorProfilHEAText; //profil HEA
+            System.Drawing.Color colorProfilHEB = Examples.Properties.Settings.Default.CB_colorProfilHEBText; //profil HEB
+            System.Drawing.Color colorProfilUPN = Examples.Properties.Settings.Default.CB_colorProfilUPNText; //profil UPN
+            System.Drawing.Color colorProfilUPE = Examples.Properties.Settings.Default.CB_colorProfilUPEText; //profil UPE
+            System.Drawing.Color colorProfilIPN = Examples.Properties.Settings.Default.CB_colorProfilIPNText; //profil IPN
+            System.Drawing.Color colorProfilIPE = Examples.Properties.Settings.Default.CB_colorProfilIPEText; //profil IPE
+            System.Drawing.Color colorProfilCorniere = Examples.Properties.Settings.Default.CB_colorProfilCorniereText; //profil corniere
 
 
 
@@ -118,24 +118,24 @@ namespace SpaceClaim.Api.V22.Examples
             //attribution des couleurs aux layers si elles n'existent pas
 
             //GAB
-            if (layerActiveGab == null)
+            if (layerProfil == null)
             {
-                layerActiveGab = Layer.Create(doc, "profil", color4);
+                layerProfil = Layer.Create(doc, "profil", colorProfil);
             }
             //CARRE
             if (layerCarre == null)
             {
-                layerCarre = Layer.Create(doc, "tube carre", color1);
+                layerCarre = Layer.Create(doc, "tube carre", colorTubeCarre);
             }
             //ROND
             if (layerRond == null)
             {
-                layerRond = Layer.Create(doc, "tube rond", color2);
+                layerRond = Layer.Create(doc, "tube rond", colorTubeRond);
             }
             //RECTANGLE
             if (layerRect == null)
             {
-                layerRect = Layer.Create(doc, "tube rectangle", color3);
+                layerRect = Layer.Create(doc, "tube rectangle", colorTubeRectangle);
             }
 
             //ALERT
@@ -156,31 +156,31 @@ namespace SpaceClaim.Api.V22.Examples
 
             //profil HEA
             if (layerHEA == null)
-                layerHEA = Layer.Create(doc, "profil hea", color6);
+                layerHEA = Layer.Create(doc, "profil hea", colorProfilHEA);
 
             //profil HEB
             if (layerHEB == null)
-                layerHEB = Layer.Create(doc, "profil heb", color7);
+                layerHEB = Layer.Create(doc, "profil heb", colorProfilHEB);
 
             //profil UPN
             if (layerUPN == null)
-                layerUPN = Layer.Create(doc, "profil upn", color8);
+                layerUPN = Layer.Create(doc, "profil upn", colorProfilUPN);
 
             //profil UPE
             if (layerUPE == null)
-                layerUPE = Layer.Create(doc, "profil upe", color9);
+                layerUPE = Layer.Create(doc, "profil upe", colorProfilUPE);
 
             //profil IPN
             if (layerIPN == null)
-                layerIPN = Layer.Create(doc, "profil ipn", color10);
+                layerIPN = Layer.Create(doc, "profil ipn", colorProfilIPN);
 
             //profil IPE
             if (layerIPE == null)
-                layerIPE = Layer.Create(doc, "profil ipe", color11);
+                layerIPE = Layer.Create(doc, "profil ipe", colorProfilIPE);
 
             //profil
             if (layerCorniere == null)
-                layerCorniere = Layer.Create(doc, "profil corniere", color12);
+                layerCorniere = Layer.Create(doc, "profil corniere", colorProfilCorniere);
 
             //recuperation de la liste des selections
             ICollection<IDocObject> selection = window.ActiveContext.Selection;
