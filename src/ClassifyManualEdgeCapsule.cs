@@ -312,13 +312,13 @@ namespace SpaceClaim.Api.V22.Examples
                             Window.ActiveWindow.ActiveContext.SingleSelection = selectedBodies[0];
                             SpaceClaim.Api.V22.Unsupported.ScriptEnvironment env = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
 
-                            bool NbFaceTangent = env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
+                            env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
                             double NbFaceTangentInt = Window.ActiveWindow.ActiveContext.Selection.Count();
                             Window.ActiveWindow.ActiveContext.SingleSelection = faceMax;
-                            bool NbFaceTangentInDesign = env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                            env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                             double NbFaceTangentInDesignInt = Window.ActiveWindow.ActiveContext.Selection.Count();
                             Window.ActiveWindow.ActiveContext.SingleSelection = listFaceInDesignCorrect[0];
-                            bool NbFaceTangentRoundDesign = env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                            env.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                             double NbFaceTangentRoundDesignInt = Window.ActiveWindow.ActiveContext.Selection.Count();
 
                             double NbFaceTangentDesignCorrect =0;

@@ -470,15 +470,15 @@ namespace SpaceClaim.Api.V22.Examples
                         var epaisseur = listDis[0];
                         Window.ActiveWindow.ActiveContext.SingleSelection = listIdsForSelectioninsert[0];
                         var execution = ScriptEnvironment.GetOrCreate(false);
-                        var inputStep_0 = execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
+                        execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
                         var countFirstface = (double)Window.ActiveWindow.ActiveContext.Selection.Count();
 
                         Window.ActiveWindow.ActiveContext.SingleSelection = maxareaFace;
-                        var inputStep_a = execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         var countFacefirst = (double)Window.ActiveWindow.ActiveContext.Selection.Count();
 
                         Window.ActiveWindow.ActiveContext.SingleSelection = AlltheFaceContainFirstFace[0];
-                        var inputStep_b = execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         var countFaceOpposite = (double)Window.ActiveWindow.ActiveContext.Selection.Count();
 
 
@@ -620,7 +620,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             // suppress empty layer
             var scriptsManagement = ScriptEnvironment.GetOrCreate(false);
-            var InitialisationStep = scriptsManagement.RunCommand("result = Layers.DeleteEmpties()");
+            scriptsManagement.RunCommand("result = Layers.DeleteEmpties()");
             Window.ActiveWindow.ActiveContext.Selection = null;
             if (Settings.Default.checkBoxKeepColorbody.Equals(false))
             {

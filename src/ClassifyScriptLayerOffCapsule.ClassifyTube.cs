@@ -560,7 +560,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                             Window.ActiveWindow.ActiveContext.SingleSelection = bodiesList[0];
                             ScriptEnvironment scriptEnvironment = ScriptEnvironment.GetOrCreate(false);
-                            bool panDCmd = scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
+                            scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
 
                             double selectSurfaceStart = window.ActiveContext.Selection.Count();
 
@@ -654,7 +654,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 #endregion
                 ScriptEnvironment finisscriptEnv = ScriptEnvironment.GetOrCreate(false);
-                bool finis = finisscriptEnv.RunCommand("result = Layers.DeleteEmpties()");
+                finisscriptEnv.RunCommand("result = Layers.DeleteEmpties()");
                 Window.ActiveWindow.ActiveContext.Selection = null;
             }
         }
