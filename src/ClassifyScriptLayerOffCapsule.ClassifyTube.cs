@@ -576,16 +576,16 @@ namespace SpaceClaim.Api.V22.Examples
                             double idThicknessOtherSurfaceCount = window.ActiveContext.Selection.Count();
 
 
-                            double condition_ThicknessOtherSurfaceNULL = 0; //etape1
+                            double condition_ThicknessOtherSurfaceNULL = 0;
 
                             if (designFaceSelectType != null)
                             {
-                                condition_ThicknessOtherSurfaceNULL = idThicknessOtherSurfaceCount;//etape1
+                                condition_ThicknessOtherSurfaceNULL = idThicknessOtherSurfaceCount;
                             }
 
                             if (designFaceSelectType == null)
                             {
-                                condition_ThicknessOtherSurfaceNULL = 1;//etape2
+                                condition_ThicknessOtherSurfaceNULL = 1;
 
                             }
 
