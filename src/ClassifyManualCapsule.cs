@@ -85,16 +85,16 @@ namespace SpaceClaim.Api.V22.Examples
         {
             // The code may be too complex to fit in either the Update or Execute method.  In these scenarios
             // it is useful to keep the Update and Execute methods simple and call your own methods that build
-            // off of the helper methods built into the Update and Execute methods.  In this example CopyEdges
+            // off of the helper methods built into the Update and Execute methods.  In this example ClassifySelectedFaces
             // is a private method
 
-            CopyEdges();
+            ClassifySelectedFaces();
 
         }
 
-        // The OnExecute method in this example calls the CopyEdges method, so the two methods are related
+        // The OnExecute method in this example calls the ClassifySelectedFaces method, so the two methods are related
 
-        private static void CopyEdges()
+        private static void ClassifySelectedFaces()
         {
             Window window = Window.ActiveWindow;
             if (window == null)
@@ -210,7 +210,7 @@ namespace SpaceClaim.Api.V22.Examples
                 {
                     List<IDocObject> etatSelectionSaved = new List<IDocObject>();
                     IDesignFace myFace = s as IDesignFace;
-                    IDesignBody myBody = (s as IDesignFace).GetAncestor<IDesignBody>();
+                    IDesignBody myBody = myFace.GetAncestor<IDesignBody>();
                     ICollection<IDesignFace> bodyFaces = myBody.Faces;
                     etatSelectionSaved.Add(myBody);
                     Window.ActiveWindow.ActiveContext.Selection = etatSelectionSaved;
@@ -233,7 +233,7 @@ namespace SpaceClaim.Api.V22.Examples
                     {
                         BoxUV rect = myFace.Master.Shape.BoxUV;
                         Plane plane = myFace.Shape.GetGeometry<Plane>();
-                        IDesignBody myModel = (s as IDesignFace).GetAncestor<IDesignBody>();
+                        IDesignBody myModel = myFace.GetAncestor<IDesignBody>();
                         int nombreDeFaces = bodyFaces.Count;
 
                         IComponent compMyModel = myBody.GetAncestor<IComponent>();
@@ -276,7 +276,7 @@ namespace SpaceClaim.Api.V22.Examples
                         double distance = double.PositiveInfinity;
                         List<double> listAllDistance = new List<double>();
 
-                        List<IDocObject> even = new List<IDocObject>();
+                        List<IDocObject> otherFaces = new List<IDocObject>();
 
                         IDesignFace otherFace = null;
                         foreach (var face in bodyFaces)
@@ -305,7 +305,7 @@ namespace SpaceClaim.Api.V22.Examples
                             }
 
                         }
-                        even.Add(otherFace);
+                        otherFaces.Add(otherFace);
 
 
                         if (listAllDistance.Count == 0)
@@ -323,11 +323,11 @@ namespace SpaceClaim.Api.V22.Examples
                         double countRectangle = (Window.ActiveWindow.ActiveContext.Selection).Count();
 
                         Window.ActiveWindow.ActiveContext.SingleSelection = maxAreaFace;
-                        bool goa = scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         double countInconnues = ((Window.ActiveWindow.ActiveContext.Selection)).Count();
 
-                        Window.ActiveWindow.ActiveContext.SingleSelection = even[0];
-                        bool goaDebug = scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        Window.ActiveWindow.ActiveContext.SingleSelection = otherFaces[0];
+                        scriptEnvironment.RunCommand("Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         double countConnues = ((Window.ActiveWindow.ActiveContext.Selection)).Count();
                         double countEpaisseur = 0;
                         if (otherFace != null)
@@ -340,106 +340,106 @@ namespace SpaceClaim.Api.V22.Examples
                         }
 
 
-                        string sdwq = listAllDistance[0].ToString();
+                        string minDistanceInMM = listAllDistance[0].ToString();
 
 
                         modelTubeCarreTubeRectangleLongueur = countInconnues.ToString();
                         modelTubeCarreTubeRectangleEpaisseur = countEpaisseur.ToString();
 
-                        IdentifyTubeCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerTubeCarre, nombreDeFaces, localFrame, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
+                        IdentifyTubeCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerTubeCarre, nombreDeFaces, localFrame, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyTubeRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerTubeRectangle, nombreDeFaces, localFrame,modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
+                        IdentifyTubeRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerTubeRectangle, nombreDeFaces, localFrame,modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyHEA(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilHEA, nombreDeFaces, localFrame);
+                        IdentifyHEA(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilHEA, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyHEB(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilHEB, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyHEB(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilHEB, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyUPE(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilUPE, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyUPE(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilUPE, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyUPN(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilUPN, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyUPN(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilUPN, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyIPN(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilIPN, nombreDeFaces, localFrame);
+                        IdentifyIPN(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilIPN, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyIPE(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilIPE, nombreDeFaces, localFrame);
+                        IdentifyIPE(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilIPE, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyCorniereCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyCorniereCarre(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyCorniereRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
+                        IdentifyCorniereRectangle(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilCorniere, modelTubeCarreTubeRectangleLongueur, modelTubeCarreTubeRectangleEpaisseur, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
                             }
                         }
-                        IdentifyT(compMyModel, dimXBodyInMM, dimYBodyInMM, sdwq, dimZBodyInMM, myModel, layerProfilT, nombreDeFaces, localFrame);
+                        IdentifyT(compMyModel, dimXBodyInMM, dimYBodyInMM, minDistanceInMM, dimZBodyInMM, myModel, layerProfilT, nombreDeFaces, localFrame);
                         if (((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("classification")))
                         {
-                            string bodyName = ((dynamic)((myModel.GetAncestor<IComponent>()).Content.Master.CustomProperties["classification"]).Value).ToString();
+                            string bodyName = myModel.GetAncestor<IComponent>().Content.Master.CustomProperties["classification"].Value.ToString();
                             if (bodyName == "tube")
                             {
                                 continue;
@@ -475,7 +475,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
             else
             {
-                var PartProperty = CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "classification", "profil divers");
+                CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "classification", "profil divers");
 
             }
             if (((mybody.GetAncestor<IComponent>()).Content.Master.CustomProperties.ContainsKey("ProfilName")))
@@ -485,7 +485,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
             else
             {
-                var truc1 = CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "ProfilName", profilNameDivers);
+                CustomPartProperty.Create((mybody.GetAncestor<IComponent>()).Content.Master, "ProfilName", profilNameDivers);
 
             }
         }

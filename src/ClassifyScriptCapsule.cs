@@ -19,7 +19,7 @@ namespace SpaceClaim.Api.V22.Examples
     {
         public const string CommandName = "Tube_v25r1.ClassifyScript";
 
-        public ClassifyScriptCapsule() : base(CommandName, Resources.ClassifyText, (System.Drawing.Image)Resources.ClassifyTube, Resources.ClassifyHint) { }
+        public ClassifyScriptCapsule() : base(CommandName, Resources.ClassifyText, Resources.ClassifyTube, Resources.ClassifyHint) { }
 
         protected override void OnUpdate(Command command)
         {
@@ -323,7 +323,7 @@ namespace SpaceClaim.Api.V22.Examples
                 var nameAddin = Settings.Default.nameAddin;
                     var path = memoryscriptPath + nameAddin + @"\zh-Hans\";
                     var longeurfirstface = "";
-                    var profilName = "";
+                    var nbMaxAreaFaces = "";
                     var L1 = "";
                     var L2 = "";
                     var L3 = "";
@@ -335,7 +335,7 @@ namespace SpaceClaim.Api.V22.Examples
                 
                     if (maxareaFace.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Cylinder")
                     {
-                        List<double> fRadiusCylindre = new List<double> { };
+                        List<double> fDiameterCylindre = new List<double> { };
                         foreach (var face in allDesignFaces)
                         {
                             if (face.Shape.Geometry.ToString() == "SpaceClaim.Api.V22.Geometry.Cylinder")
@@ -344,22 +344,22 @@ namespace SpaceClaim.Api.V22.Examples
                                 var myLine2 = maxareaFace.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Cylinder>().Axis;
                                 if (myLine1.Direction.IsParallel(myLine2.Direction))
                                 {
-                                    fRadiusCylindre.Add(face.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Cylinder>().Radius * 2 * 1000);
+                                    fDiameterCylindre.Add(face.Shape.GetGeometry<SpaceClaim.Api.V22.Geometry.Cylinder>().Radius * 2 * 1000);
 
                                 }
                             }
                         }
-                        fRadiusCylindre.Sort();
-                        fRadiusCylindre.Reverse();
+                        fDiameterCylindre.Sort();
+                        fDiameterCylindre.Reverse();
 
-                        if (fRadiusCylindre.Count >= 2)
+                        if (fDiameterCylindre.Count >= 2)
                         {
-                            L1i = fRadiusCylindre[0];
-                            L2i = fRadiusCylindre[1];
+                            L1i = fDiameterCylindre[0];
+                            L2i = fDiameterCylindre[1];
                             epais = (L1i - L2i) / 2;
                         }
 
-                        if (fRadiusCylindre.Count < 2)
+                        if (fDiameterCylindre.Count < 2)
                         {
                             myDesignBody.Master.Layer = layerdivers;
                         }
@@ -470,15 +470,15 @@ namespace SpaceClaim.Api.V22.Examples
                         var epaisseur = listDis[0];
                         Window.ActiveWindow.ActiveContext.SingleSelection = listIdsForSelectioninsert[0];
                         var execution = ScriptEnvironment.GetOrCreate(false);
-                        var inputStep_0 = execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
+                        execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().FilterMaxArea().Faces).SetActive()");
                         var countFirstface = (double)Window.ActiveWindow.ActiveContext.Selection.Count();
 
                         Window.ActiveWindow.ActiveContext.SingleSelection = maxareaFace;
-                        var inputStep_a = execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         var countFacefirst = (double)Window.ActiveWindow.ActiveContext.Selection.Count();
 
                         Window.ActiveWindow.ActiveContext.SingleSelection = AlltheFaceContainFirstFace[0];
-                        var inputStep_b = execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
+                        execution.RunCommand(@"Selection.Create(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces().Head.Face.GetTangentChain()).SetActive()");
                         var countFaceOpposite = (double)Window.ActiveWindow.ActiveContext.Selection.Count();
 
 
@@ -500,8 +500,7 @@ namespace SpaceClaim.Api.V22.Examples
                         L3 = mylistDim[2].ToString();
                         ep = countFacefirst.ToString();
                         L4 = epaisSubAssyto3touching.ToString();
-                        profilName = countFirstface.ToString();
-                        bool windowidentification = false;
+                        nbMaxAreaFaces = countFirstface.ToString();
 
                     AddInHelperIdentify.IdentifyTubeCarre(myComponent, longeurfirstface, L1, L2, L3, myDesignBody, layerTubeCarre, nbfaces, Frame, ep, L4);
                         if (myDesignBody.GetAncestor<IComponent>().Content.Master.CustomProperties.ContainsKey("classification"))
@@ -596,15 +595,13 @@ namespace SpaceClaim.Api.V22.Examples
                         //--------------------End of Identify Plane profil---------------------
 
                         ///-------------------------identify Sheet metal---------------------
-                        if (Math.Round(double.Parse(L1), 1) == Math.Round(double.Parse(L2), 1) & int.Parse(profilName) == 2 & Math.Round(double.Parse(L2), 1) <= 20)
+                        if (Math.Round(double.Parse(L1), 1) == Math.Round(double.Parse(L2), 1) & int.Parse(nbMaxAreaFaces) == 2 & Math.Round(double.Parse(L2), 1) <= 20)
                         {
-                            string namesheetformerlayer = "sheet";
                             string namesheetnewlayer = "platine";
                         RenameSheet(myDesignBody, namesheetnewlayer, layerSheet);
                         }
-                        else if (ep == L4 & int.Parse(L4) >= 2 & Math.Round(double.Parse(L2), 1) <= 10 & int.Parse(profilName) >= 2)
+                        else if (ep == L4 & int.Parse(L4) >= 2 & Math.Round(double.Parse(L2), 1) <= 10 & int.Parse(nbMaxAreaFaces) >= 2)
                         {
-                            string namesheetformerlayer = "sheet";
                             string namesheetnewlayer = "bend";
                         RenameSheet(myDesignBody, namesheetnewlayer, layerSheet);
                         }
@@ -623,7 +620,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             // suppress empty layer
             var scriptsManagement = ScriptEnvironment.GetOrCreate(false);
-            var InitialisationStep = scriptsManagement.RunCommand("result = Layers.DeleteEmpties()");
+            scriptsManagement.RunCommand("result = Layers.DeleteEmpties()");
             Window.ActiveWindow.ActiveContext.Selection = null;
             if (Settings.Default.checkBoxKeepColorbody.Equals(false))
             {
