@@ -46,7 +46,7 @@ namespace SpaceClaim.Api.V22.Examples
       get
       {
         var spinBoxState = (SpinBoxState)Command.ControlState;
-        return (double)spinBoxState.Value;
+        return spinBoxState.Value;
       }
       set
       {
@@ -76,7 +76,7 @@ namespace SpaceClaim.Api.V22.Examples
       get
       {
         var spinBoxState = (SpinBoxState)Command.ControlState;
-        return (double)spinBoxState.Value;
+        return spinBoxState.Value;
       }
       set
       {
@@ -284,7 +284,7 @@ namespace SpaceClaim.Api.V22.Examples
           if (window == null)
           {   return;   }
 
-          var part = (Part)window.Document.MainPart;
+          var part = window.Document.MainPart;
           Debug.Assert(part != null, "part != null");
 
           //插接管外径
@@ -328,7 +328,7 @@ namespace SpaceClaim.Api.V22.Examples
 
           foreach (IDesignEdge edge in edgesToCal)
           {
-            if (((IShape)((IHasTrimmedCurve)edge).Shape).GetGeometry<Line>() == null) continue;
+            if (((IHasTrimmedCurve)edge).Shape.GetGeometry<Line>() == null) continue;
             CurveEvaluation eval = ((IHasTrimmedCurve)edge).Shape.ProjectPoint(FaceTenonNozzlePoint);
             double dist = (eval.Point.Vector - FaceTenonNozzlePoint.Vector).Magnitude;
             if (dist < MinValue)
@@ -348,7 +348,7 @@ namespace SpaceClaim.Api.V22.Examples
           foreach (IDesignFace tempFace1 in tempFaces)
           {
 
-            double TempFaceArea = ((IHasArea)((IHasTrimmedSurface)tempFace1).Shape).Area;
+            double TempFaceArea = ((IHasTrimmedSurface)tempFace1).Shape.Area;
 
             if (TempFaceArea < MinFacePlaneValue)
             {
@@ -366,7 +366,7 @@ namespace SpaceClaim.Api.V22.Examples
           //选择插接管端面上的边
           ICollection<IDesignEdge> EdgesNozzleFace = tempFace.Edges;
 
-          Direction SelectEdgeDirection = ((IShape)((IHasTrimmedCurve)NearesetSelectEdge).Shape).GetGeometry<Line>().Direction;
+          Direction SelectEdgeDirection = ((IHasTrimmedCurve)NearesetSelectEdge).Shape.GetGeometry<Line>().Direction;
 
           //插接管端面轴线边
           List<double> ListValueAxisEdgesNozzle = new List<double>();
@@ -377,14 +377,14 @@ namespace SpaceClaim.Api.V22.Examples
 
           {
             string ShapeGeometryName = "";
-            if (((ICurveShape)((IHasTrimmedCurve)edge).Shape).Geometry != null) { ShapeGeometryName = ((ICurveShape)((IHasTrimmedCurve)edge).Shape).Geometry.GetType().Name; }
+            if (((IHasTrimmedCurve)edge).Shape.Geometry != null) { ShapeGeometryName = ((IHasTrimmedCurve)edge).Shape.Geometry.GetType().Name; }
             if (ShapeGeometryName == "Circle")
             {
 
             }
             else
             {
-              Direction EdgesNozzleFaceDirection = ((IShape)((IHasTrimmedCurve)edge).Shape).GetGeometry<Line>().Direction;
+              Direction EdgesNozzleFaceDirection = ((IHasTrimmedCurve)edge).Shape.GetGeometry<Line>().Direction;
 
               if (EdgesNozzleFaceDirection.IsParallel(SelectEdgeDirection))
               {
@@ -414,14 +414,14 @@ namespace SpaceClaim.Api.V22.Examples
 
           {
             string ShapeGeometryName = "";
-            if (((ICurveShape)((IHasTrimmedCurve)edge).Shape).Geometry != null) { ShapeGeometryName = ((ICurveShape)((IHasTrimmedCurve)edge).Shape).Geometry.GetType().Name; }
+            if (((IHasTrimmedCurve)edge).Shape.Geometry != null) { ShapeGeometryName = ((IHasTrimmedCurve)edge).Shape.Geometry.GetType().Name; }
             if (ShapeGeometryName == "Circle")
             {
 
             }
             else
             {
-              Direction EdgesNozzleFaceDirection = ((IShape)((IHasTrimmedCurve)edge).Shape).GetGeometry<Line>().Direction;
+              Direction EdgesNozzleFaceDirection = ((IHasTrimmedCurve)edge).Shape.GetGeometry<Line>().Direction;
 
               if (EdgesNozzleFaceDirection.IsPerpendicular(SelectEdgeDirection))
               {
@@ -443,20 +443,20 @@ namespace SpaceClaim.Api.V22.Examples
           double MinTempFace = double.PositiveInfinity;
           List<double> ListDist1 = new List<double>();
 
-          SurfaceEvaluation eval1 = ((ISurfaceShape)((IHasTrimmedSurface)FaceTenonTube).Shape).Geometry.Evaluate(PointUV.Create(0, 0));
+          SurfaceEvaluation eval1 = ((IHasTrimmedSurface)FaceTenonTube).Shape.Geometry.Evaluate(PointUV.Create(0, 0));
           Direction dirCurrentCylinder = eval1.Normal.UnitVector.Direction;
 
           foreach (IDesignFace TenonFace in TenonFaces)
           {
 
-            string FaceTyp = ((ISurfaceShape)((IHasTrimmedSurface)TenonFace).Shape).Geometry.GetType().Name;
+            string FaceTyp = ((IHasTrimmedSurface)TenonFace).Shape.Geometry.GetType().Name;
             if (FaceTyp != "Plane")
             {
               continue;
             }
             else
             {
-              SurfaceEvaluation eval = ((ISurfaceShape)((IHasTrimmedSurface)TenonFace).Shape).Geometry.Evaluate(PointUV.Create(0, 0));
+              SurfaceEvaluation eval = ((IHasTrimmedSurface)TenonFace).Shape.Geometry.Evaluate(PointUV.Create(0, 0));
               Direction dir = eval.Normal.UnitVector.Direction;
 
               if (dir.IsParallel(dirCurrentCylinder))
@@ -493,24 +493,24 @@ namespace SpaceClaim.Api.V22.Examples
           ITrimmedSurface FaceTubeTrim = ((IHasTrimmedSurface)FaceTenonTube).Shape;
 
 
-          bool FaceNozzleIsReversed = ((IShape)FaceNozzleTrim).IsReversed;
-          bool FaceTubeIsReversed = ((IShape)FaceTubeTrim).IsReversed;
+          bool FaceNozzleIsReversed = FaceNozzleTrim.IsReversed;
+          bool FaceTubeIsReversed = FaceTubeTrim.IsReversed;
 
           double TenonHeight1 = 0;
           double TenonHeight = 0;
 
-          Point PointFaceEdge = ((IBounded)((IHasTrimmedCurve)NearesetSelectEdge).Shape).GetBoundingBox(Matrix.Identity).Center;
-          Point PointFaceAxisEdge = ((IBounded)((IHasTrimmedCurve)AxisEdgesNozzle).Shape).GetBoundingBox(Matrix.Identity).Center;
+          Point PointFaceEdge = ((IHasTrimmedCurve)NearesetSelectEdge).Shape.GetBoundingBox(Matrix.Identity).Center;
+          Point PointFaceAxisEdge = ((IHasTrimmedCurve)AxisEdgesNozzle).Shape.GetBoundingBox(Matrix.Identity).Center;
           Point PlaneMid = CurveSegment.Create(PointFaceEdge, PointFaceAxisEdge).GetBoundingBox(Matrix.Identity).Center;
 
 
-          Direction AxisDirection = (((IShape)((IHasTrimmedCurve)NearesetSelectEdge).Shape).GetGeometry<Line>().Direction);
-          Direction VerticalDirection = (((IShape)((IHasTrimmedCurve)VerticalEdgesNozzle).Shape).GetGeometry<Line>().Direction);
+          Direction AxisDirection = ((IHasTrimmedCurve)NearesetSelectEdge).Shape.GetGeometry<Line>().Direction;
+          Direction VerticalDirection = ((IHasTrimmedCurve)VerticalEdgesNozzle).Shape.GetGeometry<Line>().Direction;
 
           Frame FrameNewPlan = Frame.Create(PlaneMid, AxisDirection, VerticalDirection);
           Plane newTrimmedSurfaceFaceXY = Plane.Create(FrameNewPlan);
 
-          SurfaceEvaluation SurfaceEval = ((ISurfaceShape)((IHasTrimmedSurface)tempFace).Shape).Geometry.Evaluate(PointUV.Create(0, 0));
+          SurfaceEvaluation SurfaceEval = ((IHasTrimmedSurface)tempFace).Shape.Geometry.Evaluate(PointUV.Create(0, 0));
           Direction DirNormal = SurfaceEval.Normal;
 
           Frame NewFrame = Frame.Create(PlaneMid, DirNormal);
@@ -569,8 +569,8 @@ namespace SpaceClaim.Api.V22.Examples
           Matrix invmatrix1 = matrix1.Inverse;
           Matrix invmatrix2 = matrix2.Inverse;
 
-          ((ITransformable)tenon).Transform(invmatrix1);
-          ((ITransformable)mortaise).Transform(invmatrix2);
+          tenon.Transform(invmatrix1);
+          mortaise.Transform(invmatrix2);
           //插入实体并合并
           DesignBody3.Unite(new Body[] { TenonBody.Copy() });
           DesignBody4.Subtract(new Body[] { TenonBodyMortaise.Copy() });
@@ -612,7 +612,7 @@ namespace SpaceClaim.Api.V22.Examples
     {
       Window window = Window.ActiveWindow;
       if (window == null) { return; }
-      Part part = (Part)Window.ActiveWindow.Document.MainPart;
+      Part part = Window.ActiveWindow.Document.MainPart;
             //设置绝对路径
       var AppDataFolder = @"C:\ProgramData\SpaceClaim\AddIns\QuasaTro\";
     //获得项目名称
@@ -675,7 +675,7 @@ namespace SpaceClaim.Api.V22.Examples
       Window window = Window.ActiveWindow;
       if (window == null) { return; }
       Document document = Window.ActiveWindow.Document;
-      Part part = (Part)document.MainPart;
+      Part part = document.MainPart;
       ICollection<IDesignBody> bodies = part.GetDescendants<IDesignBody>();
       ICollection<Component> comps = part.Components;
       foreach (IDesignBody db in bodies)
