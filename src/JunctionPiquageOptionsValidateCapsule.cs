@@ -114,12 +114,12 @@ namespace SpaceClaim.Api.V22.Examples
 
                 //Vérifier sélection = face et cylindre
 
-                if ((df1.Shape as SpaceClaim.Api.V22.Geometry.ISurfaceShape).Geometry.GetType().Name != "Cylinder")
+                if (df1.Shape.Geometry.GetType().Name != "Cylinder")
                 {
                     MessageBox.Show("La sélection 1 doit être une face cylindrique");
                     return;
                 }
-                if ((df2.Shape as SpaceClaim.Api.V22.Geometry.ISurfaceShape).Geometry.GetType().Name != "Cylinder")
+                if (df2.Shape.Geometry.GetType().Name != "Cylinder")
                 {
                     MessageBox.Show("La sélection 2 doit être une face cylindrique");
                     return;
@@ -162,7 +162,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                 foreach(IDesignFace designFace in faces)
                 {
-                    double surface = (designFace.Shape as IHasArea).Area;
+                    double surface = designFace.Shape.Area;
 
                     if (surface < smallestSurface)
                     {
@@ -183,7 +183,7 @@ namespace SpaceClaim.Api.V22.Examples
                 CurveSegment borneV3 = null;
                 CurveSegment borneV4 = null;
                 double edgeLength = edgesDesignFaceArray[0].Shape.Length;
-                double height = (df1.Shape as SpaceClaim.Api.V22.Geometry.ISurfaceShape).GetGeometry<Cylinder>().Radius;
+                double height = df1.Shape.GetGeometry<Cylinder>().Radius;
                 double uvU = tenonLength / height;
                 double uvUProfile = (tenonLength + (tenonGap / 2)) / height;
                 double uvUInf = -0.5 * uvUProfile;
@@ -191,12 +191,12 @@ namespace SpaceClaim.Api.V22.Examples
                 double uvVInf = -0.5 * uvU;
                 double uvVSup = 0.5 * uvU;
 
-                if ((edgesDesignFaceArray[0].Shape as ICurveShape).Geometry.GetType().Name == "Circle")
+                if (edgesDesignFaceArray[0].Shape.Geometry.GetType().Name == "Circle")
                 {
                     Curve circleCut = edgesDesignFaceArray[0].Master.Shape.Geometry;
                     borneU1 = Geometry.CurveSegment.Create(circleCut, Geometry.Interval.Create(uvVInf, uvVSup));
                 }
-                if ((edgesDesignFaceArray[1].Shape as ICurveShape).Geometry.GetType().Name == "Circle")
+                if (edgesDesignFaceArray[1].Shape.Geometry.GetType().Name == "Circle")
                 {
                     Curve circleCut2 = edgesDesignFaceArray[1].Master.Shape.Geometry;
                     borneU2 = Geometry.CurveSegment.Create(circleCut2, Geometry.Interval.Create(uvVInf, uvVSup));
@@ -213,12 +213,12 @@ namespace SpaceClaim.Api.V22.Examples
                     borneU4 = Geometry.CurveSegment.Create(borneU1.EndPoint, borneU2.EndPoint);
                 }
 
-                if ((edgesDesignFaceArray[0].Shape as ICurveShape).Geometry.GetType().Name == "Circle")
+                if (edgesDesignFaceArray[0].Shape.Geometry.GetType().Name == "Circle")
                 {
                     Curve circleCut0 = edgesDesignFaceArray[0].Master.Shape.Geometry;
                     borneV1 = SpaceClaim.Api.V22.Geometry.CurveSegment.Create(circleCut0, SpaceClaim.Api.V22.Geometry.Interval.Create(uvUInf, uvUSup), true);
                 }
-                if ((edgesDesignFaceArray[1].Shape as ICurveShape).Geometry.GetType().Name == "Circle")
+                if (edgesDesignFaceArray[1].Shape.Geometry.GetType().Name == "Circle")
                 {
                     Curve circleCut02 = edgesDesignFaceArray[1].Master.Shape.Geometry;
                     borneV2 = SpaceClaim.Api.V22.Geometry.CurveSegment.Create(circleCut02, SpaceClaim.Api.V22.Geometry.Interval.Create(uvUInf, uvUSup), true);
@@ -241,13 +241,13 @@ namespace SpaceClaim.Api.V22.Examples
 
                 List<double> facesToClearance = new List<double>();
 
-                double height2 = (df2.Shape as SpaceClaim.Api.V22.Geometry.ISurfaceShape).GetGeometry<Cylinder>().Radius;
+                double height2 = df2.Shape.GetGeometry<Cylinder>().Radius;
 
                 ITrimmedSurface surface1 = designFaceClosed.Shape;
                 ITrimmedSurface surface2 = df2.Shape;
 
-                bool reverse1 = (surface1 as IShape).IsReversed;
-                bool reverse2 = (surface2 as IShape).IsReversed;
+                bool reverse1 = surface1.IsReversed;
+                bool reverse2 = surface2.IsReversed;
 
                 double heightPlan1 = 0;
                 double heightPlan2 = 0;
@@ -298,7 +298,7 @@ namespace SpaceClaim.Api.V22.Examples
                 var compute1 = component1.Master.Placement;
                 var compute2 = component2.Master.Placement;
 
-                Plane facePlanGeo = (designFaceClosed.Shape as IShape).GetGeometry<Geometry.Plane>();
+                Plane facePlanGeo = designFaceClosed.Shape.GetGeometry<Geometry.Plane>();
 
                 DatumPlane datum = DatumPlane.Create(parent1, "monplan", facePlanGeo);
                 datum.Transform(compute1.Inverse);
@@ -316,7 +316,7 @@ namespace SpaceClaim.Api.V22.Examples
                 bodyExtrudeV.Transform(tr1);
                 bodyExtrudeV.Transform(compute2.Inverse);
 
-                Line axeProfile = (EdgeChosed.Shape as IShape).GetGeometry<Circle>().Axis;
+                Line axeProfile = EdgeChosed.Shape.GetGeometry<Circle>().Axis;
 
                 DatumLine axe1 = DatumLine.Create(mainpart, "AxeTenon", axeProfile);
                 axe1.Transform(tr1.Inverse);
@@ -482,7 +482,7 @@ namespace SpaceClaim.Api.V22.Examples
             Direction dfDir = df1.Master.Shape.GetGeometry<Cylinder>().Axis.Direction;
 
             // on récupère le rayon du cylindre idéal
-            double height = (df1.Shape as SpaceClaim.Api.V22.Geometry.ISurfaceShape).GetGeometry<Cylinder>().Radius;
+            double height = df1.Shape.GetGeometry<Cylinder>().Radius;
 
             //Comparaison vecteurs - si le segment et la surface du cylindre n'ont pas le même sens - l'opération se fera à l'opposé de la face
             if (segmentAxeDir != dfDir)
@@ -552,7 +552,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             foreach (IDesignFace designFace in batardoisFacesDesignArray)
             {
-                double surface = (designFace.Shape as IHasArea).Area;
+                double surface = designFace.Shape.Area;
                 if (surface < smallesterSurface)
                 {
                     smallesterSurface = surface;
@@ -571,7 +571,7 @@ namespace SpaceClaim.Api.V22.Examples
             CurveSegment vv2 = null;
             CurveSegment vv3 = null;
             CurveSegment vv4 = null;
-            double height2 = (df1.Shape as SpaceClaim.Api.V22.Geometry.ISurfaceShape).GetGeometry<Cylinder>().Radius;           
+            double height2 = df1.Shape.GetGeometry<Cylinder>().Radius;           
             double uvU = tenonLength / height2;
             double uvUProfile = (tenonLength + (tenonGap / 2)) / height2;
             double uvUInf = -0.5 * uvUProfile;
@@ -589,8 +589,8 @@ namespace SpaceClaim.Api.V22.Examples
             var circleBorneV1 = circlePlan3.Boundary.ToArray();
             var circleBorneV2 = circlePlan4.Boundary.ToArray();
 
-            uv1 = Geometry.CurveSegment.Create((circleBorneU1[0] as ICurveShape).Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
-            uv2 = Geometry.CurveSegment.Create((circleBorneU2[0] as ICurveShape).Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
+            uv1 = Geometry.CurveSegment.Create(circleBorneU1[0].Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
+            uv2 = Geometry.CurveSegment.Create(circleBorneU2[0].Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
 
             if ((uv1.StartPoint - uv2.StartPoint).Magnitude > (uv1.StartPoint - uv2.EndPoint).Magnitude)//sert à inverser le début et la fin de la courbe pour avoir une cohérence de direction
             {
@@ -604,8 +604,8 @@ namespace SpaceClaim.Api.V22.Examples
                 uv4 = Geometry.CurveSegment.Create(uv1.EndPoint, uv2.EndPoint);
             }
 
-            vv1 = Geometry.CurveSegment.Create((circleBorneV1[0] as ICurveShape).Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
-            vv2 = Geometry.CurveSegment.Create((circleBorneV2[0] as ICurveShape).Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
+            vv1 = Geometry.CurveSegment.Create(circleBorneV1[0].Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
+            vv2 = Geometry.CurveSegment.Create(circleBorneV2[0].Geometry, Geometry.Interval.Create(uvVInf, uvVSup));
 
             if ((vv1.StartPoint - vv2.StartPoint).Magnitude > (vv1.StartPoint - vv2.EndPoint).Magnitude)//sert à inverser le début et la fin de la courbe pour avoir une cohérence de direction
             {

@@ -163,7 +163,7 @@ namespace SpaceClaim.Api.V22.Examples
             double epaisseur = 0;
 
             InteractionContext ctxt = window.ActiveContext;
-            Point? point = ctxt.GetSelectionPoint((IDocObject)myDesignFace_IDesignFace);
+            Point? point = ctxt.GetSelectionPoint(myDesignFace_IDesignFace);
 
             if (point == null) return;
 
@@ -382,7 +382,7 @@ namespace SpaceClaim.Api.V22.Examples
             List<DesignBody> design_body_list_visibility = new List<DesignBody>();
 
             Layer layerbody_tenon = Layer.Create(dmt, "cut", Color.Black);
-            layerbody_tenon.SetVisible((IAppearanceContext)null, false);
+            layerbody_tenon.SetVisible(null, false);
 
             for (int i = 1; i <= piquage_nb_tenon; i++)
             {

@@ -153,9 +153,9 @@ namespace SpaceClaim.Api.V22.Examples
             Circle cCercle2 = Circle.Create(smallFace.Shape.GetGeometry<Plane>().Frame, rad - 0.005);
             ITrimmedCurve cNewCircle2 = CurveSegment.Create(cCercle2);
             List<ITrimmedCurve> trmCurveList = new List<ITrimmedCurve>();
-            trmCurveList.Add((ITrimmedCurve)cNewCircle);
-            trmCurveList.Add((ITrimmedCurve)cNewCircle2);
-            Profile cLSketch3 = new Profile(smallFace.Shape.GetGeometry<Plane>(), (IList<ITrimmedCurve>)trmCurveList);
+            trmCurveList.Add(cNewCircle);
+            trmCurveList.Add(cNewCircle2);
+            Profile cLSketch3 = new Profile(smallFace.Shape.GetGeometry<Plane>(), trmCurveList);
             RectangleProfile recLSketch = new RectangleProfile(smallFace.Shape.GetGeometry<Plane>(), rad * 2, 0.005, PointUV.Origin, 0);
 
 

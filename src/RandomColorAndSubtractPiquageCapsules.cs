@@ -78,7 +78,7 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             var window = Window.ActiveWindow;
-            var doc = window.Document as Document;
+            var doc = window.Document;
             var docParts = doc.MainPart;
 
             var allBodies = docParts.GetDescendants<IDesignBody>();
@@ -176,7 +176,7 @@ namespace SpaceClaim.Api.V22.Examples
             var window = Window.ActiveWindow;
 
             //Active document metadata (no use)
-            var doc = window.Document as Document;
+            var doc = window.Document;
 
             //Active document (part metadata only)
             var docPart = doc.MainPart;
@@ -405,7 +405,7 @@ namespace SpaceClaim.Api.V22.Examples
             var window = Window.ActiveWindow;
 
             //Active document metadata (no use)
-            var doc = window.Document as Document;
+            var doc = window.Document;
 
             //Active document (part metadata only)
             var docPart = doc.MainPart;
@@ -551,7 +551,7 @@ namespace SpaceClaim.Api.V22.Examples
             var window = Window.ActiveWindow;
 
             //Active document metadata (no use)
-            var doc = window.Document as Document;
+            var doc = window.Document;
 
             //Active document (part metadata only)
             var docPart = doc.MainPart;
@@ -618,7 +618,7 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             var ShapeToDelete = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody((faceEnCours.Geometry), (faceEnCours.BoxUV)); //From SelectedFace List (element 1)
-            var ShapeToApply = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody(((ISurfaceShape)((IHasTrimmedSurface)SelectApplyFace).Shape).Geometry, ((IHasTrimmedSurface)SelectApplyFace).Shape.BoxUV); //From SelectedFace List (element 2)
+            var ShapeToApply = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody(((IHasTrimmedSurface)SelectApplyFace).Shape.Geometry, ((IHasTrimmedSurface)SelectApplyFace).Shape.BoxUV); //From SelectedFace List (element 2)
 
             ShapeToDelete.Subtract(new Body[] { ShapeToApply }); //Create a shape (cyliner surface) with a hole (tube)
 
