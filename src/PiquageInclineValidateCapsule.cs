@@ -12,7 +12,6 @@ using SpaceClaim.Api.V22.Extensibility;
 namespace SpaceClaim.Api.V22.Examples
 {
     using Point = SpaceClaim.Api.V22.Geometry.Point;
-    using Arc = SpaceClaim.Api.V22.Geometry.CircleProfile;
 
 
     partial class PiquageInclineValidateCapsule : CommandCapsule
@@ -293,10 +292,10 @@ namespace SpaceClaim.Api.V22.Examples
             double maxangle = (0.5) * w2;
             double minangle2 = -(0.5) * w; //-w/2
             double maxangle2 = (0.5) * w;
-            Arc arc_1 = new Arc(myNewplane, radius_cyli, PointUV.Origin, 0.0);
-            Arc arc_2 = new Arc(myNewplane, (radius_cyli - epaisseur), PointUV.Origin, 0.0);
-            Arc arc_3 = new Arc(myNewplane, radius_cyli, PointUV.Origin, 0.0);
-            Arc arc_4 = new Arc(myNewplane, (radius_cyli-epaisseur), PointUV.Origin, 0.0);
+            CircleProfile arc_1 = new CircleProfile(myNewplane, radius_cyli, PointUV.Origin, 0.0);
+            CircleProfile arc_2 = new CircleProfile(myNewplane, (radius_cyli - epaisseur), PointUV.Origin, 0.0);
+            CircleProfile arc_3 = new CircleProfile(myNewplane, radius_cyli, PointUV.Origin, 0.0);
+            CircleProfile arc_4 = new CircleProfile(myNewplane, (radius_cyli-epaisseur), PointUV.Origin, 0.0);
 
             ITrimmedCurve curve_arc_1 = arc_1.Boundary.ToArray<ITrimmedCurve>()[0];
             ITrimmedCurve curve_arc_2 = arc_2.Boundary.ToArray<ITrimmedCurve>()[0];
