@@ -108,7 +108,7 @@ namespace SpaceClaim.Api.V22.Examples
         {
             // Contexts
             Window window = Window.ActiveWindow;
-            Document dmt = window.Document;
+            Document document = window.Document;
             Part mainpart = window.Document.MainPart;
 
 
@@ -375,17 +375,17 @@ namespace SpaceClaim.Api.V22.Examples
             cylindersurface_body.Transform(myDesignFace_IDesignFace.TransformToMaster);
             myDesignBody_dv1_body_shape.Subtract(new Body[] { cylindersurface.Copy() });
 
-            List<Body> surf_list_onefacevisible = new List<Body>();
+            List<Body> tenonsToUnite = new List<Body>();
             List<Body> surf_tointersect_list = new List<Body>();
             List<Body> surf_gap_list = new List<Body>();
             List<DesignBody> design_body_list_visibility = new List<DesignBody>();
 
-            Layer layerbody_tenon = Layer.Create(dmt, "cut", Color.Black);
-            layerbody_tenon.SetVisible(null, false);
+            Layer gapLayer = Layer.Create(document, "cut", Color.Black);
+            gapLayer.SetVisible(null, false);
 
             for (int i = 1; i <= piquage_nb_tenon; i++)
             {
-                SpaceClaim.Api.V22.Geometry.Matrix mticopy = SpaceClaim.Api.V22.Geometry.Matrix.CreateRotation(centralline, angle);
+                SpaceClaim.Api.V22.Geometry.Matrix rotation = SpaceClaim.Api.V22.Geometry.Matrix.CreateRotation(centralline, angle);
                 tempsurface1 = tempsurface.Copy();
                 surf = tempsurface2.Copy();
 
@@ -411,25 +411,25 @@ namespace SpaceClaim.Api.V22.Examples
                 surf.OffsetFaces(cylface, piquage_gap_round);
 
                 
-                DesignBody testbody1 = DesignBody.Create(d2p_1, "tenon", tempsurface1);
-                DesignBody testbody2 = DesignBody.Create(d2p_2, "mortaiseGap", surf);
-                design_body_list_visibility.Add(testbody2);
+                DesignBody tenonBody = DesignBody.Create(d2p_1, "tenon", tempsurface1);
+                DesignBody mortaiseGapBody = DesignBody.Create(d2p_2, "mortaiseGap", surf);
+                design_body_list_visibility.Add(mortaiseGapBody);
 
-                testbody2.Layer = layerbody_tenon;
-                testbody2.Transform(myDesignFace_IDesignFace.TransformToMaster.Inverse);
-                testbody2.Transform(myDesignFace_IDesignFace_2.TransformToMaster);
-
-
-                tempsurface.Transform(mticopy);
-                tempsurface2.Transform(mticopy);
+                mortaiseGapBody.Layer = gapLayer;
+                mortaiseGapBody.Transform(myDesignFace_IDesignFace.TransformToMaster.Inverse);
+                mortaiseGapBody.Transform(myDesignFace_IDesignFace_2.TransformToMaster);
 
 
-                surf_list_onefacevisible.Add(tempsurface1.Copy());
+                tempsurface.Transform(rotation);
+                tempsurface2.Transform(rotation);
+
+
+                tenonsToUnite.Add(tempsurface1.Copy());
                 surf_gap_list.Add(surf);
             }
 
 
-            myDesignBody_dv1_body_shape.Unite(surf_list_onefacevisible);
+            myDesignBody_dv1_body_shape.Unite(tenonsToUnite);
 
 
 
@@ -503,15 +503,15 @@ namespace SpaceClaim.Api.V22.Examples
 
             collecteur_temp_body.SetColor(null, bodyColor);
             string thickenScript = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0)," + epaisseur.ToString(CultureInfo.InvariantCulture) + ", ThickenFaceOptions())";
-            SpaceClaim.Api.V22.Unsupported.ScriptEnvironment myProcess = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
-            bool isscript = myProcess.RunCommand(thickenScript);
+            SpaceClaim.Api.V22.Unsupported.ScriptEnvironment scriptEnvironment = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
+            bool isscript = scriptEnvironment.RunCommand(thickenScript);
 
 
             foreach (Body item in surf_gap_list)
             {
-                DesignBody internal_body_thicken_clicker = DesignBody.Create(d2p_2, "Tenon", item.Copy());
+                DesignBody tenonCutter = DesignBody.Create(d2p_2, "Tenon", item.Copy());
 
-                collecteur_temp_body.Shape.Subtract(new Body[] { internal_body_thicken_clicker.Shape.Copy() });
+                collecteur_temp_body.Shape.Subtract(new Body[] { tenonCutter.Shape.Copy() });
             }
 
 
@@ -519,7 +519,7 @@ namespace SpaceClaim.Api.V22.Examples
            
             
             myface_orientateur = collecteur_temp_body.Faces;
-            IDesignFace cylfaceondesignface_dv2_noncyl = null;
+            IDesignFace largestCylFace = null;
             double largestsurface = 0;
             foreach (IDesignFace item in myface_orientateur)
             {
@@ -533,14 +533,14 @@ namespace SpaceClaim.Api.V22.Examples
                     {
                         largestsurface = surfacecyl;
 
-                        cylfaceondesignface_dv2_noncyl = item;
+                        largestCylFace = item;
                     }
 
                 }
             }
 
                 List<SpaceClaim.Api.V22.Modeler.Face> facecollecteur_todtemp_2 = new List<SpaceClaim.Api.V22.Modeler.Face>();
-                facecollecteur_todtemp_2.Add(cylfaceondesignface_dv2_noncyl.Master.Shape);
+                facecollecteur_todtemp_2.Add(largestCylFace.Master.Shape);
                 Body collecteur_temp_2 = collecteur_temp_body.Shape.CopyFaces(facecollecteur_todtemp_2);
 
 
@@ -568,8 +568,8 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             thickenScript = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0)," + epaisseur.ToString(CultureInfo.InvariantCulture) + ", ThickenFaceOptions())";
-            myProcess = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
-            isscript = myProcess.RunCommand(thickenScript);
+            scriptEnvironment = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
+            isscript = scriptEnvironment.RunCommand(thickenScript);
 
 
 
@@ -579,7 +579,7 @@ namespace SpaceClaim.Api.V22.Examples
                 item.Delete();
             }
 
-            bool isscript3 = myProcess.RunCommand("result = Layers.DeleteEmpties()");
+            bool isscript3 = scriptEnvironment.RunCommand("result = Layers.DeleteEmpties()");
 
 
 
@@ -676,13 +676,13 @@ namespace SpaceClaim.Api.V22.Examples
 
             collecteur_temp_body.SetColor(null, bodyColor);
             string thickenScript = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0)," + epaisseur.ToString(CultureInfo.InvariantCulture) + ", ThickenFaceOptions())";
-            SpaceClaim.Api.V22.Unsupported.ScriptEnvironment myProcess = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
-            bool isscript = myProcess.RunCommand(thickenScript);
+            SpaceClaim.Api.V22.Unsupported.ScriptEnvironment scriptEnvironment = SpaceClaim.Api.V22.Unsupported.ScriptEnvironment.GetOrCreate(false);
+            bool isscript = scriptEnvironment.RunCommand(thickenScript);
 
 
 
             Body item_tool = myDesignBody_dv2_body_shape.Copy();
-            DesignBody internal_body_thicken_clicker = DesignBody.Create(collecteur_temp_body.Parent, "Tenon", item_tool);
+            DesignBody tenonCutter = DesignBody.Create(collecteur_temp_body.Parent, "Tenon", item_tool);
 
 
                 collecteur_temp_body.Shape.Subtract(new Body[] { item_tool });
