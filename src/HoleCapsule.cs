@@ -97,9 +97,9 @@ namespace SpaceClaim.Api.V22.Examples
             Frame frame = geometry.Frame;
             Point point = face.TransformToMaster * selectionPoint.Value;
             Plane plane = SpaceClaim.Api.V22.Geometry.Plane.Create(SpaceClaim.Api.V22.Geometry.Frame.Create(point, frame.DirX, frame.DirY));
-            double num = shape.IsReversed ? 0.1 : -0.1;
-            double num2 = 0.005;
-            Body body = Body.ExtrudeProfile(new CircleProfile(plane, num2, default(PointUV), 0.0), num);
+            double depth = shape.IsReversed ? 0.1 : -0.1;
+            double radius = 0.005;
+            Body body = Body.ExtrudeProfile(new CircleProfile(plane, radius, default(PointUV), 0.0), depth);
             DesignBody parent = master.Parent;
             //Design shapes are defined in master space.
             DesignBody designBody = DesignBody.Create(parent.Parent, "Cylinder", body);
