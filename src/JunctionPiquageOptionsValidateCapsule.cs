@@ -427,8 +427,8 @@ namespace SpaceClaim.Api.V22.Examples
             Point ptBox = df1.TransformToMaster * scPBox.Value; // point de sélection en repere Master cad
 
             //Recherche arête la plus proche
-            IDesignEdge daEd1 = null;
-            IDesignEdge daEd2 = null;
+            IDesignEdge closestEdge = null;
+            IDesignEdge farthestEdge = null;
             // initialisation des distamces
             double smallestDistance = double.PositiveInfinity;
             double biggestDistance = 0;
@@ -444,7 +444,7 @@ namespace SpaceClaim.Api.V22.Examples
                 if (distance < smallestDistance)
                 {
                     smallestDistance = distance;
-                    daEd1 = arete;     // IDesignEdge
+                    closestEdge = arete;     // IDesignEdge
                 }
             }
 
@@ -456,13 +456,13 @@ namespace SpaceClaim.Api.V22.Examples
                 if (distance > biggestDistance)
                 {
                     biggestDistance = distance;
-                    daEd2 = arete;
+                    farthestEdge = arete;
                 }
             }
 
             // on recupere le point sur la surface de l'arête
-            Point startEdge = daEd1.Master.Shape.StartPoint;
-            Point startEdgeSuivant = daEd2.Master.Shape.StartPoint;
+            Point startEdge = closestEdge.Master.Shape.StartPoint;
+            Point startEdgeSuivant = farthestEdge.Master.Shape.StartPoint;
 
             Plane planCut1 = CreatePlane(startEdge, df1.Master.Shape.GetGeometry<Cylinder>().Axis.Direction);
             Plane planCut2 = CreatePlane(startEdgeSuivant, df1.Master.Shape.GetGeometry<Cylinder>().Axis.Direction);
@@ -545,7 +545,7 @@ namespace SpaceClaim.Api.V22.Examples
                 }
             }
 
-            var batardoisFacesDesignArray = daEd1.Faces;
+            var batardoisFacesDesignArray = closestEdge.Faces;
             List<double> facesToDistance = new List<double>();
             IDesignFace designFaceClosed = null;
             double smallesterSurface = double.PositiveInfinity;

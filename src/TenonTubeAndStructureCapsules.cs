@@ -339,23 +339,23 @@ namespace SpaceClaim.Api.V22.Examples
           }
 
           IDesignEdge SelectEdge = NearesetSelectEdge;
-          ICollection<IDesignFace> tempFaces = SelectEdge.Faces;
+          ICollection<IDesignFace> SelectEdgeFaces = SelectEdge.Faces;
 
           List<double> ListValue = new List<double>();
 
-          IDesignFace tempFace = null; //temp FacePlane
+          IDesignFace NozzleFace = null;
           double MinFacePlaneValue = double.PositiveInfinity;//定义一个变量，用来储存面的最小值
-          foreach (IDesignFace tempFace1 in tempFaces)
+          foreach (IDesignFace face in SelectEdgeFaces)
           {
 
-            double TempFaceArea = ((IHasTrimmedSurface)tempFace1).Shape.Area;
+            double FaceArea = ((IHasTrimmedSurface)face).Shape.Area;
 
-            if (TempFaceArea < MinFacePlaneValue)
+            if (FaceArea < MinFacePlaneValue)
             {
 
-              MinFacePlaneValue = TempFaceArea;
+              MinFacePlaneValue = FaceArea;
 
-              tempFace = tempFace1;
+              NozzleFace = face;
 
 
 
@@ -364,7 +364,7 @@ namespace SpaceClaim.Api.V22.Examples
           }
 
           //选择插接管端面上的边
-          ICollection<IDesignEdge> EdgesNozzleFace = tempFace.Edges;
+          ICollection<IDesignEdge> EdgesNozzleFace = NozzleFace.Edges;
 
           Direction SelectEdgeDirection = ((IHasTrimmedCurve)NearesetSelectEdge).Shape.GetGeometry<Line>().Direction;
 
@@ -489,7 +489,7 @@ namespace SpaceClaim.Api.V22.Examples
           double MinValueTubePlatHeigth = ListDist1[0];
           double MinValueTubePlatWidth = ListValueAxisEdgesNozzle[0];
 
-          ITrimmedSurface FaceNozzleTrim = ((IHasTrimmedSurface)tempFace).Shape;
+          ITrimmedSurface FaceNozzleTrim = ((IHasTrimmedSurface)NozzleFace).Shape;
           ITrimmedSurface FaceTubeTrim = ((IHasTrimmedSurface)FaceTenonTube).Shape;
 
 
@@ -510,7 +510,7 @@ namespace SpaceClaim.Api.V22.Examples
           Frame FrameNewPlan = Frame.Create(PlaneMid, AxisDirection, VerticalDirection);
           Plane newTrimmedSurfaceFaceXY = Plane.Create(FrameNewPlan);
 
-          SurfaceEvaluation SurfaceEval = ((IHasTrimmedSurface)tempFace).Shape.Geometry.Evaluate(PointUV.Create(0, 0));
+          SurfaceEvaluation SurfaceEval = ((IHasTrimmedSurface)NozzleFace).Shape.Geometry.Evaluate(PointUV.Create(0, 0));
           Direction DirNormal = SurfaceEval.Normal;
 
           Frame NewFrame = Frame.Create(PlaneMid, DirNormal);
