@@ -71,21 +71,21 @@ namespace SpaceClaim.Api.V22.Examples
             double OffSetInt = 1e-3;
 
             ICollection<IDocObject> selection = window.ActiveContext.Selection;
-            List<IDocObject> selection2 = new List<IDocObject>();
+            List<IDocObject> selectionList = new List<IDocObject>();
             foreach (IDocObject docObj in selection)
             {
-                selection2.Add(docObj);
+                selectionList.Add(docObj);
             }
 
-            IDesignFace face1 = selection2[0] as IDesignFace;
-            IDesignFace face2 = selection2[1] as IDesignFace;
+            IDesignFace face1 = selectionList[0] as IDesignFace;
+            IDesignFace face2 = selectionList[1] as IDesignFace;
             IDesignBody bodyPick1 = face1.Parent;
             IDesignBody bodyPick2 = face2.Parent;
             SpaceClaim.Api.V22.Modeler.Body tubePickSC1 = bodyPick1.Master.Shape;
             SpaceClaim.Api.V22.Modeler.Body tubePickSC2 = bodyPick2.Master.Shape;
             Part partBodyPick1 = bodyPick1.Master.Parent;
             Part partBodyPick2 = bodyPick2.Master.Parent;
-            IComponent ActiveComponent = selection2[1].GetAncestor<Component>();
+            IComponent ActiveComponent = selectionList[1].GetAncestor<Component>();
 
             if (face1.Shape.Geometry.GetType().Name != "Cylinder")
             {
@@ -129,10 +129,10 @@ namespace SpaceClaim.Api.V22.Examples
             double minArea = double.PositiveInfinity;
             foreach (IDesignFace designFace in designFaces)
             {
-                double edgeSize = designFace.Shape.Area;
-                if (edgeSize < minArea)
+                double faceArea = designFace.Shape.Area;
+                if (faceArea < minArea)
                 {
-                    minArea = edgeSize;
+                    minArea = faceArea;
                     smallFace = designFace;
                 }
             }

@@ -79,9 +79,9 @@ namespace SpaceClaim.Api.V22.Examples
 
             var window = Window.ActiveWindow;
             var doc = window.Document;
-            var docParts = doc.MainPart;
+            var mainPart = doc.MainPart;
 
-            var allBodies = docParts.GetDescendants<IDesignBody>();
+            var allBodies = mainPart.GetDescendants<IDesignBody>();
 
             List<IDocObject> AllBodyInAssembly = new List<IDocObject>();
             IDesignBody searchedBodyResult = null;
@@ -263,13 +263,13 @@ namespace SpaceClaim.Api.V22.Examples
             namedBody.SetColor(null, ColorToDelete);
 
             //----Thickend face operation (Using apscript for satefy concern [SCDM compatibility, IScommand may be to slow for rights])------
-            var bestMaxF = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
+            var scriptStart = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
             var distanceScript = (distance.ToString(CultureInfo.InvariantCulture));
-            var bestMinF = ", ThickenFaceOptions())";
-            var finalBestF = bestMaxF + distanceScript + bestMinF;
+            var scriptEnd = ", ThickenFaceOptions())";
+            var thickenScript = scriptStart + distanceScript + scriptEnd;
 
             ScriptEnvironment environment = ScriptEnvironment.GetOrCreate(false);
-            bool success = environment.RunCommand(finalBestF);
+            bool success = environment.RunCommand(thickenScript);
         }
 
 
@@ -447,16 +447,16 @@ namespace SpaceClaim.Api.V22.Examples
             double baseUnit = 1;
 
             //----Thickend face operation (Using apscript for satefy concern [SCDM compatibility, IScommand may be to slow for rights])------
-            var bestMax = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
+            var scriptStart = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
             var dist = (baseUnit * 0.001).ToString(CultureInfo.InvariantCulture);
-            var bestMin = ", ThickenFaceOptions())";
-            var finalBest = bestMax + dist + bestMin;
+            var scriptEnd = ", ThickenFaceOptions())";
+            var thickenScript = scriptStart + dist + scriptEnd;
 
             //Print window for debbug---------------------------------
-            MessageBox.Show(finalBest);
+            MessageBox.Show(thickenScript);
 
             ScriptEnvironment environment = ScriptEnvironment.GetOrCreate(false);
-            bool success = environment.RunCommand(finalBest);
+            bool success = environment.RunCommand(thickenScript);
         }
 
         static ICollection<IDesignFace> SelectedFace
@@ -589,7 +589,7 @@ namespace SpaceClaim.Api.V22.Examples
             var nameTodelete = CylindreToBeDeleted.Name;
             var LayerToDelette = CylindreToBeDeleted.Master.Layer;
 
-            double distanceF = Double.PositiveInfinity;
+            double smallestArea = Double.PositiveInfinity;
             Face faceEnCours = null;
             var sel = docParentCylindre.Faces;
 
@@ -622,25 +622,25 @@ namespace SpaceClaim.Api.V22.Examples
 
             ShapeToDelete.Subtract(new Body[] { ShapeToApply }); //Create a shape (cyliner surface) with a hole (tube)
 
-            SpaceClaim.Api.V22.Modeler.Face bestF = null;
-            distanceF = Double.PositiveInfinity;
+            SpaceClaim.Api.V22.Modeler.Face smallestCylinderFace = null;
+            smallestArea = Double.PositiveInfinity;
             foreach (var eachFace in ShapeToDelete.Faces)
             {
-                var dist = eachFace.Area;
+                var area = eachFace.Area;
                 if (eachFace.Geometry.GetType().Name != "Cylinder")
                 {
                     continue;
                 }
-                if(dist < distanceF)
+                if(area < smallestArea)
                 {
-                    distanceF = dist;
-                    bestF = eachFace;
+                    smallestArea = area;
+                    smallestCylinderFace = eachFace;
                 }
             }
 
             //------------Complicated way, remove of complete cylinder base in order to keep only the surfasse part----------
             var FaceToDelete = new List<SpaceClaim.Api.V22.Modeler.Face>();
-            FaceToDelete.Add(bestF);
+            FaceToDelete.Add(smallestCylinderFace);
             ShapeToDelete.DeleteFaces(FaceToDelete, RepairAction.None);
             //----------Eneded delete operation---------
 
@@ -662,13 +662,13 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             //----Thickend face operation (Using apscript for safety concern [SCDM compatibility, IScommand may be to slow for rights])------
-            var bestMax = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces(), Direction.Create(0, 0, 0),";
+            var scriptStart = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces(), Direction.Create(0, 0, 0),";
             var distanceScript = (distance.ToString(CultureInfo.InvariantCulture));
-            var bestMin = ", ThickenFaceOptions())";
-            var finalBest = bestMax + distanceScript + bestMin;
+            var scriptEnd = ", ThickenFaceOptions())";
+            var thickenScript = scriptStart + distanceScript + scriptEnd;
 
             ScriptEnvironment environment = ScriptEnvironment.GetOrCreate(false);
-            bool success = environment.RunCommand(finalBest);
+            bool success = environment.RunCommand(thickenScript);
         }
 
         //Function to select item (in parallel because SelectItem not working in command caspule)

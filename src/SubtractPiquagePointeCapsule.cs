@@ -69,14 +69,14 @@ namespace SpaceClaim.Api.V22.Examples
 
             ICollection<IDocObject> docObjects = window.ActiveContext.Selection; /*list of selected objects */
             
-            List<IDocObject> docObject = new List<IDocObject>();
+            List<IDocObject> selectionList = new List<IDocObject>();
             foreach (IDocObject selected in docObjects)
             {
-                docObject.Add(selected);
+                selectionList.Add(selected);
             }
 
-            IDesignFace face1 = docObject[0] as IDesignFace;
-            IDesignFace face2 = docObject[1] as IDesignFace;
+            IDesignFace face1 = selectionList[0] as IDesignFace;
+            IDesignFace face2 = selectionList[1] as IDesignFace;
 
             IDesignBody body1 = face1.Parent;
             IDesignBody body2 = face2.Parent;
@@ -89,7 +89,7 @@ namespace SpaceClaim.Api.V22.Examples
             Part masterParent1 = body1.Master.Parent;
             Part masterParent2 = body2.Master.Parent;
 
-            IComponent parentPart = docObject[1].GetAncestor<Component>();
+            IComponent parentPart = selectionList[1].GetAncestor<Component>();
 
             Body newSurfaceBody = Body.CreateSurfaceBody(face2.Master.Shape.Geometry, face2.Master.Shape.BoxUV);
             DesignBody newBody = DesignBody.Create(body1.Master.Parent, "CylinderSurface", newSurfaceBody);
