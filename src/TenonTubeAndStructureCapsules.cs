@@ -134,7 +134,7 @@ namespace SpaceClaim.Api.V22.Examples
     public static void Initialize()
     {
       var GapHeightBox = Command.Create(commandName);
-      GapHeightBox.Text = "0";
+      GapHeightBox.Text = commandText;
 
     }
 
