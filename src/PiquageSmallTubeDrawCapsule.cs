@@ -62,8 +62,6 @@ namespace SpaceClaim.Api.V22.Examples
 
             Window window = Window.ActiveWindow;
             Part part = window.Document.MainPart;
-            double Dm = 15e-3;
-            int Spin = 2;
 
             // capsule offset external. distance between tube
             double OffSetExt = 1e-3;
@@ -85,7 +83,6 @@ namespace SpaceClaim.Api.V22.Examples
             SpaceClaim.Api.V22.Modeler.Body tubePickSC2 = bodyPick2.Master.Shape;
             Part partBodyPick1 = bodyPick1.Master.Parent;
             Part partBodyPick2 = bodyPick2.Master.Parent;
-            IComponent ActiveComponent = selectionList[1].GetAncestor<Component>();
 
             if (face1.Shape.Geometry.GetType().Name != "Cylinder")
             {
@@ -107,8 +104,6 @@ namespace SpaceClaim.Api.V22.Examples
             IDesignEdge closestEdge = null;
             double dist = double.PositiveInfinity;
             ICollection<IDesignEdge> edges = face1.Edges;
-            double MinlenghtEdges = double.PositiveInfinity;
-            double extrudDist = 0;
             foreach (IDesignEdge edge in edges)
             {
                 CurveEvaluation selPoint = edge.Shape.ProjectPoint(selectionPoint);
@@ -124,7 +119,6 @@ namespace SpaceClaim.Api.V22.Examples
             //         * on cherche la face connectée a cette arrête (l'arrête n'est pas fk par hasard :D )
             IDesignEdge designEdge = closestEdge;
             ICollection<IDesignFace> designFaces = designEdge.Faces;
-            List<double> lengtEdges = new List<double>();
             IDesignFace smallFace = null;
             double minArea = double.PositiveInfinity;
             foreach (IDesignFace designFace in designFaces)

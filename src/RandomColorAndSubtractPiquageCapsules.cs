@@ -84,8 +84,6 @@ namespace SpaceClaim.Api.V22.Examples
             var allBodies = mainPart.GetDescendants<IDesignBody>();
 
             List<IDocObject> AllBodyInAssembly = new List<IDocObject>();
-            IDesignBody searchedBodyResult = null;
-            DesignBody searchedBodyResult2 = null;
             foreach (var eachBody in allBodies)
             {
                 AllBodyInAssembly.Add(eachBody);
@@ -207,10 +205,6 @@ namespace SpaceClaim.Api.V22.Examples
             var nameTodelete = CylindreToBeDeleted.Name;
             var LayerToDelette = CylindreToBeDeleted.Master.Layer;
             var ColorToDelete = CylindreToBeDeleted.Master.GetColor(null);
-
-            double distanceF = Double.PositiveInfinity;
-            Face faceEnCours = null;
-            var sel = docParentCylindre.Faces;
 
             double distance = 0;
 
@@ -423,7 +417,7 @@ namespace SpaceClaim.Api.V22.Examples
                 ListOfSelectedFaces.Add(curSelection);
             }
 
-            var SelectFace = (ListOfSelectedFaces.ToArray()[0] as IDesignFace);
+            var SelectFace = (ListOfSelectedFaces[0] as IDesignFace);
 
             var CylindreToBeDeleted = SelectFace.Parent;
 

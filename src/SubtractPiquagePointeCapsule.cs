@@ -62,10 +62,6 @@ namespace SpaceClaim.Api.V22.Examples
             Window window = Window.ActiveWindow;
             Part part = window.Document.MainPart;
 
-            double distanceMax = 0.015; /* maximum tolarated distance from the base surface */
-            int nbSegments = 2; /* number of segments for the polylines and the topology */
-            double tolerance1 = 0.001;
-            double tolerance2 = 0.001;
 
             ICollection<IDocObject> docObjects = window.ActiveContext.Selection; /*list of selected objects */
             
@@ -89,7 +85,6 @@ namespace SpaceClaim.Api.V22.Examples
             Part masterParent1 = body1.Master.Parent;
             Part masterParent2 = body2.Master.Parent;
 
-            IComponent parentPart = selectionList[1].GetAncestor<Component>();
 
             Body newSurfaceBody = Body.CreateSurfaceBody(face2.Master.Shape.Geometry, face2.Master.Shape.BoxUV);
             DesignBody newBody = DesignBody.Create(body1.Master.Parent, "CylinderSurface", newSurfaceBody);

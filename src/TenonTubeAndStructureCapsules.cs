@@ -338,10 +338,8 @@ namespace SpaceClaim.Api.V22.Examples
             }
           }
 
-          IDesignEdge SelectEdge = NearesetSelectEdge;
-          ICollection<IDesignFace> SelectEdgeFaces = SelectEdge.Faces;
+          ICollection<IDesignFace> SelectEdgeFaces = NearesetSelectEdge.Faces;
 
-          List<double> ListValue = new List<double>();
 
           IDesignFace NozzleFace = null;
           double MinFacePlaneValue = double.PositiveInfinity;//定义一个变量，用来储存面的最小值
@@ -490,11 +488,9 @@ namespace SpaceClaim.Api.V22.Examples
           double MinValueTubePlatWidth = ListValueAxisEdgesNozzle[0];
 
           ITrimmedSurface FaceNozzleTrim = ((IHasTrimmedSurface)NozzleFace).Shape;
-          ITrimmedSurface FaceTubeTrim = ((IHasTrimmedSurface)FaceTenonTube).Shape;
 
 
           bool FaceNozzleIsReversed = FaceNozzleTrim.IsReversed;
-          bool FaceTubeIsReversed = FaceTubeTrim.IsReversed;
 
           double TenonHeight1 = 0;
           double TenonHeight = 0;
@@ -612,7 +608,6 @@ namespace SpaceClaim.Api.V22.Examples
     {
       Window window = Window.ActiveWindow;
       if (window == null) { return; }
-      Part part = Window.ActiveWindow.Document.MainPart;
             //设置绝对路径
       var AppDataFolder = @"C:\ProgramData\SpaceClaim\AddIns\QuasaTro\";
     //获得项目名称
@@ -677,7 +672,6 @@ namespace SpaceClaim.Api.V22.Examples
       Document document = Window.ActiveWindow.Document;
       Part part = document.MainPart;
       ICollection<IDesignBody> bodies = part.GetDescendants<IDesignBody>();
-      ICollection<Component> comps = part.Components;
       foreach (IDesignBody db in bodies)
       {
         Part p = Part.Create(document, db.Name);
