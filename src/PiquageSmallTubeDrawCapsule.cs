@@ -62,8 +62,6 @@ namespace SpaceClaim.Api.V22.Examples
 
             Window window = Window.ActiveWindow;
             Part part = window.Document.MainPart;
-            double Dm = 15e-3;
-            int Spin = 2;
 
             // capsule offset external. distance between tube
             double OffSetExt = 1e-3;
@@ -71,21 +69,20 @@ namespace SpaceClaim.Api.V22.Examples
             double OffSetInt = 1e-3;
 
             ICollection<IDocObject> selection = window.ActiveContext.Selection;
-            List<IDocObject> selection2 = new List<IDocObject>();
+            List<IDocObject> selectionList = new List<IDocObject>();
             foreach (IDocObject docObj in selection)
             {
-                selection2.Add(docObj);
+                selectionList.Add(docObj);
             }
 
-            IDesignFace face1 = selection2[0] as IDesignFace;
-            IDesignFace face2 = selection2[1] as IDesignFace;
+            IDesignFace face1 = selectionList[0] as IDesignFace;
+            IDesignFace face2 = selectionList[1] as IDesignFace;
             IDesignBody bodyPick1 = face1.Parent;
             IDesignBody bodyPick2 = face2.Parent;
             SpaceClaim.Api.V22.Modeler.Body tubePickSC1 = bodyPick1.Master.Shape;
             SpaceClaim.Api.V22.Modeler.Body tubePickSC2 = bodyPick2.Master.Shape;
             Part partBodyPick1 = bodyPick1.Master.Parent;
             Part partBodyPick2 = bodyPick2.Master.Parent;
-            IComponent ActiveComponent = selection2[1].GetAncestor<Component>();
 
             if (face1.Shape.Geometry.GetType().Name != "Cylinder")
             {
@@ -107,8 +104,6 @@ namespace SpaceClaim.Api.V22.Examples
             IDesignEdge closestEdge = null;
             double dist = double.PositiveInfinity;
             ICollection<IDesignEdge> edges = face1.Edges;
-            double MinlenghtEdges = double.PositiveInfinity;
-            double extrudDist = 0;
             foreach (IDesignEdge edge in edges)
             {
                 CurveEvaluation selPoint = edge.Shape.ProjectPoint(selectionPoint);
@@ -124,15 +119,14 @@ namespace SpaceClaim.Api.V22.Examples
             //         * on cherche la face connectée a cette arrête (l'arrête n'est pas fk par hasard :D )
             IDesignEdge designEdge = closestEdge;
             ICollection<IDesignFace> designFaces = designEdge.Faces;
-            List<double> lengtEdges = new List<double>();
             IDesignFace smallFace = null;
             double minArea = double.PositiveInfinity;
             foreach (IDesignFace designFace in designFaces)
             {
-                double edgeSize = designFace.Shape.Area;
-                if (edgeSize < minArea)
+                double faceArea = designFace.Shape.Area;
+                if (faceArea < minArea)
                 {
-                    minArea = edgeSize;
+                    minArea = faceArea;
                     smallFace = designFace;
                 }
             }
@@ -153,9 +147,9 @@ namespace SpaceClaim.Api.V22.Examples
             Circle cCercle2 = Circle.Create(smallFace.Shape.GetGeometry<Plane>().Frame, rad - 0.005);
             ITrimmedCurve cNewCircle2 = CurveSegment.Create(cCercle2);
             List<ITrimmedCurve> trmCurveList = new List<ITrimmedCurve>();
-            trmCurveList.Add((ITrimmedCurve)cNewCircle);
-            trmCurveList.Add((ITrimmedCurve)cNewCircle2);
-            Profile cLSketch3 = new Profile(smallFace.Shape.GetGeometry<Plane>(), (IList<ITrimmedCurve>)trmCurveList);
+            trmCurveList.Add(cNewCircle);
+            trmCurveList.Add(cNewCircle2);
+            Profile cLSketch3 = new Profile(smallFace.Shape.GetGeometry<Plane>(), trmCurveList);
             RectangleProfile recLSketch = new RectangleProfile(smallFace.Shape.GetGeometry<Plane>(), rad * 2, 0.005, PointUV.Origin, 0);
 
 

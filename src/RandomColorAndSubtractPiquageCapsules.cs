@@ -78,14 +78,12 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             var window = Window.ActiveWindow;
-            var doc = window.Document as Document;
-            var docParts = doc.MainPart;
+            var doc = window.Document;
+            var mainPart = doc.MainPart;
 
-            var allBodies = docParts.GetDescendants<IDesignBody>();
+            var allBodies = mainPart.GetDescendants<IDesignBody>();
 
             List<IDocObject> AllBodyInAssembly = new List<IDocObject>();
-            IDesignBody searchedBodyResult = null;
-            DesignBody searchedBodyResult2 = null;
             foreach (var eachBody in allBodies)
             {
                 AllBodyInAssembly.Add(eachBody);
@@ -176,7 +174,7 @@ namespace SpaceClaim.Api.V22.Examples
             var window = Window.ActiveWindow;
 
             //Active document metadata (no use)
-            var doc = window.Document as Document;
+            var doc = window.Document;
 
             //Active document (part metadata only)
             var docPart = doc.MainPart;
@@ -207,10 +205,6 @@ namespace SpaceClaim.Api.V22.Examples
             var nameTodelete = CylindreToBeDeleted.Name;
             var LayerToDelette = CylindreToBeDeleted.Master.Layer;
             var ColorToDelete = CylindreToBeDeleted.Master.GetColor(null);
-
-            double distanceF = Double.PositiveInfinity;
-            Face faceEnCours = null;
-            var sel = docParentCylindre.Faces;
 
             double distance = 0;
 
@@ -263,13 +257,13 @@ namespace SpaceClaim.Api.V22.Examples
             namedBody.SetColor(null, ColorToDelete);
 
             //----Thickend face operation (Using apscript for satefy concern [SCDM compatibility, IScommand may be to slow for rights])------
-            var bestMaxF = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
+            var scriptStart = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
             var distanceScript = (distance.ToString(CultureInfo.InvariantCulture));
-            var bestMinF = ", ThickenFaceOptions())";
-            var finalBestF = bestMaxF + distanceScript + bestMinF;
+            var scriptEnd = ", ThickenFaceOptions())";
+            var thickenScript = scriptStart + distanceScript + scriptEnd;
 
             ScriptEnvironment environment = ScriptEnvironment.GetOrCreate(false);
-            bool success = environment.RunCommand(finalBestF);
+            bool success = environment.RunCommand(thickenScript);
         }
 
 
@@ -405,7 +399,7 @@ namespace SpaceClaim.Api.V22.Examples
             var window = Window.ActiveWindow;
 
             //Active document metadata (no use)
-            var doc = window.Document as Document;
+            var doc = window.Document;
 
             //Active document (part metadata only)
             var docPart = doc.MainPart;
@@ -423,7 +417,7 @@ namespace SpaceClaim.Api.V22.Examples
                 ListOfSelectedFaces.Add(curSelection);
             }
 
-            var SelectFace = (ListOfSelectedFaces.ToArray()[0] as IDesignFace);
+            var SelectFace = (ListOfSelectedFaces[0] as IDesignFace);
 
             var CylindreToBeDeleted = SelectFace.Parent;
 
@@ -447,16 +441,16 @@ namespace SpaceClaim.Api.V22.Examples
             double baseUnit = 1;
 
             //----Thickend face operation (Using apscript for satefy concern [SCDM compatibility, IScommand may be to slow for rights])------
-            var bestMax = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
+            var scriptStart = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.Selection).ConvertToFaces(), Direction.Create(0, 0, 0),";
             var dist = (baseUnit * 0.001).ToString(CultureInfo.InvariantCulture);
-            var bestMin = ", ThickenFaceOptions())";
-            var finalBest = bestMax + dist + bestMin;
+            var scriptEnd = ", ThickenFaceOptions())";
+            var thickenScript = scriptStart + dist + scriptEnd;
 
             //Print window for debbug---------------------------------
-            MessageBox.Show(finalBest);
+            MessageBox.Show(thickenScript);
 
             ScriptEnvironment environment = ScriptEnvironment.GetOrCreate(false);
-            bool success = environment.RunCommand(finalBest);
+            bool success = environment.RunCommand(thickenScript);
         }
 
         static ICollection<IDesignFace> SelectedFace
@@ -551,7 +545,7 @@ namespace SpaceClaim.Api.V22.Examples
             var window = Window.ActiveWindow;
 
             //Active document metadata (no use)
-            var doc = window.Document as Document;
+            var doc = window.Document;
 
             //Active document (part metadata only)
             var docPart = doc.MainPart;
@@ -589,7 +583,7 @@ namespace SpaceClaim.Api.V22.Examples
             var nameTodelete = CylindreToBeDeleted.Name;
             var LayerToDelette = CylindreToBeDeleted.Master.Layer;
 
-            double distanceF = Double.PositiveInfinity;
+            double smallestArea = Double.PositiveInfinity;
             Face faceEnCours = null;
             var sel = docParentCylindre.Faces;
 
@@ -618,29 +612,29 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             var ShapeToDelete = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody((faceEnCours.Geometry), (faceEnCours.BoxUV)); //From SelectedFace List (element 1)
-            var ShapeToApply = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody(((ISurfaceShape)((IHasTrimmedSurface)SelectApplyFace).Shape).Geometry, ((IHasTrimmedSurface)SelectApplyFace).Shape.BoxUV); //From SelectedFace List (element 2)
+            var ShapeToApply = SpaceClaim.Api.V22.Modeler.Body.CreateSurfaceBody(((IHasTrimmedSurface)SelectApplyFace).Shape.Geometry, ((IHasTrimmedSurface)SelectApplyFace).Shape.BoxUV); //From SelectedFace List (element 2)
 
             ShapeToDelete.Subtract(new Body[] { ShapeToApply }); //Create a shape (cyliner surface) with a hole (tube)
 
-            SpaceClaim.Api.V22.Modeler.Face bestF = null;
-            distanceF = Double.PositiveInfinity;
+            SpaceClaim.Api.V22.Modeler.Face smallestCylinderFace = null;
+            smallestArea = Double.PositiveInfinity;
             foreach (var eachFace in ShapeToDelete.Faces)
             {
-                var dist = eachFace.Area;
+                var area = eachFace.Area;
                 if (eachFace.Geometry.GetType().Name != "Cylinder")
                 {
                     continue;
                 }
-                if(dist < distanceF)
+                if(area < smallestArea)
                 {
-                    distanceF = dist;
-                    bestF = eachFace;
+                    smallestArea = area;
+                    smallestCylinderFace = eachFace;
                 }
             }
 
             //------------Complicated way, remove of complete cylinder base in order to keep only the surfasse part----------
             var FaceToDelete = new List<SpaceClaim.Api.V22.Modeler.Face>();
-            FaceToDelete.Add(bestF);
+            FaceToDelete.Add(smallestCylinderFace);
             ShapeToDelete.DeleteFaces(FaceToDelete, RepairAction.None);
             //----------Eneded delete operation---------
 
@@ -662,13 +656,13 @@ namespace SpaceClaim.Api.V22.Examples
 
 
             //----Thickend face operation (Using apscript for safety concern [SCDM compatibility, IScommand may be to slow for rights])------
-            var bestMax = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces(), Direction.Create(0, 0, 0),";
+            var scriptStart = "result = ThickenFaces.Execute(Selection.Create(Window.ActiveWindow.ActiveContext.SingleSelection).ConvertToFaces(), Direction.Create(0, 0, 0),";
             var distanceScript = (distance.ToString(CultureInfo.InvariantCulture));
-            var bestMin = ", ThickenFaceOptions())";
-            var finalBest = bestMax + distanceScript + bestMin;
+            var scriptEnd = ", ThickenFaceOptions())";
+            var thickenScript = scriptStart + distanceScript + scriptEnd;
 
             ScriptEnvironment environment = ScriptEnvironment.GetOrCreate(false);
-            bool success = environment.RunCommand(finalBest);
+            bool success = environment.RunCommand(thickenScript);
         }
 
         //Function to select item (in parallel because SelectItem not working in command caspule)
