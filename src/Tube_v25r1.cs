@@ -180,9 +180,7 @@ namespace SpaceClaim.Api.V22.Examples {
         }
 
         public string GetCustomUI() {
-            string xml = "";
-            xml = Examples.Properties.Resources.Ribbon;
-            return xml;
+            return Examples.Properties.Resources.Ribbon;
         }
 
         private class BendSelectionHandler : SelectionHandler<ICylindricalBend> {
