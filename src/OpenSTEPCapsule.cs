@@ -82,15 +82,13 @@ namespace SpaceClaim.Api.V22.Examples
     {
         string fileContent = string.Empty;
         string filePath = string.Empty;
-        bool testo = false;
-        string initialDirectory =string.Empty;
         using (System.Windows.Forms.OpenFileDialog openFileDialog1 = new System.Windows.Forms.OpenFileDialog())
         {
 
-        openFileDialog1.InitialDirectory = initialDirectory;
+        openFileDialog1.InitialDirectory = string.Empty;
         openFileDialog1.Filter = "STEP files|*.stp;*.step|IGES files|*.igs;*.iges| All files (*.*)|*.*";
         openFileDialog1.FilterIndex = 1;
-        openFileDialog1.RestoreDirectory = testo;
+        openFileDialog1.RestoreDirectory = false;
 
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
@@ -110,9 +108,7 @@ namespace SpaceClaim.Api.V22.Examples
 
             ImportOptions options = ImportOptions.Create();
             options.CleanUpBodies = true;
-            Document opendoc = Document.Open(filePath,options);
-            Window window = Window.ActiveWindow;
-            Document doc = opendoc;
+            Document doc = Document.Open(filePath,options);
             var path = System.IO.Path.GetDirectoryName(filePath);
 
             CustomProperty.Create(doc, "path", filePath);
