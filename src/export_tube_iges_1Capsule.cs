@@ -63,7 +63,6 @@ namespace SpaceClaim.Api.V22.Examples
       Part mainPart = Doc.MainPart;
       string DocPath = Window.ActiveWindow.Document.Path;
       string path = "";
-      string subfolder = "";
       string MessageErreur = "";
       CultureInfo cInfo = CultureInfo.InstalledUICulture;
       if (cInfo.ThreeLetterWindowsLanguageName == "FRA")
@@ -184,7 +183,6 @@ namespace SpaceClaim.Api.V22.Examples
           body.Transform(TransMat.Inverse);
 
           string pathFile = path + "/" + nom;
-          ExportOptions exportOptions = ExportOptions.Create();
           component.Content.Master.Export(PartExportFormat.Iges, pathFile, true, null);
         }
       }

@@ -190,7 +190,6 @@ namespace SpaceClaim.Api.V22.Examples
                     body.Transform(BodyMatrix.Inverse);
 
                     string export_path = path + "/" + name;
-                    ExportOptions exportOptions = ExportOptions.Create();
                     component.Content.Master.Export(PartExportFormat.Step, export_path, true, null);
 
                 }
