@@ -152,13 +152,13 @@ namespace SpaceClaim.Api.V22.Examples
 
                     SpaceClaim.Api.V22.Geometry.Direction FaceNormal = FaceBiggerArea.Shape.Geometry.Evaluate(SpaceClaim.Api.V22.Geometry.PointUV.Create(0, 0)).Normal;
 
-                    //egde
+                    //edge
 
-                    ICollection<IDesignEdge> egdes = FaceBiggerArea.Edges;
+                    ICollection<IDesignEdge> edges = FaceBiggerArea.Edges;
 
                     double maxLength = 0;
                     IDesignEdge edgeLonger = null;
-                    foreach (IDesignEdge e in egdes)
+                    foreach (IDesignEdge e in edges)
                     {
                         double Length = e.Shape.Length;
                         if (Length > maxLength)
