@@ -71,15 +71,15 @@ namespace SpaceClaim.Api.V22.Examples
         {
             // The code may be too complex to fit in either the Update or Execute method.  In these scenarios
             // it is useful to keep the Update and Execute methods simple and call your own methods that build
-            // off of the helper methods built into the Update and Execute methods.  In this example CopyEdges
+            // off of the helper methods built into the Update and Execute methods.  In this example ShowCoordinateSystems
             // is a private method
-                CopyEdges();
+                ShowCoordinateSystems();
           
         }
 
-        // The OnExecute method in this example calls the CopyEdges method, so the two methods are related
+        // The OnExecute method in this example calls the ShowCoordinateSystems method, so the two methods are related
 
-        private static void CopyEdges()
+        private static void ShowCoordinateSystems()
         {
             Window window = Window.ActiveWindow;
             if (window == null)
