@@ -86,26 +86,26 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
             Part mainPart = Window.ActiveWindow.Document.MainPart;
             
-            var myCountIcs = mainPart.CoordinateSystems;
-            MessageBox.Show(myCountIcs.Count.ToString());
-            foreach (var temp in myCountIcs)
+            var coordinateSystems = mainPart.CoordinateSystems;
+            MessageBox.Show(coordinateSystems.Count.ToString());
+            foreach (var coordinateSystem in coordinateSystems)
             {
-                MessageBox.Show("Nom du coord :" + temp.Name);
+                MessageBox.Show("Nom du coord :" + coordinateSystem.Name);
 
-                Vector dirX = temp.Frame.DirX.UnitVector;
-                Vector dirY = temp.Frame.DirY.UnitVector;
-                Vector dirZ = temp.Frame.DirZ.UnitVector;
+                Vector dirX = coordinateSystem.Frame.DirX.UnitVector;
+                Vector dirY = coordinateSystem.Frame.DirY.UnitVector;
+                Vector dirZ = coordinateSystem.Frame.DirZ.UnitVector;
 
                 MessageBox.Show(dirX.ToString() + " "+ dirY.ToString() + " " + dirZ.ToString());
 
-                Direction directionAboveFrame = temp.Frame.DirX;
-                Direction right = temp.Frame.DirY;
-                Direction avantFrame = temp.Frame.DirZ;
+                Direction directionX = coordinateSystem.Frame.DirX;
+                Direction directionY = coordinateSystem.Frame.DirY;
+                Direction directionZ = coordinateSystem.Frame.DirZ;
 
-                Direction crossTemp = Direction.Cross(directionAboveFrame, right);
+                Direction crossTemp = Direction.Cross(directionX, directionY);
 
                 MessageBox.Show("Direction cross : "+ crossTemp.ToString());
-                MessageBox.Show("Direction Z : " + avantFrame.ToString());
+                MessageBox.Show("Direction Z : " + directionZ.ToString());
 
             }
         }
