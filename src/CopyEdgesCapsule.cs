@@ -86,73 +86,73 @@ namespace SpaceClaim.Api.V22.Examples
                 return;
             Part part = Window.ActiveWindow.Document.MainPart;
             ICollection<IDocObject> selection = window.ActiveContext.Selection;
-            foreach (var t1 in selection)
+            foreach (var selected in selection)
             {
-                if (t1.GetType().Name == "DesignBody")
+                if (selected.GetType().Name == "DesignBody")
                 {
-                    IDesignBody Body = t1 as IDesignBody;
+                    IDesignBody Body = selected as IDesignBody;
                     var edges = Body.Edges;
                     foreach(var edge in edges)
                     {
                         var b = edge.Shape;
                         var NewEdge = DesignCurve.Create(part, b);
                     }
-                    ((IDeletable)t1).Delete();
+                    ((IDeletable)selected).Delete();
                 }
-                if (t1.GetType().Name == "DesignBodyGeneral")
+                if (selected.GetType().Name == "DesignBodyGeneral")
                 {
-                    IDesignBody Body = t1 as IDesignBody;
+                    IDesignBody Body = selected as IDesignBody;
                     var edges = Body.Edges;
                     foreach(var edge in edges)
                     {
                         var b = edge.Shape;
                         var NewEdge = DesignCurve.Create(part, b);
                     }
-                    ((IDeletable)t1).Delete();
+                    ((IDeletable)selected).Delete();
                 }
-                if (t1.GetType().Name == "DesignFaceGeneral")
+                if (selected.GetType().Name == "DesignFaceGeneral")
                 {
-                    IDesignFace Face = t1 as IDesignFace;
+                    IDesignFace Face = selected as IDesignFace;
                     var edges = Face.Parent.Edges;
                     foreach(var edge in edges)
                     {
                         var b = edge.Shape;
                         var NewEdge = DesignCurve.Create(part, b);
                     }
-                    ((IDeletable)t1.Parent).Delete();
+                    ((IDeletable)selected.Parent).Delete();
                 }
-                if (t1.GetType().Name == "DesignFace")
+                if (selected.GetType().Name == "DesignFace")
                 {
-                    IDesignFace Face = t1 as IDesignFace;
+                    IDesignFace Face = selected as IDesignFace;
                     var edges = Face.Parent.Edges;
                     foreach(var edge in edges)
                     {
                         var b = edge.Shape;
                         var NewEdge = DesignCurve.Create(part, b);
                     }
-                    ((IDeletable)t1.Parent).Delete();
+                    ((IDeletable)selected.Parent).Delete();
                 }
-                if (t1.GetType().Name == "DesignEdgeGeneral")
+                if (selected.GetType().Name == "DesignEdgeGeneral")
                 {
-                    IDesignEdge Edge = t1 as IDesignEdge;
+                    IDesignEdge Edge = selected as IDesignEdge;
                     var edges = Edge.Parent.Edges;
                     foreach(var edge in edges)
                     {
                         var b = edge.Shape;
                         var NewEdge = DesignCurve.Create(part, b);
                     }
-                    ((IDeletable)t1.Parent).Delete();
+                    ((IDeletable)selected.Parent).Delete();
                 }
-                if (t1.GetType().Name == "DesignEdge")
+                if (selected.GetType().Name == "DesignEdge")
                 {
-                    IDesignEdge Edge = t1 as IDesignEdge;
+                    IDesignEdge Edge = selected as IDesignEdge;
                     var edges = Edge.Parent.Edges;
                     foreach(var edge in edges)
                     {
                         var b = edge.Shape;
                         var NewEdge = DesignCurve.Create(part, b);
                     }
-                    ((IDeletable)t1.Parent).Delete();
+                    ((IDeletable)selected.Parent).Delete();
                 }
                 
             }
