@@ -94,8 +94,7 @@ namespace SpaceClaim.Api.V22.Examples
                     var edges = Body.Edges;
                     foreach(var edge in edges)
                     {
-                        var b = edge.Shape;
-                        var NewEdge = DesignCurve.Create(part, b);
+                        DesignCurve.Create(part, edge.Shape);
                     }
                     ((IDeletable)selected).Delete();
                 }
@@ -105,8 +104,7 @@ namespace SpaceClaim.Api.V22.Examples
                     var edges = Body.Edges;
                     foreach(var edge in edges)
                     {
-                        var b = edge.Shape;
-                        var NewEdge = DesignCurve.Create(part, b);
+                        DesignCurve.Create(part, edge.Shape);
                     }
                     ((IDeletable)selected).Delete();
                 }
@@ -116,8 +114,7 @@ namespace SpaceClaim.Api.V22.Examples
                     var edges = Face.Parent.Edges;
                     foreach(var edge in edges)
                     {
-                        var b = edge.Shape;
-                        var NewEdge = DesignCurve.Create(part, b);
+                        DesignCurve.Create(part, edge.Shape);
                     }
                     ((IDeletable)selected.Parent).Delete();
                 }
@@ -127,8 +124,7 @@ namespace SpaceClaim.Api.V22.Examples
                     var edges = Face.Parent.Edges;
                     foreach(var edge in edges)
                     {
-                        var b = edge.Shape;
-                        var NewEdge = DesignCurve.Create(part, b);
+                        DesignCurve.Create(part, edge.Shape);
                     }
                     ((IDeletable)selected.Parent).Delete();
                 }
@@ -138,8 +134,7 @@ namespace SpaceClaim.Api.V22.Examples
                     var edges = Edge.Parent.Edges;
                     foreach(var edge in edges)
                     {
-                        var b = edge.Shape;
-                        var NewEdge = DesignCurve.Create(part, b);
+                        DesignCurve.Create(part, edge.Shape);
                     }
                     ((IDeletable)selected.Parent).Delete();
                 }
@@ -149,8 +144,7 @@ namespace SpaceClaim.Api.V22.Examples
                     var edges = Edge.Parent.Edges;
                     foreach(var edge in edges)
                     {
-                        var b = edge.Shape;
-                        var NewEdge = DesignCurve.Create(part, b);
+                        DesignCurve.Create(part, edge.Shape);
                     }
                     ((IDeletable)selected.Parent).Delete();
                 }
