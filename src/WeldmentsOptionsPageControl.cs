@@ -169,7 +169,7 @@ namespace SpaceClaim.Api.V22.Examples
             settings.Save();
         }
 
-        private void Weldments_v24r2OptionsPageControl_Load(object sender, EventArgs e)
+        private void WeldmentsOptionsPageControl_Load(object sender, EventArgs e)
         {
             groupBoxGeneral.Text = Properties.Resources.groupBoxGeneralText;
             groupBoxOutputFolder.Text = Properties.Resources.groupBoxOutputFolderText;
@@ -1092,7 +1092,7 @@ namespace SpaceClaim.Api.V22.Examples
             this.Controls.Add(this.CB_color_plate);
             this.Name = "WeldmentsOptionsPageControl";
             this.Size = new System.Drawing.Size(640, 811);
-            this.Load += new System.EventHandler(this.Weldments_v24r2OptionsPageControl_Load);
+            this.Load += new System.EventHandler(this.WeldmentsOptionsPageControl_Load);
             this.groupBoxGravure.ResumeLayout(false);
             this.groupBoxGravure.PerformLayout();
             this.groupBoxGeneral.ResumeLayout(false);
