@@ -206,7 +206,6 @@ namespace SpaceClaim.Api.V22.Examples
             {
                 textBoxProfondeur.Enabled = false;
             }
-            var culture = System.Globalization.CultureInfo.CurrentCulture;
             var colors = new[] 
             { 
                 Color.IndianRed,
