@@ -20,7 +20,7 @@ namespace SpaceClaim.Api.V22.Examples
         private CheckBox checkBoxSousDossier;
         private RadioButton radioButtonExportSpecificPath;
         private RadioButton radioButtonExportFilePath;
-        private Button button2;
+        private Button buttonBrowseSpecificPath;
         private TextBox SpecificPathTextBox;
         private Label labelPolice;
         private TextBox textBoxTaillePolice;
@@ -241,7 +241,7 @@ namespace SpaceClaim.Api.V22.Examples
             comboBoxSeparateur.Items.AddRange(new object[] { string.Empty, "-", "_" });
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonBrowseSpecificPath_Click(object sender, EventArgs e)
         {
             FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
             folderBrowserDialog1.RootFolder = Environment.SpecialFolder.MyComputer;
@@ -306,7 +306,7 @@ namespace SpaceClaim.Api.V22.Examples
             this.checkBoxSousDossier = new System.Windows.Forms.CheckBox();
             this.radioButtonExportSpecificPath = new System.Windows.Forms.RadioButton();
             this.radioButtonExportFilePath = new System.Windows.Forms.RadioButton();
-            this.button2 = new System.Windows.Forms.Button();
+            this.buttonBrowseSpecificPath = new System.Windows.Forms.Button();
             this.SpecificPathTextBox = new System.Windows.Forms.TextBox();
             this.groupBoxIdentification = new System.Windows.Forms.GroupBox();
             this.groupBoxBom = new System.Windows.Forms.GroupBox();
@@ -534,7 +534,7 @@ namespace SpaceClaim.Api.V22.Examples
             this.groupBoxOutputFolder.Controls.Add(this.checkBoxSousDossier);
             this.groupBoxOutputFolder.Controls.Add(this.radioButtonExportSpecificPath);
             this.groupBoxOutputFolder.Controls.Add(this.radioButtonExportFilePath);
-            this.groupBoxOutputFolder.Controls.Add(this.button2);
+            this.groupBoxOutputFolder.Controls.Add(this.buttonBrowseSpecificPath);
             this.groupBoxOutputFolder.Controls.Add(this.SpecificPathTextBox);
             this.groupBoxOutputFolder.Location = new System.Drawing.Point(13, 571);
             this.groupBoxOutputFolder.Name = "groupBoxOutputFolder";
@@ -576,15 +576,15 @@ namespace SpaceClaim.Api.V22.Examples
             this.radioButtonExportFilePath.Text = "Chemin du fichier";
             this.radioButtonExportFilePath.UseVisualStyleBackColor = true;
             // 
-            // button2
+            // buttonBrowseSpecificPath
             // 
-            this.button2.Location = new System.Drawing.Point(343, 69);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(44, 20);
-            this.button2.TabIndex = 2;
-            this.button2.Text = "...";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.buttonBrowseSpecificPath.Location = new System.Drawing.Point(343, 69);
+            this.buttonBrowseSpecificPath.Name = "buttonBrowseSpecificPath";
+            this.buttonBrowseSpecificPath.Size = new System.Drawing.Size(44, 20);
+            this.buttonBrowseSpecificPath.TabIndex = 2;
+            this.buttonBrowseSpecificPath.Text = "...";
+            this.buttonBrowseSpecificPath.UseVisualStyleBackColor = true;
+            this.buttonBrowseSpecificPath.Click += new System.EventHandler(this.buttonBrowseSpecificPath_Click);
             // 
             // SpecificPathTextBox
             // 

@@ -47,7 +47,7 @@ namespace Tube_v25r1.Tests
                         return true;
                     };
                     // the button's group is hidden on the page: its click is raised as the button raises it
-                    var button = Find<Button>(control, "button2");
+                    var button = Find<Button>(control, "buttonBrowseSpecificPath");
                     AddIn.WithDialogs(() => typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(button, new object[] { EventArgs.Empty }));
                     page.OnSave(control);
                 }
