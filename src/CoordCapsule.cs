@@ -71,41 +71,41 @@ namespace SpaceClaim.Api.V22.Examples
         {
             // The code may be too complex to fit in either the Update or Execute method.  In these scenarios
             // it is useful to keep the Update and Execute methods simple and call your own methods that build
-            // off of the helper methods built into the Update and Execute methods.  In this example CopyEdges
+            // off of the helper methods built into the Update and Execute methods.  In this example ShowCoordinateSystems
             // is a private method
-                CopyEdges();
+                ShowCoordinateSystems();
           
         }
 
-        // The OnExecute method in this example calls the CopyEdges method, so the two methods are related
+        // The OnExecute method in this example calls the ShowCoordinateSystems method, so the two methods are related
 
-        private static void CopyEdges()
+        private static void ShowCoordinateSystems()
         {
             Window window = Window.ActiveWindow;
             if (window == null)
                 return;
             Part mainPart = Window.ActiveWindow.Document.MainPart;
             
-            var myCountIcs = mainPart.CoordinateSystems;
-            MessageBox.Show(myCountIcs.Count.ToString());
-            foreach (var temp in myCountIcs)
+            var coordinateSystems = mainPart.CoordinateSystems;
+            MessageBox.Show(coordinateSystems.Count.ToString());
+            foreach (var coordinateSystem in coordinateSystems)
             {
-                MessageBox.Show("Nom du coord :" + temp.Name);
+                MessageBox.Show("Nom du coord :" + coordinateSystem.Name);
 
-                Vector dirX = temp.Frame.DirX.UnitVector;
-                Vector dirY = temp.Frame.DirY.UnitVector;
-                Vector dirZ = temp.Frame.DirZ.UnitVector;
+                Vector dirX = coordinateSystem.Frame.DirX.UnitVector;
+                Vector dirY = coordinateSystem.Frame.DirY.UnitVector;
+                Vector dirZ = coordinateSystem.Frame.DirZ.UnitVector;
 
                 MessageBox.Show(dirX.ToString() + " "+ dirY.ToString() + " " + dirZ.ToString());
 
-                Direction directionAboveFrame = temp.Frame.DirX;
-                Direction right = temp.Frame.DirY;
-                Direction avantFrame = temp.Frame.DirZ;
+                Direction directionX = coordinateSystem.Frame.DirX;
+                Direction directionY = coordinateSystem.Frame.DirY;
+                Direction directionZ = coordinateSystem.Frame.DirZ;
 
-                Direction crossTemp = Direction.Cross(directionAboveFrame, right);
+                Direction crossTemp = Direction.Cross(directionX, directionY);
 
                 MessageBox.Show("Direction cross : "+ crossTemp.ToString());
-                MessageBox.Show("Direction Z : " + avantFrame.ToString());
+                MessageBox.Show("Direction Z : " + directionZ.ToString());
 
             }
         }
