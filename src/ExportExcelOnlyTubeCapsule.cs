@@ -99,7 +99,7 @@ namespace SpaceClaim.Api.V22.Examples
             Workbook wkb = app.Workbooks.Add(oMissing);
             Worksheet wsh = app.Worksheets[1];
             Range plage;
-            plage = (Range)wsh.Range[wsh.Cells[6, 1], wsh.Cells[50, 20]].Cells;
+            plage = wsh.Range[wsh.Cells[6, 1], wsh.Cells[50, 20]].Cells;
             plage.ClearContents();
             int y = 6;
             int compteur = 5;

@@ -124,7 +124,7 @@ namespace SpaceClaim.Api.V22.Examples
             // choose the sheet 1 and range to clear all value 
             Excel.Range excelRange;
             worksheet = excelApplication.Worksheets[1];
-            excelRange = (Excel.Range)worksheet.Range[worksheet.Cells[6, 1], worksheet.Cells[50, 20]].Cells;
+            excelRange = worksheet.Range[worksheet.Cells[6, 1], worksheet.Cells[50, 20]].Cells;
             excelRange.ClearContents();
 
 
@@ -146,10 +146,10 @@ namespace SpaceClaim.Api.V22.Examples
 
 
     // Loop through all tubes and export the appropriate values under the Excal tab
-    foreach (KeyValuePair<Part, int> kvp in (IEnumerable<KeyValuePair<Part, int>>)TubesDictionary.OrderBy(d => d.Key.Name).ToDictionary(k => k.Key, v => v.Value))
+    foreach (KeyValuePair<Part, int> kvp in TubesDictionary.OrderBy(d => d.Key.Name).ToDictionary(k => k.Key, v => v.Value))
             {
                 enumrep = enumrep + 1;
-                string Partname = ((KeyValuePair<Part, int>)kvp).Key.Name;
+                string Partname = kvp.Key.Name;
 
                 //Search for bending properties
                 string Qty_Element = "";

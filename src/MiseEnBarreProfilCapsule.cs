@@ -221,8 +221,8 @@ namespace SpaceClaim.Api.V22.Examples
 
             Excel.Worksheet xlWorkSheet = xlApp.Worksheets[1];
 
-            dynamic range = xlWorkSheet.Range[xlWorkSheet.Cells[6, 1], xlWorkSheet.Cells[50, 20]].Cells;
-            ((Excel.Range)range).ClearContents();
+            Excel.Range range = xlWorkSheet.Range[xlWorkSheet.Cells[6, 1], xlWorkSheet.Cells[50, 20]].Cells;
+            range.ClearContents();
             int i = 6;
             xlWorkSheet.Cells[i, 3] = "Barre";
             xlWorkSheet.Cells[i, 4] = "Designation";
