@@ -56,14 +56,14 @@ namespace SpaceClaim.Api.V22.Examples
 
             Dictionary<string, List<double>> dico = new Dictionary<string, List<double>>();
             Part part = doc.MainPart;
-            var allCompany = part.GetDescendants<IComponent>();
+            var allComponents = part.GetDescendants<IComponent>();
 
             string strProfilDescription = "";
             double doubleLength = 0;
-            List<IComponent> lstIenSpaceClaim = new List<IComponent>();
+            List<IComponent> lstNoDescription = new List<IComponent>();
             List<double> lstLongueur = new List<double>();
 
-            foreach (var comp in allCompany)
+            foreach (var comp in allComponents)
             {
                 if (comp.Content.Master.CustomProperties.ContainsKey("ProfilDescription") == true)
                 {
@@ -77,7 +77,7 @@ namespace SpaceClaim.Api.V22.Examples
                 }
                 else
                 {
-                    lstIenSpaceClaim.Add(comp);
+                    lstNoDescription.Add(comp);
                 }
             } //end foreach;
 
@@ -118,8 +118,8 @@ namespace SpaceClaim.Api.V22.Examples
 
         static (List<double>, List<double>) Distrib(List<double> lst, double limit, double cut)
         {
-            var full = new List<double>();
-            var cut_on = new List<double>();
+            var remaining = new List<double>();
+            var onBar = new List<double>();
             double s = 0;
 
             foreach (var num in lst)
@@ -127,16 +127,16 @@ namespace SpaceClaim.Api.V22.Examples
                 double n = num;
                 if (s + n + cut <= limit)
                 {
-                    cut_on.Add(n);
+                    onBar.Add(n);
                     s += n + cut;
                 }
                 else
                 {
-                    full.Add(n);
+                    remaining.Add(n);
                 }
             }
 
-            return (cut_on, full);
+            return (onBar, remaining);
         }
 
     }

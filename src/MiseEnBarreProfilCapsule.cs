@@ -72,8 +72,8 @@ namespace SpaceClaim.Api.V22.Examples
             string strProfilDescription = "";
             string strQty = "";
             string strLength = "";
-            var allCompany = part.GetDescendants<IComponent>();
-            foreach (var comp in allCompany)
+            var allComponents = part.GetDescendants<IComponent>();
+            foreach (var comp in allComponents)
             {
                 if (comp.Content.Master.CustomProperties.ContainsKey("infos") == true)
                 {
@@ -142,7 +142,7 @@ namespace SpaceClaim.Api.V22.Examples
         }
 
 
-        List<ImbricationTube> ImbricationTube()
+        List<ImbricationTube> GetImbricationTubes()
         {
             // je fini par utiliser un dico pour eviter les ajout successif de valeur si elles sont identique.
             Dictionary<string, List<string>> dico = new Dictionary<string, List<string>>();
@@ -162,8 +162,8 @@ namespace SpaceClaim.Api.V22.Examples
                         continue;
 
                     temp.Add(current.ProfilDescription.ToString());
-                    List<string> lstGM = new List<string>();
-                    lstGM.Add(current.Length);
+                    List<string> lstLength = new List<string>();
+                    lstLength.Add(current.Length);
                     string strDescr = current.ProfilDescription;
 
                     foreach (Comp other in lstComp)
@@ -178,11 +178,11 @@ namespace SpaceClaim.Api.V22.Examples
                         string strProfDescrip = other.ProfilDescription;
                         if (strDescr == strProfDescrip)
                         {
-                            lstGM.Add(other.Length);
+                            lstLength.Add(other.Length);
                         }
                     }
 
-                    dico.Add(current.ProfilDescription, lstGM);
+                    dico.Add(current.ProfilDescription, lstLength);
                 }
             }
 
@@ -204,7 +204,7 @@ namespace SpaceClaim.Api.V22.Examples
         {
             component = GetComponent();
 
-            imb = ImbricationTube();
+            imb = GetImbricationTubes();
             if (imb.Count == 0)
             {
                 MessageBox.Show("Veuillez charger un assemblage avec des composants tubes");
@@ -230,14 +230,14 @@ namespace SpaceClaim.Api.V22.Examples
             foreach (var current in imb)
             {
                 List<IComponent> lstSubCompo = new List<IComponent>();
-                List<double> doubleCurrent = new List<double>();
+                List<double> lengths = new List<double>();
 
                 foreach (var value in current.ListLongueur)
                 {
-                    doubleCurrent.Add(double.Parse(value));
+                    lengths.Add(double.Parse(value));
                 }
-                doubleCurrent.Sort();
-                doubleCurrent.Reverse();
+                lengths.Sort();
+                lengths.Reverse();
 
                 double totalLengthTube = double.Parse(Properties.Settings.Default.textBoxLengthTube);
                 double cutStartTube = double.Parse(Properties.Settings.Default.textBoxCutStartTube);
@@ -246,29 +246,29 @@ namespace SpaceClaim.Api.V22.Examples
                 double fullLength = totalLengthTube - 2 * cutStartTube;
 
                 var barres = new List<double>();
-                var l = new List<double>(doubleCurrent);
+                var l = new List<double>(lengths);
 
-                int ii = 1;
+                int barNumber = 1;
 
                 while (l.Count > 0)
                 {
-                    var (fullBar, remaining) = Distrib(doubleCurrent, fullLength, cutEndTube);
+                    var (fullBar, remaining) = Distrib(lengths, fullLength, cutEndTube);
                     barres = fullBar;
                     l = remaining;
 
                     if (barres.Count > 0)
                     {
                         i++;
-                        xlWorkSheet.Cells[i, 3] = "barre : " + ii.ToString();
+                        xlWorkSheet.Cells[i, 3] = "barre : " + barNumber.ToString();
                         xlWorkSheet.Cells[i, 4] = current.ProfilDescription.ToString();
                         xlWorkSheet.Cells[i, 5] = string.Join(", ", barres);
-                        ii++;
+                        barNumber++;
                     }
                     if (barres.Count == 0)
                     {
                         break;
                     }
-                    doubleCurrent = l;
+                    lengths = l;
                 }
 
                 i++;
@@ -277,8 +277,8 @@ namespace SpaceClaim.Api.V22.Examples
 
         static (List<double>, List<double>) Distrib(List<double> lst, double limit, double cut)
         {
-            var full = new List<double>();
-            var cut_on = new List<double>();
+            var remaining = new List<double>();
+            var onBar = new List<double>();
             double s = 0;
 
             foreach (var num in lst)
@@ -286,16 +286,16 @@ namespace SpaceClaim.Api.V22.Examples
                 double n = num;
                 if (s + n + cut <= limit)
                 {
-                    cut_on.Add(n);
+                    onBar.Add(n);
                     s += n + cut;
                 }
                 else
                 {
-                    full.Add(n);
+                    remaining.Add(n);
                 }
             }
 
-            return (cut_on, full);
+            return (onBar, remaining);
         }
 
 
