@@ -122,9 +122,8 @@ namespace SpaceClaim.Api.V22.Examples
             var onBar = new List<double>();
             double s = 0;
 
-            foreach (var num in lst)
+            foreach (double n in lst)
             {
-                double n = num;
                 if (s + n + cut <= limit)
                 {
                     onBar.Add(n);

@@ -175,8 +175,7 @@ namespace SpaceClaim.Api.V22.Examples
                         if (current.CompSpaceClaim == other.CompSpaceClaim)
                             continue;
 
-                        string strProfDescrip = other.ProfilDescription;
-                        if (strDescr == strProfDescrip)
+                        if (strDescr == other.ProfilDescription)
                         {
                             lstLength.Add(other.Length);
                         }
@@ -281,9 +280,8 @@ namespace SpaceClaim.Api.V22.Examples
             var onBar = new List<double>();
             double s = 0;
 
-            foreach (var num in lst)
+            foreach (double n in lst)
             {
-                double n = num;
                 if (s + n + cut <= limit)
                 {
                     onBar.Add(n);

@@ -151,9 +151,7 @@ namespace SpaceClaim.Api.V22.Examples
                             double v10 = 0;
                             foreach (IDesignEdge edge in allEdges)
                             {
-                                double longueur1 = edge.Shape.Length;
-
-                                distance += longueur1;
+                                distance += edge.Shape.Length;
                             }
                             v10 = Math.Round(distance * 1000, 1);
                             if (beam.Master.CustomProperties.ContainsKey("perimeter decoupe"))

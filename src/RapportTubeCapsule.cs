@@ -214,8 +214,7 @@ namespace SpaceClaim.Api.V22.Examples
                         }
                         else
                         {
-                            string s = compare.ProfilDescription;
-                            if (sName == s)
+                            if (sName == compare.ProfilDescription)
                             {
                                 listIComponentTemp.Add(compare.CompSpaceClaim);
                                 qtyProfil = Double.Parse(compare.Qty);
