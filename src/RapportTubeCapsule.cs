@@ -158,12 +158,12 @@ namespace SpaceClaim.Api.V22.Examples
         {
 
             List<ProfilType> List_ProfilType = new List<ProfilType>();
-            List<Comp> Tes = component;
-            List<string> test = new List<string>();
-            Dictionary<string, List<IComponent>> TestProfilTypeByComponent = new Dictionary<string, List<IComponent>>();
+            List<Comp> listComp = component;
+            List<string> doneDescriptions = new List<string>();
+            Dictionary<string, List<IComponent>> componentsByProfilType = new Dictionary<string, List<IComponent>>();
             Double totalLengthProfilType = 0;
 
-            foreach (Comp component in Tes)
+            foreach (Comp component in listComp)
             {
                 double longueurBarre = 0;
                 if (Properties.Settings.Default.textBoxLengthTube != "")
@@ -171,13 +171,13 @@ namespace SpaceClaim.Api.V22.Examples
                     longueurBarre = Double.Parse(Properties.Settings.Default.textBoxLengthTube, System.Globalization.NumberStyles.None);
                 };
                 Double qtyProfil = 0;
-                Double lenghtProfil = 0;
+                Double lengthProfil = 0;
 
 
 
 
 
-                if (test.Contains(component.ProfilDescription))
+                if (doneDescriptions.Contains(component.ProfilDescription))
                 {
 
 
@@ -190,18 +190,18 @@ namespace SpaceClaim.Api.V22.Examples
 
                 else
                 {
-                    test.Add(component.ProfilDescription.ToString());
+                    doneDescriptions.Add(component.ProfilDescription.ToString());
                     List<IComponent> listIComponentTemp = new List<IComponent>();
                     listIComponentTemp.Add(component.CompSpaceClaim);
 
 
                     qtyProfil = Double.Parse(component.Qty);
-                    lenghtProfil = Double.Parse(component.Length);
+                    lengthProfil = Double.Parse(component.Length);
                     string sName = component.ProfilDescription;
-                    totalLengthProfilType = lenghtProfil * qtyProfil;
+                    totalLengthProfilType = lengthProfil * qtyProfil;
 
 
-                    foreach (Comp compare in Tes)
+                    foreach (Comp compare in listComp)
                     {
                         if (!compare.Classification.Contains("tube"))
                         {
@@ -218,8 +218,8 @@ namespace SpaceClaim.Api.V22.Examples
                             {
                                 listIComponentTemp.Add(compare.CompSpaceClaim);
                                 qtyProfil = Double.Parse(compare.Qty);
-                                lenghtProfil = Double.Parse(compare.Length);
-                                totalLengthProfilType = totalLengthProfilType + (qtyProfil * lenghtProfil);
+                                lengthProfil = Double.Parse(compare.Length);
+                                totalLengthProfilType = totalLengthProfilType + (qtyProfil * lengthProfil);
                             }
 
                         }
@@ -242,11 +242,11 @@ namespace SpaceClaim.Api.V22.Examples
 
                     CustomPartProperty.Create(component.CompSpaceClaim.Content.Master, "NbBarre", NbofBar.ToString());
                     CustomPartProperty.Create(component.CompSpaceClaim.Content.Master, "TotalLength", totalLengthProfilType.ToString());
-                    TestProfilTypeByComponent.Add(component.ProfilDescription, listIComponentTemp);
+                    componentsByProfilType.Add(component.ProfilDescription, listIComponentTemp);
                 }
             }
 
-            foreach (KeyValuePair<string, List<IComponent>> keyValuePair in TestProfilTypeByComponent)
+            foreach (KeyValuePair<string, List<IComponent>> keyValuePair in componentsByProfilType)
             {
                 List_ProfilType.Add(new ProfilType()
                 {
