@@ -140,8 +140,8 @@ namespace SpaceClaim.Api.V22.Examples
             foreach (KeyValuePair<Part, int> pair in bom)
                 builder.AppendFormat("{0} x {1}\n", pair.Value, GetPartName(pair.Key));
 
-            int outer_index = bom.Count;
-            int inner_index = 5;
+            int nbRow = bom.Count;
+            int nbCol = 5;
 
             List<string> StrList = new List<string>();
             StrList.Add("Name");
@@ -179,7 +179,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
 
             int comptaloop = 0;
-            string[,] big_array = new string[outer_index + 1, inner_index];
+            string[,] big_array = new string[nbRow + 1, nbCol];
             foreach (var outer in Enumerable.Range(0, big_array.GetLength(0)))
             {
                 big_array[outer, 0] = StrList[comptaloop];
@@ -207,8 +207,8 @@ namespace SpaceClaim.Api.V22.Examples
             foreach (KeyValuePair<Part, int> pair in bom)
                 builder.AppendFormat("{0} x {1}\n", pair.Value, GetPartName(pair.Key));
 
-            int outer_index = bom.Count;
-            int inner_index = 5;
+            int nbRow = bom.Count;
+            int nbCol = 5;
 
             List<string> StrList = new List<string>();
             StrList.Add("Name");
@@ -246,7 +246,7 @@ namespace SpaceClaim.Api.V22.Examples
             }
 
             int comptaloop = 0;
-            string[,] big_array = new string[outer_index + 1, inner_index];
+            string[,] big_array = new string[nbRow + 1, nbCol];
             foreach (var outer in Enumerable.Range(0, big_array.GetLength(0)))
             {
                 big_array[outer, 0] = StrList[comptaloop];
