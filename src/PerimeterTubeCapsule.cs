@@ -148,18 +148,18 @@ namespace SpaceClaim.Api.V22.Examples
                             // calcul de l'aire de la coupe -> recherche de la courbe et calcul de sa longueur
                             ICollection<IDesignEdge> allEdges = face.Edges;
                             double distance = 0;
-                            double v10 = 0;
+                            double perimeter = 0;
                             foreach (IDesignEdge edge in allEdges)
                             {
                                 distance += edge.Shape.Length;
                             }
-                            v10 = Math.Round(distance * 1000, 1);
+                            perimeter = Math.Round(distance * 1000, 1);
                             if (beam.Master.CustomProperties.ContainsKey("perimeter decoupe"))
                             {
                                 continue;
                             }
 
-                            CustomPartProperty.Create(beam.Master, "perimeter decoupe", v10.ToString());
+                            CustomPartProperty.Create(beam.Master, "perimeter decoupe", perimeter.ToString());
                         }
                     }//fin if rond
                     if (designBody.Master.Layer.Name == "tube carre" || designBody.Master.Layer.Name == "tube rectangle")
@@ -172,7 +172,7 @@ namespace SpaceClaim.Api.V22.Examples
 
                         listTransf.Add(designBody);
 
-                        double distanceRond = 0;
+                        double distanceOuterLoops = 0;
 
                         /// Calcul de length if squared beam
 
@@ -203,11 +203,11 @@ namespace SpaceClaim.Api.V22.Examples
                                 // on classe les loops par ordre decroissant et on prend le premier dans la liste qui est le plus grand, on peut être sur que les faces sont du meme rectangle
                                 listLoop.Sort();
                                 listLoop.Reverse();
-                                distanceRond += listLoop[0]; // on prend le premiers car c'est le plus elarge dans la liste
+                                distanceOuterLoops += listLoop[0]; // on prend le premiers car c'est le plus elarge dans la liste
 
                             }
                         }
-                        P = distanceRond;
+                        P = distanceOuterLoops;
 
 
                         /// Recalcul de largeur et épaisseur apres decoupage
@@ -300,7 +300,7 @@ namespace SpaceClaim.Api.V22.Examples
                                 if (loopsdecoupe.Count() > 1)
                                 {
 
-                                    List<double> lisstTT = new List<double>();
+                                    List<double> listLoopLength = new List<double>();
                                     foreach (SpaceClaim.Api.V22.Modeler.Loop loop in loopsdecoupe)
                                     {
                                         double d1 = 0;
@@ -308,19 +308,19 @@ namespace SpaceClaim.Api.V22.Examples
                                         {
                                             d1 += edge.Length;
                                         }
-                                        lisstTT.Add(d1);
+                                        listLoopLength.Add(d1);
                                     }
 
-                                    lisstTT.Sort();
-                                    lisstTT.Reverse();
+                                    listLoopLength.Sort();
+                                    listLoopLength.Reverse();
 
-                                    lisstTT.RemoveAt(0);
-                                    PerimeterLoop += lisstTT.Sum();
+                                    listLoopLength.RemoveAt(0);
+                                    PerimeterLoop += listLoopLength.Sum();
 
                                 }
                             }
 
-                            P = distanceRond + PerimeterLoop;
+                            P = distanceOuterLoops + PerimeterLoop;
 
                             if (beam.Master.CustomProperties.ContainsKey("perimeter decoupe"))
                             {
