@@ -104,7 +104,7 @@ namespace SpaceClaim.Api.V22.Examples
             int y = 6;
             int compteur = 5;
             int nbSheet = 5;
-            int Qt = 0;
+            int rep = 0;
 
             // Habillage données excel
             wsh.Cells[y, 2] = "Rep";
@@ -124,7 +124,7 @@ namespace SpaceClaim.Api.V22.Examples
             // Itération sur les différentes pices 
             foreach (var itempartDict in partDictordered)
             {
-                Qt += 1;
+                rep += 1;
                 string nom = itempartDict.Key.Name;
                 // Filtrer les pièces qui sont des tubes
                 if (itempartDict.Key.CustomProperties.ContainsKey("classification"))
@@ -193,7 +193,7 @@ namespace SpaceClaim.Api.V22.Examples
                     }
 
                     y++;
-                    wsh.Cells[y, 2] = Qt;
+                    wsh.Cells[y, 2] = rep;
                     wsh.Cells[y, 3] = nom;
                     wsh.Cells[y, 4] = profile;
                     wsh.Cells[y, 5] = quantite;
